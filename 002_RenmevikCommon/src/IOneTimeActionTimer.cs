@@ -1,0 +1,10 @@
+namespace Renmevik.Common
+{
+    /// <summary>
+    /// A delayed action that can be cancelled before it runs.
+    /// </summary>
+    public interface IOneTimeActionTimer
+    {
+        void Cancel();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Net.NetworkInformation;
+using System.Windows;
+
+using Renmevik.Storage.IO;
+
+namespace Renmevik.Common
+{
+	/// <summary>
+	/// Raised once an error report has been sent to the server.
+	/// </summary>
+	public delegate void ErrorOnServerReportedHandler();
+
+}

@@ -1,0 +1,12 @@
+namespace Renmevik.Common
+{
+    /// <summary>
+    /// The user's answer to a confirmed exception dialog.
+    /// </summary>
+    public enum UserExceptionConfirmation
+    {
+        Ok,
+        Retry,
+        Abort
+    }
+}

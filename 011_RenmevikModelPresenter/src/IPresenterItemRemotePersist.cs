@@ -1,0 +1,10 @@
+namespace Renmevik.Model.Presenter
+{
+    public interface IPresenterItemRemotePersist
+    {
+        /// <summary>
+        /// Moves the item into remote edit mode before it is changed.
+        /// </summary>
+        void EnterEditMode();
+    }
+}
