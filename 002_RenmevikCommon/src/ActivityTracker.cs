@@ -113,11 +113,12 @@ namespace Renmevik.Common
 		set
 		{
 			if (value == m_timeOut) return;
-			// MaxValue stops the timer but leaves m_timeOut unchanged, so Cutoff still reads the
-			// old value afterwards.
+			// MaxValue stops the timer.
 			if (value == TimeSpan.MaxValue)
 			{
 				DestroyDispatcher();
+				m_timeOut = value;
+				m_granularity = TimeSpan.MaxValue;
 				return;
 			}
 		if (value < TimeSpan.Zero) throw new ArgumentException("Invalid (negative) cutoff value passed in ActivityTracker");

@@ -15,6 +15,24 @@ namespace Renmevik.Common
 	    Cancelled	= 7,		
 		Cancelling	= 8,
 		Error		= 9,
+
+		// Names other parts use for the same states
+		Idle			= NotReady,
+		NotAvailable	= NotReady,
+		Ready			= Pending,
+		Available		= Pending,
+		Working			= Running,
+		Busy			= Running,
+		Transferring	= Running,
+		PendingResume	= Resuming,
+		PublishDone		= Completed,
+		PendingSuspend	= Suspending,
+		Canceled		= Cancelled,
+		Canceling		= Cancelling,
+		PendingCancel	= Cancelling,
+		CancelRequested	= Cancelling,
+		UserCancel		= Cancelling,
+		Failed			= Error,
 	}
 	
 	public enum BackgroundWorkerExceptionCode 

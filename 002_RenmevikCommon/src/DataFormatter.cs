@@ -115,10 +115,10 @@ namespace Renmevik.Common
             }
 
             // Take the absolute value
-            seconds = Math.Abs(seconds);
+            seconds = System.Math.Abs(seconds);
 
             // Format the time
-            int nSeconds = (int)Math.Floor(seconds);
+            int nSeconds = (int)System.Math.Floor(seconds);
 
             // Round down to seconds
             int nSeconds2 = nSeconds % 60;
@@ -148,17 +148,17 @@ namespace Renmevik.Common
             {
                 // The fraction is taken from the absolute, possibly ceiled value, e.g. 5.46 with 1
                 // decimal gives ".4".
-                int nDec = (int)Math.Floor(seconds * 10.0) % 10;
+                int nDec = (int)System.Math.Floor(seconds * 10.0) % 10;
                 strTime = string.Format("{0}.{1:d1}", strTime, nDec);
             }
             else if (nDecimals == 2)
             {
-                int nDec = (int)Math.Floor(seconds * 100.0) % 100;
+                int nDec = (int)System.Math.Floor(seconds * 100.0) % 100;
                 strTime = string.Format("{0}.{1:d2}", strTime, nDec);
             }
             else if (nDecimals == 3)
             {
-                int nDec = (int)Math.Floor(seconds * 1000.0) % 1000;
+                int nDec = (int)System.Math.Floor(seconds * 1000.0) % 1000;
                 strTime = string.Format("{0}.{1:d3}", strTime, nDec);
             }
 
@@ -286,7 +286,7 @@ namespace Renmevik.Common
             DataFormatter.HMSFlag eMinutes = GetTimeUnitFlag(timeFormat, ref startingIndex, "MM_", "M_", "m_");
             DataFormatter.HMSFlag eSeconds = GetTimeUnitFlag(timeFormat, ref startingIndex, "SS_", "S_", "s_");
 
-            int nTotalSeconds = (int)Math.Floor(seconds);
+            int nTotalSeconds = (int)System.Math.Floor(seconds);
             string formattedString = null;
 
             int nHours = Div(nTotalSeconds, 3600);
@@ -337,17 +337,17 @@ namespace Renmevik.Common
             // Add the needed decimals
             if (nDecimals == 1)
             {
-                int nDec = (int)Math.Floor(seconds * 10.0) % 10;
+                int nDec = (int)System.Math.Floor(seconds * 10.0) % 10;
                 formattedString = string.Format("{0}.{1:d1}", formattedString, nDec);
             }
             else if (nDecimals == 2)
             {
-                int nDec = (int)Math.Floor(seconds * 100.0) % 100;
+                int nDec = (int)System.Math.Floor(seconds * 100.0) % 100;
                 formattedString = string.Format("{0}.{1:d2}", formattedString, nDec);
             }
             else if (nDecimals == 3)
             {
-                int nDec = (int)Math.Floor(seconds * 1000.0) % 1000;
+                int nDec = (int)System.Math.Floor(seconds * 1000.0) % 1000;
                 formattedString = string.Format("{0}.{1:d3}", formattedString, nDec);
             }
             return strSign + formattedString;
@@ -439,9 +439,7 @@ namespace Renmevik.Common
                 time = time.Negate();
             }
 
-            // Only the Minutes and Seconds components are used, so hours and days are dropped,
-            // e.g. 1 h 2 min shows "2 min".
-            int nMinutes = GetInt(time.Minutes);
+            int nMinutes = GetInt((int)time.TotalMinutes);
             int nSeconds = GetInt(time.Seconds);
 
             string strFormattedTime = null;
@@ -1017,7 +1015,7 @@ namespace Renmevik.Common
             {
                 // The result is clamped at 0 but not at 100, so overuse can show more than 100 %.
                 percent = (usedSpaceInBytes * 100.0) / quotaInBytes;
-                percent = Math.Max(0, percent);
+                percent = System.Math.Max(0, percent);
             }
 
             FileSizeUnit Args2 = FileSizeUnit.GB;
@@ -1053,7 +1051,7 @@ namespace Renmevik.Common
 
         public static string FormatVideoResolution(int w, int h, bool isProgressive)
         {
-            return Math.Abs(w).ToString() + "x" + Math.Abs(h).ToString();
+            return System.Math.Abs(w).ToString() + "x" + System.Math.Abs(h).ToString();
         }
 
         /// <summary>

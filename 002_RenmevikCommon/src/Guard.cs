@@ -236,9 +236,7 @@ namespace Renmevik.Common
 		/// <returns>The string being checked.</returns>
 		public static string ArgumentNullOrContains(string argumentName, string argumentValue, char[] illegalCharacters)
 		{
-			// The name in the ArgumentNullException is the literal "argumentValue", not the
-			// caller's argumentName.
-			ArgumentNull("argumentValue", argumentValue);
+			ArgumentNull(argumentName, argumentValue);
 
 			int index = argumentValue.IndexOfAny(illegalCharacters);
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using Renmevik.Storage.Base;
 
 namespace Renmevik.Common
 {

@@ -1,5 +1,4 @@
 using System.Net.NetworkInformation;
-using Renmevik.Storage.IO;
 
 
 namespace Renmevik.Common

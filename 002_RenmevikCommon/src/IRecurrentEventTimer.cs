@@ -1,5 +1,4 @@
 using System;
-using Renmevik.Storage.IO;
 
 namespace Renmevik.Common
 {

@@ -1,7 +1,6 @@
 using System.Net.NetworkInformation;
 using System.Windows;
 
-using Renmevik.Storage.IO;
 
 namespace Renmevik.Common
 {

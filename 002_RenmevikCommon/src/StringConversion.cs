@@ -50,8 +50,7 @@ namespace Renmevik.Common
 				}
 				else if (c > 239 && c < 248 && (i + 3) < n)
 				{
-					// A four-byte sequence can give a code point above U+FFFF, which the char cast
-					// below truncates to 16 bits, so no surrogate pair is made.
+					// A four-byte sequence can give a code point above U+FFFF: a surrogate pair below.
 					unicode = ((c - 240) << 18)
 							+ ((bytes[i + 1] - 128) << 12)
 							+ ((bytes[i + 2] - 128) << 6)
@@ -79,7 +78,7 @@ namespace Renmevik.Common
 					unicode = c;
 				}
 
-				ret += CharFromInt(unicode);
+				ret += unicode > 0xFFFF && unicode <= 0x10FFFF ? char.ConvertFromUtf32(unicode) : CharFromInt(unicode).ToString();
 			}
 			return ret;
 		}

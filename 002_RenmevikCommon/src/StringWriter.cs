@@ -27,6 +27,7 @@ namespace Renmevik.Common
 
 		private char m_separator;
 		private string m_string;
+		private bool m_hasValue;
 
 		public StringWriter(char separator = defaultSeparator)
 		{
@@ -83,12 +84,12 @@ namespace Renmevik.Common
 
 		private void AddSeparatorIfRequired()
 		{
-			// The separator goes only between values; after an empty WriteString the string is
-			// still empty, so the next value gets no separator and that string token is lost.
-			if (!String.IsNullOrEmpty(m_string))
+			// The separator goes only between values, also after an empty string.
+			if (m_hasValue)
 			{
 				m_string += m_separator;
 			}
+			m_hasValue = true;
 		}
 	}
 }

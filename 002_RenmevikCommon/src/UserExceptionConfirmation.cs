@@ -7,6 +7,8 @@ namespace Renmevik.Common
     {
         Ok,
         Retry,
-        Abort
+        Abort,
+        Yes,
+        No
     }
 }

@@ -418,8 +418,8 @@ namespace Renmevik.Model.Data
 
 		protected T GetValueOrNext(long timestamp, out bool hasValue)
 		{
-		    var idx = GetIndexOrPreviousFor(timestamp);
-			if (idx == -1) // no sample yet..., so no next one, so return no data found
+		    var idx = GetIndexOrPreviousFor(timestamp) + 1;
+			if (idx == m_buffer.Count) // no later sample, so return no data found
 			{
 				hasValue = false;
 				return default(T);

@@ -59,7 +59,7 @@ namespace Renmevik.Model.Data
                 v.Write (sw);
             }
 
-            return sw.String;
+            return sw.String ?? string.Empty;
         }
 
         /// <summary>

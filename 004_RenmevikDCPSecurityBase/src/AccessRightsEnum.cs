@@ -51,6 +51,7 @@ namespace Renmevik.DCPSecurity.Base
     CanEmbedPlayerFromColl = 1L << 29,
     CanDefineNavigationTreeInPool = 1L << 30,
     CanModifyKeywordOptionInPool = 1L << 31,
+    CanPromoteMatchInColl = 1L << 32,
     CanSynchronizeInPool = 1L << 33,
     CanModifyTaggingTemplateInPool = 1L << 34,
     CanViewTaggingTemplateInPool = 1L << 35,

@@ -11,7 +11,7 @@ namespace Renmevik.DCPSecurity.Base
   /// but DataContractSerializer does not call constructors when reading, so the constructor does
   /// not run on deserialization.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2018/PlatformServices2018", Name = "AccountEmailChangedInfo")]
+  [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "AccountEmailChangedInfo")]
   public class AccountEmailChangedInfo : NotificationInfo
   {
     #region Constructors

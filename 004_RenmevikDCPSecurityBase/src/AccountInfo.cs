@@ -165,8 +165,8 @@ namespace Renmevik.DCPSecurity.Base
         /// above max. The maximum itself is never reached.
         /// </summary>
         private static int ConstraintColor(int colorValue, int min, int max) {
-            int minC = Math.Min(Math.Max(0, min), 256);
-            int maxC = Math.Max(0, Math.Min(max, 256));
+            int minC = System.Math.Min(System.Math.Max(0, min), 256);
+            int maxC = System.Math.Max(0, System.Math.Min(max, 256));
             if (minC > maxC) {
                 minC = maxC;
             }

@@ -10,7 +10,7 @@ namespace Renmevik.DCPSecurity.Base
   /// Data contract for the notice that an account password was changed. It carries the same members
   /// as AccountPasswordDefinedInfo but has its own XML Name, so the two are not interchangeable.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2018/PlatformServices2018", Name = "AccountPasswordChangedInfo")]
+  [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "AccountPasswordChangedInfo")]
   public class AccountPasswordChangedInfo : NotificationInfo
   {
     #region Public Properties

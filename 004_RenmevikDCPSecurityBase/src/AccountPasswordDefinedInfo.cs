@@ -11,7 +11,7 @@ namespace Renmevik.DCPSecurity.Base
   /// and Name form the XML identity on the wire, so renaming either breaks payloads written
   /// earlier.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2018/PlatformServices2018", Name = "AccountPasswordDefinedInfo")]
+  [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "AccountPasswordDefinedInfo")]
   public class AccountPasswordDefinedInfo : NotificationInfo
   {
     #region Public Properties

@@ -45,7 +45,8 @@ namespace Renmevik.DCPSecurity.Base
             SortByEndDateASC,           // 6
             SortByEndDateDESC,          // 7
             SortByRightsASC,            // 8
-            SortByRightsDESC            // 9
+            SortByRightsDESC,           // 9
+            ChannelTitle = SortByChannelNameASC
         }
 
         // Filter ----------------

@@ -10,7 +10,7 @@ namespace Renmevik.DCPSecurity.Base
   /// Data contract for a message sent to a channel owner. CustomerAccountId is the owner and
   /// SenderAccountId is the sender.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2018/PlatformServices2018", Name = "ChannelContactOwnerInfo")]
+  [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "ChannelContactOwnerInfo")]
   public class ChannelContactOwnerInfo : NotificationInfo
   {
     #region Public Properties

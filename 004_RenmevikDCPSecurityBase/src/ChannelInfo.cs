@@ -247,7 +247,7 @@ namespace Renmevik.DCPSecurity.Base
         private static long FormatMegaByteSize(long byteSize)
         {
             // Rounding the number
-            return (long)Math.Round((double)byteSize / Setting.ONE_MB);
+            return (long)System.Math.Round((double)byteSize / Setting.ONE_MB);
         }
 
         /// <summary>

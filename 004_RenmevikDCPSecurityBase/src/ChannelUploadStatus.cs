@@ -7,7 +7,7 @@ namespace Renmevik.DCPSecurity.Base
     /// Upload quota and channel state reported by the service. The constructor gives defaults for
     /// any member missing from the message.
     /// </summary>
-    [DataContract(Namespace = "http://www.platform.example/2013/PlatformServices2013", Name = "ChannelUploadStatus")]
+    [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "ChannelUploadStatus")]
     public class ChannelUploadStatus
     {
         public ChannelUploadStatus()
@@ -106,7 +106,7 @@ namespace Renmevik.DCPSecurity.Base
                     return 100;
 
                 double percentQuota = (100.0 * CurrentQuotaInMB) / MaximalQuotaInMB;
-                int result = (int)Math.Round(percentQuota);
+                int result = (int)System.Math.Round(percentQuota);
                 if (result < 0)
                     return 0;
                 if (result > 100)

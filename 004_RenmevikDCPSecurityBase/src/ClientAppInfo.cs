@@ -7,7 +7,7 @@ namespace Renmevik.DCPSecurity.Base
     /// Order values group the members. New optional members use a higher Order so that older peers
     /// still read the earlier ones.
     /// </summary>
-    [DataContract(Namespace = "http://www.platform.example/2013/PlatformServices2013", Name = "ClientAppInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "ClientAppInfo")]
     public class ClientAppInfo
     {
         [DataMember(Name = "pc", IsRequired = true, Order=1)]

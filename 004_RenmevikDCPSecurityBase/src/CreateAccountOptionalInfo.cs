@@ -6,7 +6,7 @@ namespace Renmevik.DCPSecurity.Base
     /// Every member is optional. ActivityField uses Order 2, so it is serialised after the first
     /// group.
     /// </summary>
-    [DataContract(Namespace = "http://www.platform.example/2013/PlatformServices2013", Name = "CreateAccountOptionalInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "CreateAccountOptionalInfo")]
     public class CreateAccountOptionalInfo
     {
         [DataMember(Name = "fn", IsRequired = false)]

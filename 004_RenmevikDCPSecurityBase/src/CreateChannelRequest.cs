@@ -6,7 +6,7 @@ namespace Renmevik.DCPSecurity.Base
     /// The short member names are the wire names, and the service depends on them, so they must not
     /// be renamed.
     /// </summary>
-    [DataContract(Namespace = "http://www.platform.example/2013/PlatformServices2013", Name = "CreateChannelRequest")]
+    [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "CreateChannelRequest")]
     public class CreateChannelRequest
     {
         [DataMember(Name = "chn", IsRequired = true)]

@@ -60,5 +60,17 @@ namespace Renmevik.DCPSecurity.Base
     /// Invalid IDS token.
     /// </summary>
     TokenInvalid = 99,
+
+    // Names read by the client, after the originals so the wire keeps the original names.
+    Success = TokenOk,
+    InvalidUser = InvalidUserName,
+    LockedUser = AccountIsLocked,
+    InvalidEmail = ExternalLoginEmailIncorrectSyntax,
+    MaintenanceError = SqlServerNotAccessible,
+    Unknown = TokenInvalid,
+
+    // Client-only states, never sent by the server.
+    NotLoggedIn = 100,
+    ErrorOccurredWhileLoggingIn = 101,
   }
 }

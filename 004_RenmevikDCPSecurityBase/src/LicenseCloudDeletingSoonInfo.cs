@@ -10,7 +10,7 @@ namespace Renmevik.DCPSecurity.Base
   /// Data contract for the warning that cloud content will be deleted once the grace period ends.
   /// The XML Name must stay stable for stored payloads.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2018/PlatformServices2018", Name = "LicenseCloudDeletingSoonInfo")]
+  [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseCloudDeletingSoonInfo")]
   public class LicenseCloudDeletingSoonInfo : NotificationInfo
   {
     #region Public Properties

@@ -10,7 +10,7 @@ namespace Renmevik.DCPSecurity.Base
   /// Data contract for the notice that a recurring subscription was changed. Compared with
   /// LicenseRecurringStartedInfo it adds WelcomeUrl, under its own XML Name.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2018/PlatformServices2018", Name = "LicenseRecurringChangedInfo")]
+  [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseRecurringChangedInfo")]
   public class LicenseRecurringChangedInfo : NotificationInfo
   {
     #region Public Properties

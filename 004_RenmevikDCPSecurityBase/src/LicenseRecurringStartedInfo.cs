@@ -10,7 +10,7 @@ namespace Renmevik.DCPSecurity.Base
   /// Data contract for the notice that a recurring subscription has started. Member names are part
   /// of the XML, so renaming a property changes the wire format.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2018/PlatformServices2018", Name = "LicenseRecurringStartedInfo")]
+  [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseRecurringStartedInfo")]
   public class LicenseRecurringStartedInfo : NotificationInfo
   {
     #region Public Properties

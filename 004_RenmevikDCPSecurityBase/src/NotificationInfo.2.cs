@@ -7,7 +7,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Base class for all notifications
     /// </summary>
-    [DataContract(Namespace = "http://www.vendor.example/2018/PlatformServices2018", Name = "NotificationInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "NotificationInfo")]
     public class NotificationInfo
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace Renmevik.DCPSecurity.Base
     /// Notification payload for a new back-office licence; the DataContract name and namespace are
     /// part of the wire format and must match between writer and reader.
     /// </summary>
-    [DataContract(Namespace = "http://www.company.example/2018/PlatformServices2018", Name = "LicenseBackOfficeCreatedInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseBackOfficeCreatedInfo")]
     public class LicenseBackOfficeCreatedInfo : NotificationInfo
     {
         /// <summary>
@@ -117,7 +117,7 @@ namespace Renmevik.DCPSecurity.Base
     /// Sign-up notification payload, using the same serialize and dump pattern as the other payload
     /// types.
     /// </summary>
-    [DataContract(Namespace = "http://www.company.example/2018/PlatformServices2018", Name = "AccountSignUpInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "AccountSignUpInfo")]
     public class AccountSignUpInfo : NotificationInfo
     {
         [DataMember]
@@ -177,7 +177,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Payload for a failed recurring renewal, holding the plan, order and transaction details.
     /// </summary>
-    [DataContract(Namespace = "http://www.company.example/2018/PlatformServices2018", Name = "LicenseRecurringFailedInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseRecurringFailedInfo")]
     public class LicenseRecurringFailedInfo : NotificationInfo
     {
         [DataMember]
@@ -277,7 +277,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Password-reset notification payload; a full dump adds the shared URLs.
     /// </summary>
-    [DataContract(Namespace = "http://www.company.example/2018/PlatformServices2018", Name = "AccountPasswordResetInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "AccountPasswordResetInfo")]
     public class AccountPasswordResetInfo : NotificationInfo
     {
         [DataMember]
@@ -334,7 +334,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Payload for an account linked to an external login provider.
     /// </summary>
-    [DataContract(Namespace = "http://www.company.example/2018/PlatformServices2018", Name = "AccountLinkedToExternalLoginProviderInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "AccountLinkedToExternalLoginProviderInfo")]
     public class AccountLinkedToExternalLoginProviderInfo : NotificationInfo
     {
         public AccountLinkedToExternalLoginProviderInfo(string providerName)

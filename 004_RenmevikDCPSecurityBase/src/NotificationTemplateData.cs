@@ -9,7 +9,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Called by e-mail service when account trial has started
     /// </summary>
-    [DataContract(Namespace = "http://www.vendor.example/2018/PlatformServices2018", Name = "LicenseTrialStartedInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseTrialStartedInfo")]
     public class LicenseTrialStartedInfo : NotificationInfo
     {
         /// <summary>
@@ -149,7 +149,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Called by e-mail service when recurring license has been renewed
     /// </summary>
-    [DataContract(Namespace = "http://www.vendor.example/2018/PlatformServices2018", Name = "LicenseRecurringRenewedInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseRecurringRenewedInfo")]
     public class LicenseRecurringRenewedInfo : NotificationInfo
     {
         /// <summary>
@@ -268,7 +268,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Called by e-mail service when reset password link requested
     /// </summary>
-    [DataContract(Namespace = "http://www.vendor.example/2018/PlatformServices2018", Name = "AccountResetPasswordLinkInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "AccountResetPasswordLinkInfo")]
     public class AccountResetPasswordLinkInfo : NotificationInfo
     {
         /// <summary>
@@ -344,7 +344,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Called by e-mail service when backoffice account expiring soon
     /// </summary>
-    [DataContract(Namespace = "http://www.vendor.example/2018/PlatformServices2018", Name = "LicenseBackOfficeExpiringSoonInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseBackOfficeExpiringSoonInfo")]
     public class LicenseBackOfficeExpiringSoonInfo : NotificationInfo
     {
         /// <summary>
@@ -420,7 +420,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Called by e-mail service when a password reset is requested for a missing account
     /// </summary>
-    [DataContract(Namespace = "http://www.vendor.example/2018/PlatformServices2018", Name = "AccountPasswordResetMissingInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "AccountPasswordResetMissingInfo")]
     public class AccountPasswordResetMissingInfo : NotificationInfo
     {
         /// <summary>
@@ -502,7 +502,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// Called by e-mail service when enterprise license has been created
     /// </summary>
-    [DataContract(Namespace = "http://www.vendor.example/2018/PlatformServices2018", Name = "LicenseEnterpriseCreatedInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2018/PlatformServices2018", Name = "LicenseEnterpriseCreatedInfo")]
     public class LicenseEnterpriseCreatedInfo : NotificationInfo
     {
         /// <summary>

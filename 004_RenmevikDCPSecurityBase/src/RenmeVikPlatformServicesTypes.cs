@@ -7,7 +7,7 @@ namespace Renmevik.DCPSecurity.Base
   /// Serialized by member name through EnumMember, so renaming a member breaks clients even when
   /// the number stays the same.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2013/PlatformServices2013", Name = "CreateAccountOperationStatusEnum")]
+  [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "CreateAccountOperationStatusEnum")]
   public enum CreateAccountOperationStatusEnum
   {
     [EnumMember]
@@ -36,7 +36,7 @@ namespace Renmevik.DCPSecurity.Base
   /// <summary>
   /// 0 (Undefined) is also the default for an unset field.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2013/PlatformServices2013", Name = "ChannelTypeEnum")]
+  [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "ChannelTypeEnum")]
   public enum ChannelTypeEnum
   {
     [EnumMember]
@@ -58,7 +58,7 @@ namespace Renmevik.DCPSecurity.Base
   /// Uses the same values as ChannelStatusStateEnum but has its own XML Name, so the two are
   /// different types on the wire.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2013/PlatformServices2013", Name = "ChannelUploadStatusStateEnum")]
+  [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "ChannelUploadStatusStateEnum")]
   public enum ChannelUploadStatusStateEnum
   {
     [EnumMember]
@@ -71,7 +71,7 @@ namespace Renmevik.DCPSecurity.Base
     ChannelTemporaryLockedForMaintenance = 3
   }
 
-  [DataContract(Namespace = "http://www.platform-services.example/2013/PlatformServices2013", Name = "ChannelStatusStateEnum")]
+  [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "ChannelStatusStateEnum")]
   public enum ChannelStatusStateEnum
   {
     [EnumMember]
@@ -81,14 +81,18 @@ namespace Renmevik.DCPSecurity.Base
     [EnumMember]
     ChannelValidityHasExpired = 2,
     [EnumMember]
-    ChannelTemporaryLockedForMaintenance = 3
+    ChannelTemporaryLockedForMaintenance = 3,
+    // Names read by the client; without EnumMember they are not on the wire.
+    QuotaExceeded = QuotaHasBeenReached,
+    Expired = ChannelValidityHasExpired,
+    Locked = ChannelTemporaryLockedForMaintenance
   }
 
   /// <summary>
   /// Ordered from widest to narrowest access. Public is 0, so it is also the default of an unset
   /// value.
   /// </summary>
-  [DataContract(Namespace = "http://www.platform-services.example/2013/PlatformServices2013", Name = "CollectionAccessTypeEnum")]
+  [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "CollectionAccessTypeEnum")]
   public enum CollectionAccessTypeEnum
   {
     [EnumMember]

@@ -6,7 +6,7 @@ namespace Renmevik.DCPSecurity.Base
     /// A peer must send every Order 1 flag, or deserialisation fails. CanAddHeadline is optional,
     /// so a message without it leaves the constructor's false in place.
     /// </summary>
-    [DataContract(Namespace = "http://www.platform.example/2013/PlatformServices2013", Name = "UserChannelRights")]
+    [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "UserChannelRights")]
     public class UserChannelRights
     {
         public UserChannelRights()

@@ -6,7 +6,7 @@ namespace Renmevik.DCPSecurity.Base
     /// The Order 1 flags are required on the wire. CanInviteSubscriber has Order 2 and is optional,
     /// so when it is absent it keeps the constructor's false.
     /// </summary>
-    [DataContract(Namespace = "http://www.platform.example/2013/PlatformServices2013", Name = "UserCollectionRights")]
+    [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "UserCollectionRights")]
     public class UserCollectionRights
     {
         public UserCollectionRights()

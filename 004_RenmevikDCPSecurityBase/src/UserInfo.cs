@@ -7,7 +7,7 @@ namespace Renmevik.DCPSecurity.Base
     /// A value of -1 for an id and NULL_DATETIME for the end date mean "none". The Has* properties
     /// test for ids above zero.
     /// </summary>
-    [DataContract(Namespace = "http://www.platform.example/2013/PlatformServices2013", Name = "UserInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "UserInfo")]
     public class UserInfo
     {
         public UserInfo()

@@ -5,7 +5,7 @@ namespace Renmevik.DCPSecurity.Base
     /// <summary>
     /// The id defaults to -1, and HasPersonalChannel is true only for positive ids.
     /// </summary>
-    [DataContract(Namespace = "http://www.platform.example/2013/PlatformServices2013", Name = "UserPersonalChannelRelatedInfo")]
+    [DataContract(Namespace = "http://www.renmevik.com/2013/PlatformServices2013", Name = "UserPersonalChannelRelatedInfo")]
     public class UserPersonalChannelRelatedInfo
     {
         public UserPersonalChannelRelatedInfo()

@@ -16,7 +16,19 @@ namespace Renmevik.DCPSecurity.Base
     VersionNotAuthorized = 7,
     InvalidProofOfPurchase = 8,
     DeviceIdMissing = 9,
-    CreateActivationNotOk = 99
+    CreateActivationNotOk = 99,
+
+    // Names read by the client, after the originals so the wire keeps the original names.
+    cacsSuccess = CreateActivationOk,
+    cacsClockSetForwardTimeError = ClockMismatch,
+    cacsAccountActivationQuotaOvershot = ActivationQuotaReached,
+    DeviceQuotaReachedFailure = ActivationQuotaReached,
+    cacsDistributorLicenseQuotaError = LicenseMissing,
+    NoLicense = LicenseMissing,
+    cacsDistributorExpirationLimitError = LicenseExpired,
+    ExpiredSubscriptionFailure = LicenseExpired,
+    cacsDistributorProductExpirationError = ProductNotAllowed,
+    cacsDistributorTrialQuotaError = TrialQuotaReached
   }
 
   /// <summary>

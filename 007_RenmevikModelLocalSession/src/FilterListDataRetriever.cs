@@ -12,14 +12,11 @@ namespace Renmevik.Model.LocalSession
 	{
 		public void RetrieveFilterList(ISessionManager sessionManager, LocationContext locationContext, NavigationPath navigationPath, bool documentIsTarget)
 		{
-			// Notify completion
-			FilterListRetrieved(null);
-
-			// In case not supported, raise an error
-			FilterListRetrieveError(null);
-
-			// Not supported
-			throw new NotImplementedException();
+			// Not supported: the listener is told through the error event
+			if (FilterListRetrieveError != null)
+			{
+				FilterListRetrieveError(new NotSupportedException("The local session has no filter list"));
+			}
 		}
 
 		public event FilterListRetrievedHandler FilterListRetrieved;

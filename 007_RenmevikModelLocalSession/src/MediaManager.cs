@@ -62,8 +62,7 @@ namespace Renmevik.Model.LocalSession
 
 		#region Path utilities
 		/// <summary>
-		/// A plain prefix test: a path whose folder name merely begins with the base folder name
-		/// also matches, and a null path throws.
+		/// True when the path is the media base folder or lies inside it; a null path throws.
 		/// </summary>
 		public bool IsRelativeToMediaRootDirBasePath(string path)
 		{
@@ -73,7 +72,11 @@ namespace Renmevik.Model.LocalSession
 				return false;
 			}
 
-			return path.StartsWith(MediaRootDirBasePath);
+			// The base must end at a folder boundary: "/lib2/x" is not inside "/lib".
+			return path.StartsWith(MediaRootDirBasePath) &&
+				(path.Length == MediaRootDirBasePath.Length ||
+				MediaRootDirBasePath.EndsWith(Path.DirectorySeparatorChar.ToString()) ||
+				path[MediaRootDirBasePath.Length] == Path.DirectorySeparatorChar);
 		}
 
 		public bool IsRelativeToMediaRootDirBasePath(Uri uri)
@@ -89,18 +92,18 @@ namespace Renmevik.Model.LocalSession
 		{
 			// Content, web and buffer URLs are returned unchanged; only local relative paths are
 			// combined with the media base.
-			if (relativePath.StartsWith(MediaSchemes.ContentScheme))
+			if (relativePath.StartsWith(MediaSchemes.ContentScheme + ":"))
 			{
 				// relativePath is a ContentScheme
 				return relativePath;
 			}
-			else if (relativePath.StartsWith(MediaSchemes.HttpScheme) ||
-				relativePath.StartsWith(MediaSchemes.HttpsScheme))
+			else if (relativePath.StartsWith(MediaSchemes.HttpScheme + ":") ||
+				relativePath.StartsWith(MediaSchemes.HttpsScheme + ":"))
 			{
 				// relativePath is an http or https
 				return relativePath;
 			}
-			else if (relativePath.StartsWith(MediaSchemes.BufferScheme))
+			else if (relativePath.StartsWith(MediaSchemes.BufferScheme + ":"))
 			{
 				// relativePath is a BufferScheme
 				return relativePath;
@@ -115,8 +118,8 @@ namespace Renmevik.Model.LocalSession
 				}
 			}
 
-			// Rooted local paths are not resolved here and yield null.
-			return null;
+			// Rooted local paths are already full.
+			return relativePath;
 		}
 
 		/// <summary>
@@ -124,7 +127,7 @@ namespace Renmevik.Model.LocalSession
 		/// </summary>
 		public string GetFullDocumentPath(string relativePath)
 		{
-			// Only relative paths are combined with the document base; a rooted path yields null.
+			// Only relative paths are combined with the document base; a rooted path is already full.
 			bool isLocalRelativePath = !Path.IsPathRooted(relativePath);
 
 			if (isLocalRelativePath)
@@ -133,7 +136,7 @@ namespace Renmevik.Model.LocalSession
 				return Path.Combine(this.DocumentDirBasePath, relativePath);
 			}
 
-			return null;
+			return relativePath;
 		}
 
 		/// <summary>
@@ -248,9 +251,8 @@ namespace Renmevik.Model.LocalSession
 		{
 			string filename=Path.GetFileName(filepath);
 			string safeName = GetSafeFileName(filename);
-			// Replaces every occurrence of the file name text in the path, so a folder with the
-			// same name as the file is changed as well.
-			string newpath = filepath.Replace(filename, safeName);
+			// Only the file name at the end changes, not a folder of the same name.
+			string newpath = filepath.Substring(0, filepath.Length - filename.Length) + safeName;
 
 			return newpath;
 		}

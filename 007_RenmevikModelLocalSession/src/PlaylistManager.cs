@@ -32,11 +32,11 @@ namespace Renmevik.Model.LocalSession
 		/// </summary>
 		public void LoadPlaylistContext()
 		{	
-			// Notify completion to the listener
-			this.PlaylistContextLoaded();
-
-			// Not supported
-			throw new NotImplementedException();
+			// There is nothing to load: notify completion to the listener
+			if (this.PlaylistContextLoaded != null)
+			{
+				this.PlaylistContextLoaded();
+			}
 		}
 
 		/// <summary>

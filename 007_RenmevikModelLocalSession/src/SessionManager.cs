@@ -82,9 +82,9 @@ namespace Renmevik.Model.LocalSession
 		/// </summary>
 		public void Init(string securityToken, bool isUserLoggedIn)
 		{
-			// Assigns the fields directly, so no property change notification is raised.
-			this.m_securityToken = securityToken;
-			this.m_isUserLoggedIn = isUserLoggedIn;
+			// Assigned through the properties, so listeners hear of a token given here.
+			this.SecurityToken = securityToken;
+			this.IsUserLoggedIn = isUserLoggedIn;
 		}
 
 		public string UserName
@@ -178,14 +178,6 @@ namespace Renmevik.Model.LocalSession
 		/// </summary>
 		public void RefreshToken()
 		{
-			//Notify completion
-			LoggedIn(this, new CreateSecurityTokenResult());
-			// Every event is invoked with no null check, so any of them without a subscriber
-			// throws NullReferenceException before the final NotSupportedException is reached.
-			LoggedOut(this);
-			LoginFailed(this, new CreateSecurityTokenResult(), new Exception());
-			LogoutFailed(this, new CreateSecurityTokenResult(), new Exception());
-			UserInfoRetrieveError(this, new Exception());
 			throw new NotSupportedException("RefreshToken not supported for Local session manager");
 
 		}

@@ -40,6 +40,22 @@ namespace Renmevik.Model.Presenter
 		/// <summary>
 		/// Eighth Color (eighth color button on segment edit tab)
 		/// </summary>
-		Color8
+		Color8,
+		// Named colours, in the palette order of the presenter styles
+		None = ColorUndefined,
+		Red = Color1,
+		Orange = Color2,
+		Yellow = Color3,
+		Green = Color4,
+		Cyan = Color5,
+		Blue = Color6,
+		Violet = Color7,
+		Magenta = Color8,
+		// The styles draw Magenta as grey
+		Gray = Magenta,
+		grey = Magenta,
+		// The colour picker offers Yellow under this name
+		Constrasting = Yellow,
+		C = Color1
 	}
 }

@@ -1,6 +1,7 @@
 using Renmevik.Library.Base;
 using Renmevik.Model.Data;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -3,6 +3,7 @@ using Renmevik.Library.Base;
 using Renmevik.Library.Base.MetadataSkeleton;
 using Renmevik.Common.Data;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 
 namespace Renmevik.Model.Presenter
 {

@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using Renmevik.Library.Base;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 using IStoryboardItem = Renmevik.Model.Presenter.IStoryboardItem;
 
 namespace Renmevik.Model.PresenterCommon
@@ -62,7 +63,7 @@ namespace Renmevik.Model.PresenterCommon
 		//
 		// - IStoryboardBase implementation -
 		//
-		public IStoryboard StoryboardNode
+		public Drawing.IStoryboard StoryboardNode
         {
 			get
 			{
@@ -481,7 +482,7 @@ namespace Renmevik.Model.PresenterCommon
 		/// </summary>
 		private void CreateDrawingDocument()
         {
-			m_drawingDocument = new Document();
+			m_drawingDocument = new Drawing.Document();
 			m_storyboardNode = new Storyboard();
 			// The handlers are attached before the node is added to the document. Any children the
 			// drawing engine adds after this point therefore create presenter items.
@@ -519,7 +520,7 @@ namespace Renmevik.Model.PresenterCommon
 			// Start 200 and End 500 give CueIn 0 and CueOut 300.
 			item.CueOut = storyboardItemNode.End - storyboardItemNode.Start;
 
-			IDocument piStoryboardItemDrawingDocument = new Document();
+			IDocument piStoryboardItemDrawingDocument = new Drawing.Document();
 			// DF-875, HACK: Workaround.
 			// Create a replacement node for item.Document.
 			// (Storyboard needs to have at least one storyboard item child (has to be a sector).)
@@ -695,7 +696,7 @@ namespace Renmevik.Model.PresenterCommon
 
 		private static long g_nextId = 1000000001L;
 		protected IDocument m_drawingDocument;
-		protected IStoryboard m_storyboardNode;
+		protected Drawing.IStoryboard m_storyboardNode;
 		protected ObservableCollection<IStoryboardItem> m_storyboardItems;
 		protected ReadOnlyObservableCollection<IStoryboardItem> m_readOnlyStoryboardItems;
 		protected ObservableCollection<IPresenterItemSection> m_sections;

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 
 using Renmevik.Library.Base;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 using Renmevik.Model.Presenter;
 using DCPReference = Renmevik.Library.Base.DCPReference;
 using DCPReferenceMap = Renmevik.Library.Base.DCPReferenceMap;
@@ -110,7 +111,7 @@ namespace Renmevik.Model.PresenterCommon
       if (!m_tempDrawingDocumentMap.TryGetValue(viewIndex, out document))
       {
         // Create it
-        document = new Document();
+        document = new Drawing.Document();
         m_tempDrawingDocumentMap.Add(viewIndex, document);
       }
       return document;

@@ -8,6 +8,7 @@ using Renmevik.Common;
 using Renmevik.Library.Base;
 using Renmevik.Library.Extension;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 using Renmevik.Model.Presenter;
 
 namespace Renmevik.Model.PresenterCommon

@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using Renmevik.Library.Base;
 using Renmevik.Library.Web;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Session;
 

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using Renmevik.Common;
 using Renmevik.Library.Base;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 using p = Renmevik.Model.Presenter;
 using Renmevik.Model.Presenter;
 
@@ -101,7 +102,7 @@ namespace Renmevik.Model.PresenterCommon
 			// the same instance.
 			if (!m_tempDrawingDocumentMap.TryGetValue(viewIndex, out drawingDocument))
 			{
-				drawingDocument = new Document();
+				drawingDocument = new Drawing.Document();
 
 				var sectionView = m_scene.GetSectionView(viewIndex);
 				// Fallback view box when the scene has no section view or media properties for

@@ -8,6 +8,7 @@ using Renmevik.Common;
 using Renmevik.Library.Base;
 using Renmevik.Model.Data;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 using Renmevik.Model.LibraryExtension;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Session;

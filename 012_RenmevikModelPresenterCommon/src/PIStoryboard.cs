@@ -1,8 +1,8 @@
 using System;
 using System.Collections.ObjectModel;
 using Renmevik.Library.Base;
-using Renmevik.DrawingLib;
 using Renmevik.Model.Drawing;
+using IDocument = Renmevik.Model.Drawing.IDocument;
 using Renmevik.Model.Presenter;
 using IStoryboard = Renmevik.Model.Presenter.IStoryboard;
 using IStoryboardItem = Renmevik.Model.Presenter.IStoryboardItem;

@@ -2,6 +2,7 @@ namespace Renmevik.Model.PresenterCommon
 {
     using Renmevik.Library.Base;
     using Renmevik.Model.Drawing;
+    using IDocument = Renmevik.Model.Drawing.IDocument;
     using Renmevik.Model.Presenter;
     using System;
     using System.Collections.Generic;
@@ -187,11 +188,11 @@ namespace Renmevik.Model.PresenterCommon
             }
         }
 
-        public IStoryboard ParentStoryboard
+        public Renmevik.Model.Presenter.IStoryboard ParentStoryboard
         {
             get
             {
-                return this.Parent as IStoryboard;
+                return this.Parent as Renmevik.Model.Presenter.IStoryboard;
             }
         }
 
@@ -261,7 +262,7 @@ namespace Renmevik.Model.PresenterCommon
             IDocument document;
             if (!this.m_tempDrawingDocumentMap.TryGetValue(viewIndex, out document))
             {
-                document = new Document();
+                document = new Drawing.Document();
                 this.m_tempDrawingDocumentMap.Add(viewIndex, document);
             }
             return document;

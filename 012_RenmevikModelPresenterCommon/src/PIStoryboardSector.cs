@@ -2,6 +2,7 @@ namespace Renmevik.Model.PresenterCommon
 {
     using Renmevik.Library.Base;
     using Renmevik.Model.Drawing;
+    using IDocument = Renmevik.Model.Drawing.IDocument;
     using Renmevik.Model.Presenter;
     using System;
     using System.ComponentModel;
@@ -65,11 +66,11 @@ namespace Renmevik.Model.PresenterCommon
             presenterItem.UpdateDB(presenterItemPropertyEnumCombination);
         }
 
-        public IStoryboardItem ParentStoryboardItem
+        public Renmevik.Model.Presenter.IStoryboardItem ParentStoryboardItem
         {
             get
             {
-                return (this.m_parent as IStoryboardItem);
+                return (this.m_parent as Renmevik.Model.Presenter.IStoryboardItem);
             }
         }
 

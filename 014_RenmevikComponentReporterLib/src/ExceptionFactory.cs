@@ -155,10 +155,9 @@ namespace Renmevik.Component.ReporterLib
                     ?? CreateExceptionBase(
                     "The hres param is not a valid HRESULT : hres = " + Convert.ToString(hres),
                     "Renmevik.Components.ReporterLib.CreateExceptionBase(HRESULT,String)");
-                // Here the mapped exception is returned itself, not wrapped. If the fallback was
-                // used, its id is already in Data, and Data.Add throws on the duplicate key.
+                // Here the mapped exception is returned itself, not wrapped.
                 Exception exception = baseException;
-                exception.Data.Add(UNIQUEID_INDEX, uniqueId);
+                exception.Data[UNIQUEID_INDEX] = uniqueId;
                 AddHelpData(exception, "HRESULT", string.Format("{0:X}", hres));
                 newException = exception;
             }

@@ -13,6 +13,9 @@ namespace Renmevik.Component.ReporterLib
         Error = 1,
         Warning = 2,
         Information = 3,
-        Verbose = 4
+        Verbose = 4,
+        None = NoLogging,
+        Important = Error,
+        Info = Information
     }
 }

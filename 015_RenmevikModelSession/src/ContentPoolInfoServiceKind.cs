@@ -64,5 +64,31 @@ namespace Renmevik.Model.Session
         /// Document upload to the personal space.
         /// </summary>
         DocumentUploadToMyRenmevik = 10,
+
+        /// <summary>
+        /// Upload of a document to a channel.
+        /// </summary>
+        DocumentController = DocumentUpload,
+
+        /// <summary>
+        /// Publishing of a notebook.
+        /// </summary>
+        LegacyDocument = DocumentUpload,
+
+        /// <summary>
+        /// Upload of a tagging template.
+        /// </summary>
+        VideoController = TaggingTemplateUpload,
+
+        /// <summary>
+        /// Team tagging templates offered for download.
+        /// </summary>
+        Team = TaggingTemplateDownload,
+
+        // The names of the server's pool kinds.
+        ChannelUserContent = DocumentUpload,
+        OtherChannelUserContent = DocumentUploadToChannels,
+        ChannelContent = TaggingTemplateUpload,
+        MemberContent = TaggingTemplateDownload,
     }
 }

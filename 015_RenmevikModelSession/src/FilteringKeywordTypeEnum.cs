@@ -14,5 +14,9 @@ namespace Renmevik.Model.Session
         /// Segment filtering keyword.
         /// </summary>
         SegmentFilteringKeyword,
+
+        Document = DocumentFilteringKeyword,
+
+        Segment = SegmentFilteringKeyword,
     }
 }

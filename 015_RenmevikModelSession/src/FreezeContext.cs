@@ -3,6 +3,7 @@ namespace Renmevik.Model.Session
     /// <summary>
     /// Freeze context.
     /// </summary>
+    [System.Flags]
     public enum FreezeContext
     {
         /// <summary>
@@ -139,5 +140,19 @@ namespace Renmevik.Model.Session
         /// Presenter item match list change in presenter item order.
         /// </summary>
         PresenterItemMoveChild = 0x2000000,
+
+        /// <summary>
+        /// Navigation tree definition.
+        /// </summary>
+        DefineNavigationTree = 0x4000000,
+
+        /// <summary>
+        /// Situation definition.
+        /// </summary>
+        DefineSituation = 0x8000000,
+
+        RetrievingUploadChannelList = UploadableChannelRetrieve,
+        KeywordManagerRetrieval = KeywordManagerRetrieve,
+        IsRetrievingKeyword = OrganizerRetrieveFilterList,
     }
 }

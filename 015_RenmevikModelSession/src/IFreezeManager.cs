@@ -20,7 +20,7 @@ namespace Renmevik.Model.Session
         /// <summary>
         /// Gets the combined  context.
         /// </summary>
-        int CombinedFreezeContext { get; }
+        FreezeContext CombinedFreezeContext { get; }
 
         /// <summary>
         /// Determines whether the specified combined context has at least one special 

@@ -61,8 +61,12 @@ namespace Renmevik.Model.Session
             {
                 mediaInfo = new LocalMediaInfo(mediaManager, mediaURL);
             }
+            else
+            {
+                // A web URL on this machine, e.g. http://localhost/...
+                mediaInfo = new RemoteMediaInfo(mediaManager, mediaURL);
+            }
 
-            // Null when a loopback URL is not a file URL, so callers must handle a null result.
             return mediaInfo;
         }
     }

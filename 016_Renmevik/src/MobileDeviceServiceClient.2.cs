@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+namespace Renmevik.Model.WebSession {
 
 /// <summary>
 /// This class implements the related service interface and inherits from a class that facilitates smart proxy generation and other
@@ -889,4 +890,5 @@ public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<
     }
 }
 
+}
 #pragma warning restore 1591

@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+namespace Renmevik.Model.WebSession {
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -396,4 +397,5 @@ public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<
     public int CountGetPoolCollectionInfo(www.renmevik.com._2007._12.MobileDeviceService.GetPoolCollectionServiceKindEnum serviceKind, long[] poolIdList, schema.renmevik.com._2007._10.DCPSpecific.SessionSecurityToken securityToken) {
         return base.Channel.CountGetPoolCollectionInfo(serviceKind, poolIdList, securityToken);
     }
+}
 }

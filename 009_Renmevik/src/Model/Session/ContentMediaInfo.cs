@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Net;
 using Android.Provider;
 using Android.OS;
-using Java.Nio;
 using System.IO;
 using Android.Media;
 

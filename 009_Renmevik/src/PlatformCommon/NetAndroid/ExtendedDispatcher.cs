@@ -48,6 +48,38 @@ namespace Renmevik.PlatformCommon.NetAndroid
 			return null;
 		}
 
+		/// <summary>
+		/// Runs the action on the UI thread and returns once it has run: at once when already there,
+		/// otherwise posted and waited for. An exception it throws is thrown here.
+		/// </summary>
+		public void Invoke (Action a)
+		{
+			if (CheckAccess ()) {
+				a ();
+				return;
+			}
+			Exception error = null;
+			using (var done = new ManualResetEventSlim ()) {
+				m_uiHandler.Post (() => {
+					try {
+						a ();
+					} catch (Exception e) {
+						error = e;
+					} finally {
+						done.Set ();
+					}
+				});
+				done.Wait ();
+			}
+			if (error != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (error).Throw ();
+		}
+
+		public void Invoke (Delegate d, params object[] args)
+		{
+			Invoke (() => d.DynamicInvoke (args));
+		}
+
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[SecuritySafeCritical]
 		public bool CheckAccess()

@@ -1,4 +1,4 @@
-namespace Renmevik.SessionModel
+namespace Renmevik.Model.WebSession
 {
     public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService
     {

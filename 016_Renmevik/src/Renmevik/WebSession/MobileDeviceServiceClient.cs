@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Renmevik.WebSession {
+namespace Renmevik.Model.WebSession {
     public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         public System.Collections.Generic.Dictionary<long, Renmevik.Library.Base.SceneExtended> EndGetSceneExtendedInfoList(System.IAsyncResult result) {

@@ -1,8 +1,8 @@
-namespace Renmevik.WebSessionModel {
+namespace Renmevik.Model.WebSession {
     using System;
     
     
-    public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<Renmevik.WebSessionModel.IMobileDeviceService>, Renmevik.WebSessionModel.IMobileDeviceService {
+    public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {
         
         /// <summary>
         /// EditorBrowsableState.Advanced hides this Begin/End pair from default IntelliSense

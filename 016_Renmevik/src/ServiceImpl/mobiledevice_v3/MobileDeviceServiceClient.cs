@@ -1,21 +1,16 @@
-namespace ServiceImpl.mobiledevice_v3 {
+namespace Renmevik.Model.WebSession {
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.ServiceModel;
-    using Renmevik.Web.Common;
     using schema.renmevik.com._2007._10;
     using schema.renmevik.com._2007._10.DCPSpecific;
-    using SessionModelCommon.Infos;
-    using WebServicesCommon;
-    using schema.renmevik.com._2007._10.ReleaseNotification;
-    using schema.renmevik.com._2007._10.OnlineStore;
 
     /// <summary>
     /// Wrapper around <see cref="System.ServiceModel.ClientBase{IMobileDeviceService}"/> class to enhance access
     /// to the web service functions.
     /// </summary>
-    public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<ServiceImpl.mobiledevice_v3.IMobileDeviceService>, ServiceImpl.mobiledevice_v3.IMobileDeviceService {
+    public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {
         
         /// <summary>
         /// Uses the endpoint configuration registered for the IMobileDeviceService contract.
@@ -23,26 +18,6 @@ namespace ServiceImpl.mobiledevice_v3 {
         /// Channel is accessed.
         /// </summary>
         public MobileDeviceServiceClient() {
-        }
-        
-        /// <summary>
-        /// endpointConfigurationName selects one of several configured endpoints for this contract
-        /// by its name.
-        /// </summary>
-        public MobileDeviceServiceClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
-        }
-        
-        /// <summary>
-        /// remoteAddress replaces the address from the named configuration, while the binding and
-        /// behaviors still come from that configuration.
-        /// </summary>
-        public MobileDeviceServiceClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
-        public MobileDeviceServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
         }
         
         /// <summary>

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace System.ServiceModel {
+namespace Renmevik.Model.WebSession {
     
     
     public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {
@@ -354,17 +354,6 @@ namespace System.ServiceModel {
                 System.IAsyncResult _result = base.BeginInvoke("CreateSecurityToken", _args, null, null);
                 object _result_10 = base.EndInvoke("CreateSecurityToken", _args, _result);
                 return ((schema.renmevik.com._2007._10.DCPSpecific.SessionSecurityToken)(_result_10));
-            }
-            
-            public Renmevik.LibraryCore.WebServices.SynchSnapshot GetAllDocumentSynchInfo(long poolId, schema.renmevik.com._2007._10.DCPSpecific.SessionSecurityToken securityToken) {
-                object[] _args = new object[2];
-                // poolId is boxed as a long. If it were changed to an int variable, the boxed type
-                // would no longer match the contract parameter.
-                _args[0] = poolId;
-                _args[1] = securityToken;
-                System.IAsyncResult _result = base.BeginInvoke("GetAllDocumentSynchInfo", _args, null, null);
-                object _result_11 = base.EndInvoke("GetAllDocumentSynchInfo", _args, _result);
-                return ((Renmevik.LibraryCore.WebServices.SynchSnapshot)(_result_11));
             }
             
             public string GetDocumentForSynchronization(long docId, schema.renmevik.com._2007._10.DCPSpecific.SessionSecurityToken securityToken) {

@@ -1,6 +1,4 @@
-namespace WebSessionModelProxy.SystemServiceReference {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+namespace Renmevik.Model.WebSession {
     public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {
         
         private void OnGetPoolCollectionUploadInfoCompleted(object state) {

@@ -61,6 +61,11 @@ namespace Renmevik.MediaServerUploadService.Core
             /// Neutral value, no error
             /// </summary>
             ERR_NOTHING = 0,
+
+            /// <summary>
+            /// Same as ERR_NOTHING
+            /// </summary>
+            ERR_NONE = ERR_NOTHING,
             
             /// <summary>
             /// This error code is for temporary use, should not be used

@@ -50,8 +50,7 @@ namespace System.Windows.Threading
         }
         public void Start()
         {
-            // Start subscribes again on every call, so starting twice without a Stop in between
-            // raises Tick twice per interval.
+            m_recurrenTimer.Tick -= InternalTick;
             m_recurrenTimer.Tick += InternalTick;
             m_recurrenTimer.Start();
         }

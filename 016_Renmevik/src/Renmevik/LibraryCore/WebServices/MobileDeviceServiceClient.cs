@@ -1,4 +1,4 @@
-namespace Renmevik.LibraryCore.WebServices {
+namespace Renmevik.Model.WebSession {
     public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {
         
         private partial class MobileDeviceServiceClientChannel : System.ServiceModel.ClientBase<IMobileDeviceService>.ChannelBase<IMobileDeviceService>, IMobileDeviceService {

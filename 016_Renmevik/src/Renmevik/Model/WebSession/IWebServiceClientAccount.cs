@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using Renmevik.LibraryCore.WebServices;
 using Renmevik.DCPSecurity.Base;
 using Renmevik.Model.Session;
-using Renmevik.LibraryCore.WebServicesCommon;
 
 namespace Renmevik.Model.WebSession
 {

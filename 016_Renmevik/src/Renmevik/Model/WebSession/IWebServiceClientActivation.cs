@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using Renmevik.LibraryCore.WebServices;
 using Renmevik.DCPSecurity.Base;
 using Renmevik.Library.Web;
-using Renmevik.LibraryCore.WebServicesCommon;
 using Renmevik.Model.Session;
 
 namespace Renmevik.Model.WebSession

@@ -134,5 +134,30 @@ namespace Renmevik.Model.WebSession
             // "/media/x", since no separator boundary is checked.
             return path.StartsWith(MediaRootDirBasePath);
         }
+
+        public string GetFullDocumentPath(string relativePath)
+        {
+            if (!Path.IsPathRooted(relativePath))
+            {
+                return Path.Combine(this.DocumentDirBasePath, relativePath);
+            }
+            return relativePath;
+        }
+
+        public string GetSafeFileName(string filename)
+        {
+            string unsafeChars = new string(Path.GetInvalidFileNameChars()) + "%#&;+¦£€";
+            foreach (char invalid in unsafeChars)
+            {
+                filename = filename.Replace(invalid, '_');
+            }
+            return filename;
+        }
+
+        public string GetPathWithSafeFileName(string filepath)
+        {
+            string filename = Path.GetFileName(filepath);
+            return filepath.Substring(0, filepath.Length - filename.Length) + GetSafeFileName(filename);
+        }
     }
 }

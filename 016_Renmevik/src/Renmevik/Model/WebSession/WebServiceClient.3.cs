@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization.Json;
 using System.ServiceModel;
 using Renmevik.Library.Base;
-using SessionMobileModel;
 
 namespace Renmevik.Model.WebSession
 {

@@ -5,7 +5,6 @@ using System.IO.Compression;
 using Renmevik.Library.Base;
 using Renmevik.Library.Web;
 using Renmevik.LibraryCore.WebServices;
-using Renmevik.Reporter;
 using Renmevik.Model.Session;
 using Renmevik.DCPSecurity.Base;
 

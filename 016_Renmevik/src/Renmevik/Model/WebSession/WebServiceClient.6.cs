@@ -1,7 +1,6 @@
 namespace Renmevik.Model.WebSession
 {
     using Renmevik.Library.Web;
-    using Renmevik.Places;
     using System;
     using System.ComponentModel;
     using System.ServiceModel;

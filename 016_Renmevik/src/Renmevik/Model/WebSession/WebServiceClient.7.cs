@@ -1,31 +1,12 @@
 #region Using declarations
 
 using System;
-using PCLIO = Renmevik.Storage;
 using System.Linq;
-using Renmevik.Storage.IO;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using Renmevik.Common.Security;
-using Renmevik.Storage.LocalIO;
-using Renmevik.Storage.Compression;
-using Renmevik.Common.Localization;
-using Renmevik.WebSessionModel.ServiceCommunication;
-using Renmevik.Common.Log;
-using Renmevik.Common.ConcurrentCollection;
-using Renmevik.DaVinci.Model;
-using Renmevik.Storage.Data;
-using Renmevik.Web;
-using Renmevik.Common.UpdateTransactions;
-using Renmevik.DaVinci.Core.Language;
 using System.ComponentModel;
-using Renmevik.WebSessionModel.WebSessionModel.ServiceCommunication;
 using System.Runtime.Serialization.Json;
 using Renmevik.DCPSecurity.Base;
-using Renmevik.Security.Providers;
-using Renmevik.Reporter;
-using System.ServiceModel.Http;
-using Renmevik.Model.WebSession.ServiceCommunication;
 
 #endregion
 

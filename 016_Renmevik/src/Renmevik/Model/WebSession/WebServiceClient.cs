@@ -23,8 +23,6 @@ namespace Renmevik.Model.WebSession {
     }
 }
 namespace Renmevik.Model.WebSession {
-    public delegate void EmbeddedTokenRetrieverFinishedHandler(string securityToken);
-    public delegate void EmbeddedTokenRetrieverErrorHandler(System.Exception ex);
     public class EmbeddedTokenRetriever {
         private string m_clientDomain;
         private long m_poolId;

@@ -42,7 +42,7 @@ namespace Renmevik.Model.WebSession
 						m_hasTimedOut = true;
 
                         if (GetSceneExtendedInfoListCompleted != null)
-                            GetSceneExtendedInfoListCompleted(this, new AsyncCompletedEventArgs<SceneExtendedWithId[]>(new TimeoutException()));
+                            GetSceneExtendedInfoListCompleted?.Invoke(this, new AsyncCompletedEventArgs<SceneExtendedWithId[]>(new TimeoutException()));
 					}
 				});
 
@@ -119,7 +119,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (GetSegmentsInfoListCompleted != null)
-                            GetSegmentsInfoListCompleted(this, new AsyncCompletedEventArgs<SegmentBasic[]>(new TimeoutException()));
+                            GetSegmentsInfoListCompleted?.Invoke(this, new AsyncCompletedEventArgs<SegmentBasic[]>(new TimeoutException()));
                     }
                 });
 
@@ -203,7 +203,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (GetUserCollectionBondCompleted != null)
-                            GetUserCollectionBondCompleted(this, new AsyncCompletedEventArgs<UserCollectionRights>(new TimeoutException()));
+                            GetUserCollectionBondCompleted?.Invoke(this, new AsyncCompletedEventArgs<UserCollectionRights>(new TimeoutException()));
                     }
                 });
 
@@ -256,7 +256,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (GetUserInfoCompleted != null)
-                            GetUserInfoCompleted(this, new AsyncCompletedEventArgs<UserInfo>(new TimeoutException()));
+                            GetUserInfoCompleted?.Invoke(this, new AsyncCompletedEventArgs<UserInfo>(new TimeoutException()));
                     }
                 });
 
@@ -317,7 +317,7 @@ namespace Renmevik.Model.WebSession
 						m_hasTimedOut = true;
 
                         if (GetWebServiceVersionCompleted != null)
-                            GetWebServiceVersionCompleted(this, new AsyncCompletedEventArgs<string>(new TimeoutException()));
+                            GetWebServiceVersionCompleted?.Invoke(this, new AsyncCompletedEventArgs<string>(new TimeoutException()));
 					}
 				});
 
@@ -393,7 +393,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (IncrementMatchViewCountCompleted != null)
-                            IncrementMatchViewCountCompleted(this, new AsyncCompletedEventArgs(new TimeoutException(), false, null));
+                            IncrementMatchViewCountCompleted?.Invoke(this, new AsyncCompletedEventArgs(new TimeoutException(), false, null));
                     }
                 });
 
@@ -444,7 +444,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (IncrementSegmentViewCountCompleted != null)
-                            IncrementSegmentViewCountCompleted(this, new AsyncCompletedEventArgs(new TimeoutException(), false, null));
+                            IncrementSegmentViewCountCompleted?.Invoke(this, new AsyncCompletedEventArgs(new TimeoutException(), false, null));
                     }
                 });
 
@@ -492,7 +492,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (IsMatchFavoriteCompleted != null)
-                            IsMatchFavoriteCompleted(this, new AsyncCompletedEventArgs<bool>(new TimeoutException()));
+                            IsMatchFavoriteCompleted?.Invoke(this, new AsyncCompletedEventArgs<bool>(new TimeoutException()));
                     }
                 });
 
@@ -609,7 +609,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (GetSharedUrlCompleted != null)
-                            GetSharedUrlCompleted(this, new AsyncCompletedEventArgs<GetSharedUrlResult>(new TimeoutException(), false, userState));
+                            GetSharedUrlCompleted?.Invoke(this, new AsyncCompletedEventArgs<GetSharedUrlResult>(new TimeoutException(), false, userState));
                     }
                 });
 
@@ -705,7 +705,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (CountFavoriteMatchCompleted != null)
-                            CountFavoriteMatchCompleted(this, new AsyncCompletedEventArgs<int>(new TimeoutException(), false, userState));
+                            CountFavoriteMatchCompleted?.Invoke(this, new AsyncCompletedEventArgs<int>(new TimeoutException(), false, userState));
                     }
                 });
 
@@ -763,7 +763,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (GetFavoriteMatchListCompleted != null)
-                            GetFavoriteMatchListCompleted(this, new AsyncCompletedEventArgs<DCPReference[]>(new TimeoutException(), false, userState));
+                            GetFavoriteMatchListCompleted?.Invoke(this, new AsyncCompletedEventArgs<DCPReference[]>(new TimeoutException(), false, userState));
                     }
                 });
 
@@ -823,7 +823,7 @@ namespace Renmevik.Model.WebSession
                         m_hasTimedOut = true;
 
                         if (SearchPlayListCompleted != null)
-                            SearchPlayListCompleted(this, new AsyncCompletedEventArgs<PlaylistInfoListPage>(new TimeoutException(), false, userState));
+                            SearchPlayListCompleted?.Invoke(this, new AsyncCompletedEventArgs<PlaylistInfoListPage>(new TimeoutException(), false, userState));
                     }
                 });
 

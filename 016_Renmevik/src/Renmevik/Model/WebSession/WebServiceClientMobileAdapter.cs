@@ -29,6 +29,18 @@ namespace Renmevik.Model.WebSession
 
 		#region Static
 
+		/// <summary>
+		/// Seconds a call may take before it is reported as timed out.
+		/// </summary>
+		internal static int TIMEOUT = 30;
+		/// <summary>
+		/// The server's base address comes from the setting EASYNOTE_SERVER_URL until the application sets it.
+		/// </summary>
+		private static string g_serverBaseUrl = Environment.GetEnvironmentVariable("EASYNOTE_SERVER_URL");
+		private static readonly string g_serviceName = "MobileDeviceService.svc";
+		private static readonly string g_interfaceVersion = "3.0";
+		private static readonly Renmevik.WebService.Client.Security.ClientMessageSecurityBehavior g_cryptorBehavior = new Renmevik.WebService.Client.Security.ClientMessageSecurityBehavior();
+
 		public static string ServerBaseUrl
 		{
 			get { return g_serverBaseUrl; }
@@ -106,6 +118,7 @@ namespace Renmevik.Model.WebSession
 			// The cryptor behaviour is shared static state, so the security token it stores is
 			// common to every adapter instance.
 			m_cryptorBehavior                = g_cryptorBehavior;
+			m_client.Endpoint.EndpointBehaviors.Add(m_cryptorBehavior);
 		}
 
 		#endregion
@@ -146,7 +159,7 @@ namespace Renmevik.Model.WebSession
 					lock (m_mutex)
 					{
 						m_hasTimedOut = true;
-						CheckContentAccessCompleted(this, new AsyncCompletedEventArgs<Renmevik.Library.Web.ContentAccessFlags>(new System.TimeoutException(), false, null));
+						CheckContentAccessCompleted?.Invoke(this, new AsyncCompletedEventArgs<Renmevik.Library.Web.ContentAccessFlags>(new System.TimeoutException(), false, null));
 					}
 				});
 
@@ -682,7 +695,7 @@ namespace Renmevik.Model.WebSession
 						m_hasTimedOut = true;
 						// The timeout is raised as a plain AsyncCompletedEventArgs with a
 						// TimeoutException and no user state.
-						LinkAccountToBrandedAppCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(new System.TimeoutException(), false, null));
+						LinkAccountToBrandedAppCompleted?.Invoke(this, new System.ComponentModel.AsyncCompletedEventArgs(new System.TimeoutException(), false, null));
 					}
 				});
 
@@ -733,7 +746,7 @@ namespace Renmevik.Model.WebSession
 					lock (m_mutex)
 					{
 						m_hasTimedOut = true;
-						GetAttachedFileListCompleted(this, new AsyncCompletedEventArgs<Renmevik.Library.Base.DownloadFileInfo[]>(new System.TimeoutException(), false, null));
+						GetAttachedFileListCompleted?.Invoke(this, new AsyncCompletedEventArgs<Renmevik.Library.Base.DownloadFileInfo[]>(new System.TimeoutException(), false, null));
 					}
 				});
 
@@ -788,7 +801,7 @@ namespace Renmevik.Model.WebSession
 
 		#region Channel Info
 
-		public void GetChannelInfoAsync(Int64 channelId, string securityToken)
+		public override void GetChannelInfoAsync(Int64 channelId, string securityToken)
 		{
 			lock (m_mutex)
 			{
@@ -801,7 +814,7 @@ namespace Renmevik.Model.WebSession
 					lock (m_mutex)
 					{
 						m_hasTimedOut = true;
-						GetChannelInfoCompleted(this, new AsyncCompletedEventArgs<Renmevik.Library.Base.ChannelBasic>(new System.TimeoutException(), false, null));
+						GetChannelInfoCompleted?.Invoke(this, new AsyncCompletedEventArgs<Renmevik.Library.Base.ChannelBasic>(new System.TimeoutException(), false, null));
 					}
 				});
 

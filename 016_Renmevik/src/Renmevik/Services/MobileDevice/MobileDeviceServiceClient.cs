@@ -1,4 +1,4 @@
-namespace Renmevik.Services.MobileDevice
+namespace Renmevik.Model.WebSession
 {
     using System;
     using System.ServiceModel;
@@ -8,7 +8,7 @@ namespace Renmevik.Services.MobileDevice
     using schema.renmevik.com._2007._10.DCPSpecific;
     using Renmevik.Library.Base;
     
-    public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<Renmevik.Services.MobileDevice.IMobileDeviceService>, Renmevik.Services.MobileDevice.IMobileDeviceService {
+    public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {
         
         /// <summary>
         /// Forwards straight to the service proxy and blocks until the reply arrives. Any fault or

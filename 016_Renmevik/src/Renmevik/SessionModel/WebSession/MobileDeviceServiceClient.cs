@@ -1,20 +1,13 @@
-namespace Renmevik.SessionModel.WebSession {
+namespace Renmevik.Model.WebSession {
     using Renmevik.DCPSecurity.Base;
     using Renmevik.Library.Base;
     using Renmevik.LibraryCore.WebServices;
-    using Renmevik.SessionManaging.Base;
-    using Renmevik.Web;
     using schema.renmevik.com._2007._10.DCPSpecific;
-    using schema.renmevik.com._2007._10.sessionmodel;
-    using schema.renmevik.server.webapi.model;
-    using schema.renmevik.server.webapi.model.mobile;
     using System;
     using System.Collections.Generic;
     using System.ServiceModel;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {
         
         private void OnGetChannelStatusCompleted(object state) {

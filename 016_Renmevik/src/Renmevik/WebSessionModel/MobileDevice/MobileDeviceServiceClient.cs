@@ -1,4 +1,4 @@
-namespace Renmevik.WebSessionModel.MobileDevice {
+namespace Renmevik.Model.WebSession {
     using System;
     
     

@@ -4,7 +4,7 @@ using System.CodeDom.Compiler;
 using System.Threading;
 using System.ComponentModel;
 
-namespace Renmevik.Security.Client.MobileDeviceService
+namespace Renmevik.Model.WebSession
 {
     /// <summary>
     /// Base implementation of client to DCP mobile device service

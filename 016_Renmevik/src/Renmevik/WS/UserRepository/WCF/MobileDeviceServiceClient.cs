@@ -1,4 +1,4 @@
-namespace Renmevik.WS.UserRepository.WCF {
+namespace Renmevik.Model.WebSession {
     
     
     public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {

@@ -3,6 +3,7 @@ namespace Renmevik.WebService.Client.Security {
         private const string SERVICE_NAMESPACE = "http://www.renmevik.com/2007/12/MobileDeviceService";
         private const string COMPRESS_HEADER_NAME = "DartComp";
         private const string TOKEN_NAMESPACE = "http://renmevik.tv/2010";
+        private const string ENVELOPE_NAMESPACE = "http://www.w3.org/2003/05/soap-envelope";
         private ClientWebServiceSecurer m_securer;
         public ClientMessageSecurityBehavior() {
             m_securer = new ClientWebServiceSecurer();
@@ -56,6 +57,7 @@ namespace Renmevik.WebService.Client.Security {
         public void AddBindingParameters(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Channels.BindingParameterCollection bindingParameters) {
         }
         public void ApplyClientBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.ClientRuntime clientRuntime) {
+            clientRuntime.ClientMessageInspectors.Add(this);
         }
         public void ApplyDispatchBehavior(System.ServiceModel.Description.ServiceEndpoint endpoint, System.ServiceModel.Dispatcher.EndpointDispatcher endpointDispatcher) {
         }
@@ -70,7 +72,7 @@ namespace Renmevik.WebService.Client.Security {
             System.Xml.XmlDocument document = new System.Xml.XmlDocument();
             document.Load(buffer);
             System.Xml.XmlNamespaceManager namespaces = new System.Xml.XmlNamespaceManager(document.NameTable);
-            namespaces.AddNamespace("s", "http://schemas.xmlsoap.org/soap/envelope/");
+            namespaces.AddNamespace("s", ENVELOPE_NAMESPACE);
             namespaces.AddNamespace("ns", SERVICE_NAMESPACE);
             System.Xml.XmlNode body = document.SelectSingleNode("//s:Body", namespaces);
             if (body == null) {
@@ -106,16 +108,16 @@ namespace Renmevik.WebService.Client.Security {
         }
         private static void RemapReceivedFault(System.Xml.XmlDocument doc) {
             System.Xml.XmlNamespaceManager namespaces = new System.Xml.XmlNamespaceManager(doc.NameTable);
-            namespaces.AddNamespace("s", "http://schemas.xmlsoap.org/soap/envelope/");
+            namespaces.AddNamespace("s", ENVELOPE_NAMESPACE);
             namespaces.AddNamespace("ns", SERVICE_NAMESPACE);
-            System.Xml.XmlNode detailNode = doc.SelectSingleNode("//s:Body/s:Fault/detail", namespaces);
+            System.Xml.XmlNode detailNode = doc.SelectSingleNode("//s:Body/s:Fault/s:Detail", namespaces);
             int errorCode = 12345678;
             namespaces.AddNamespace("u", "http://schemas.datacontract.org/2004/07/MobileDeviceService");
-            System.Xml.XmlNode errorCodeNode = doc.SelectSingleNode("//s:Body/s:Fault/detail/u:MobileWebServiceFault/u:ErrorCode", namespaces);
+            System.Xml.XmlNode errorCodeNode = doc.SelectSingleNode("//s:Body/s:Fault/s:Detail/u:MobileWebServiceFault/u:ErrorCode", namespaces);
             if (errorCodeNode != null) {
                 int.TryParse(errorCodeNode.InnerText, out errorCode);
             }
-            System.Xml.XmlNode faultStringNode = doc.SelectSingleNode("//s:Body/s:Fault/faultstring", namespaces);
+            System.Xml.XmlNode faultStringNode = doc.SelectSingleNode("//s:Body/s:Fault/s:Reason/s:Text", namespaces);
             if (faultStringNode != null) {
                 faultStringNode.InnerXml = errorCode.ToString();
             }

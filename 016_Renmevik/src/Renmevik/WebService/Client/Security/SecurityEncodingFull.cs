@@ -5,12 +5,16 @@ namespace Renmevik.WebService.Client.Security {
         private const int RSA_MAX_INPUT_BYTE_LENGTH = 117;
         private const string PUBLIC_RSA_KEY = "<RSAKeyValue><Modulus>sGYwdlY49V95XflsyP0YatgXHKdXi9rncw18RfYic7o7xXLJn9Yr51thIJJHghF74rGbciNjFTx09k1Z5A+bZI5lN44DEphmmNddhJrx4gpx/JpV5f/3Yl7bAtl6Q9cpcYYMCtYA5vxWQUkLaXMoOctDJjH1iKVeXuiDB3XssD7bSKkoDfqDapq82bdFJSa0lZbiPOhW95/cSl2AlPOVoduFpwye2YZIvgFE/vyiY6BkkLT/6+fRdsm/zDqPtChtqHaRyM+XNs+UmhZVycslBWwITU8YQd8BpE+vAoof1RAblPPRBlpq9qdWG75TMFQiUOH5lfF9mZEG8Ec9+UBM2Q==</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
         private static readonly byte[] IV = new byte[] { 132, 16, 24, 108, 19, 12, 214, 190, 132, 16, 24, 108, 19, 12, 214, 190 };
+        /// <summary>
+        /// The server's public key the login encryption uses: the setting EASYNOTE_RSA_PUBLIC_KEY (RSA key XML) when given.
+        /// </summary>
+        public static string PublicRSAKey = System.Environment.GetEnvironmentVariable("EASYNOTE_RSA_PUBLIC_KEY") ?? PUBLIC_RSA_KEY;
         private System.Text.UTF8Encoding m_stringEncoder;
         private System.Security.Cryptography.Aes m_symetricCryptor;
         private System.Security.Cryptography.RSACryptoServiceProvider m_asymetricCryptor;
         public SecurityEncodingFull() {
             InitializeSymetricCryptor(null);
-            InitializeRSAEncryptorWithKey(PUBLIC_RSA_KEY);
+            InitializeRSAEncryptorWithKey(PublicRSAKey);
         }
         public SecurityEncodingFull(string publicRSAKey, byte[] symetricKey) {
             InitializeSymetricCryptor(symetricKey);

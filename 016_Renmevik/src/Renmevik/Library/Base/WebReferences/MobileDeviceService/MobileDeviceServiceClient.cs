@@ -1,4 +1,4 @@
-namespace Renmevik.Library.Base.WebReferences.MobileDeviceService {
+namespace Renmevik.Model.WebSession {
     using System.Xml.Serialization;
     using System;
     using System.ComponentModel;
@@ -639,24 +639,6 @@ namespace Renmevik.Library.Base.WebReferences.MobileDeviceService {
             public void EndRenameTaggingTemplate(System.IAsyncResult result) {
                 object[] _args = new object[0];
                 base.EndInvoke("RenameTaggingTemplate", _args, result);
-            }
-            
-            /// <summary>
-            /// The snapshot returned covers every document in the given pool for synchronization.
-            /// It is the same SynchSnapshot type as GetLibraryItemSynchInfo returns.
-            /// </summary>
-            public System.IAsyncResult BeginGetAllDocumentSynchInfo(long poolId, schema.renmevik.com._2007._10.DCPSpecific.SessionSecurityToken securityToken, System.AsyncCallback callback, object asyncState) {
-                object[] _args = new object[2];
-                _args[0] = poolId;
-                _args[1] = securityToken;
-                System.IAsyncResult _result = base.BeginInvoke("GetAllDocumentSynchInfo", _args, callback, asyncState);
-                return _result;
-            }
-            
-            public Renmevik.LibraryCore.WebServices.SynchSnapshot EndGetAllDocumentSynchInfo(System.IAsyncResult result) {
-                object[] _args = new object[0];
-                Renmevik.LibraryCore.WebServices.SynchSnapshot _result = ((Renmevik.LibraryCore.WebServices.SynchSnapshot)(base.EndInvoke("GetAllDocumentSynchInfo", _args, result)));
-                return _result;
             }
             
             public System.IAsyncResult BeginGetDocumentForSynchronization(long docId, schema.renmevik.com._2007._10.DCPSpecific.SessionSecurityToken securityToken, System.AsyncCallback callback, object asyncState) {

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace schema.renmevik.com._2007._10.MobileDevice.SessionModel {
+namespace Renmevik.Model.WebSession {
     
     
     public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<IMobileDeviceService>, IMobileDeviceService {

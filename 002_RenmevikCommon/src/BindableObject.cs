@@ -1,0 +1,33 @@
+using System.ComponentModel;
+
+namespace Renmevik.Common
+{
+    /// <summary>
+    /// Base of the objects that announce the changes of their properties.
+    /// </summary>
+    public class BindableObject : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Tells the listeners that <paramref name="propertyName"/> changed.
+        /// </summary>
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        /// <summary>
+        /// True when the change <paramref name="e"/> concerns <paramref name="propertyName"/>; an
+        /// empty name means every property changed.
+        /// </summary>
+        protected static bool IsProperty(object sender, PropertyChangedEventArgs e, string propertyName)
+        {
+            return string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == propertyName;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renmevik.DCPSecurity.Base
+{
+    /// <summary>
+    /// Kind of licence, referenced by LicenseSportInfo and InAppProductInfo.
+    /// </summary>
+    public class LicenseTypeInfo
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renmevik.Model.Session
+{
+    /// <summary>
+    /// Handles the retrieval of a keyword manager.
+    /// </summary>
+    public delegate void KeywordManagerRetrievedHandler();
+}

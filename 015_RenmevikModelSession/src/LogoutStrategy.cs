@@ -1,0 +1,10 @@
+namespace Renmevik.Model.Session
+{
+    /// <summary>
+    /// What a logout does with the session.
+    /// </summary>
+    public enum LogoutStrategy
+    {
+        Default,
+    }
+}

@@ -1,0 +1,22 @@
+namespace Renmevik.Model.WebSession {
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class AddDocumentToCollectionsWithSynchCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public AddDocumentToCollectionsWithSynchCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Renmevik.LibraryCore.WebServices.DocUploadUpdateSynchData Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((Renmevik.LibraryCore.WebServices.DocUploadUpdateSynchData)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Renmevik.Model.WebSession {
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class GetCollectionInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public GetCollectionInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Renmevik.Library.Base.CollectionBasic Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((Renmevik.Library.Base.CollectionBasic)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Renmevik.Model.WebSession {
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class GetMatchExtendedInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public GetMatchExtendedInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Renmevik.Library.Base.MatchExtended Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((Renmevik.Library.Base.MatchExtended)(this.results[0]));
+            }
+        }
+    }
+}

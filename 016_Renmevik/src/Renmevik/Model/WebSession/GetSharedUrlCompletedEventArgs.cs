@@ -1,0 +1,22 @@
+namespace Renmevik.Model.WebSession {
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class GetSharedUrlCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public GetSharedUrlCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Renmevik.DCPSecurity.Base.GetSharedUrlResult Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((Renmevik.DCPSecurity.Base.GetSharedUrlResult)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Renmevik.Model.WebSession {
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class GetTaggingTemplateInfoListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public GetTaggingTemplateInfoListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public Renmevik.Library.Base.TaggingTemplateBasic[] Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((Renmevik.Library.Base.TaggingTemplateBasic[])(this.results[0]));
+            }
+        }
+    }
+}

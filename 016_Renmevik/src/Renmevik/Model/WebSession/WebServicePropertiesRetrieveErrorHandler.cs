@@ -1,0 +1,6 @@
+using System;
+
+namespace Renmevik.Model.WebSession
+{
+    public delegate void WebServicePropertiesRetrieveErrorHandler(Exception exception);
+}

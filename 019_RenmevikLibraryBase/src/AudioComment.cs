@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Renmevik.Library.Base
+{
+    /// <summary>
+    /// A recorded audio comment attached to an item.
+    /// </summary>
+    [DataContract]
+    public class AudioComment
+    {
+    }
+}

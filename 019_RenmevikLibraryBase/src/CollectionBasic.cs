@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Renmevik.Library.Base
+{
+    /// <summary>
+    /// Basic information of a collection as the server lists it.
+    /// </summary>
+    [DataContract]
+    public class CollectionBasic
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Renmevik.Library.Base
+{
+    /// <summary>
+    /// One step of a navigation path.
+    /// </summary>
+    [DataContract]
+    public class NavigationPathItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renmevik.Library
+{
+    /// <summary>
+    /// Description of a local collection.
+    /// </summary>
+    public class CollectionInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renmevik.Library
+{
+    /// <summary>
+    /// A local collection of documents.
+    /// </summary>
+    public interface ICollection
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Renmevik.Library
+{
+    /// <summary>
+    /// What the library logs.
+    /// </summary>
+    public enum LoggingLevel
+    {
+        Nothing,
+        SoftErrors,
+        SoftErrorsAndWarnings,
+        AllErrors,
+        AllErrorsAndWarnings,
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace Renmevik.LibraryCore.WebServices
+{
+    /// <summary>
+    /// A collection of a content pool.
+    /// </summary>
+    [DataContract]
+    public class PoolCollectionInfo
+    {
+        [DataMember]
+        public long PoolId { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Renmevik.LibraryCore.WebServices
+{
+    /// <summary>
+    /// Which playlists a playlist search looks in.
+    /// </summary>
+    [DataContract]
+    public enum SearchPlayListFlagEnum
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renmevik.Library.Web
+{
+    /// <summary>
+    /// One page of a document search.
+    /// </summary>
+    public class MatchBasicListPage
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Renmevik.Library.Web
+{
+    /// <summary>
+    /// The segment the server created.
+    /// </summary>
+    public class NewSegmentCreatedInfo
+    {
+    }
+}

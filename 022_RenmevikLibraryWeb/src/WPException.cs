@@ -1,0 +1,11 @@
+using System;
+
+namespace Renmevik.Library.Web
+{
+    /// <summary>
+    /// An error reported to the server.
+    /// </summary>
+    public class WPException : Exception
+    {
+    }
+}

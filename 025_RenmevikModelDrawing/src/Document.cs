@@ -1,0 +1,9 @@
+using Renmevik.Math;
+
+namespace Renmevik.Model.Drawing
+{
+    public class Document : Group, IDocument
+    {
+        public Rect2 ViewBox { get; set; }
+    }
+}

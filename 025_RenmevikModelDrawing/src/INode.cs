@@ -1,0 +1,9 @@
+namespace Renmevik.Model.Drawing
+{
+    /// <summary>
+    /// A node of a drawing document.
+    /// </summary>
+    public interface INode
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Renmevik.Model.Drawing
+{
+    public class Storyboard : Group, IStoryboard
+    {
+    }
+}

@@ -1,0 +1,64 @@
+// Stands in for Android.App.Dialog and Android.Content.DialogClickEventArgs: a shown dialog is on
+// the process's list of open dialogs until dismissed; its buttons are pressed from there.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+
+namespace Android.App
+{
+	public class Dialog : Java.Lang.Object
+	{
+		protected Dialog (Context context)
+		{
+			Context = context;
+			Cancelable = true;
+		}
+
+		public Context Context { get; }
+
+		internal bool Cancelable { get; private set; }
+
+		public bool IsShowing { get; private set; }
+
+		public void SetCancelable (bool flag)
+		{
+			Cancelable = flag;
+		}
+
+		public void Show ()
+		{
+			if (IsShowing)
+				return;
+			IsShowing = true;
+			lock (ActivityThread.Current.Dialogs)
+				ActivityThread.Current.Dialogs.Add (this);
+		}
+
+		public void Dismiss ()
+		{
+			IsShowing = false;
+			lock (ActivityThread.Current.Dialogs)
+				ActivityThread.Current.Dialogs.Remove (this);
+		}
+	}
+}
+
+namespace Android.Content
+{
+	public enum DialogButtonType
+	{
+		Positive = -1,
+		Negative = -2,
+		Neutral = -3,
+	}
+
+	public class DialogClickEventArgs : EventArgs
+	{
+		public DialogClickEventArgs (DialogButtonType which)
+		{
+			Which = which;
+		}
+
+		public DialogButtonType Which { get; }
+	}
+}

@@ -1,0 +1,67 @@
+// Stands in for Android.Content.PM: PackageManager, PackageInfo, ApplicationInfo, Permission,
+// ScreenOrientation and LaunchMode. The package's version comes from its manifest.
+using System.Xml.Linq;
+using Android.App;
+
+namespace Android.Content.PM
+{
+	public enum Permission
+	{
+		Granted = 0,
+	}
+
+	public enum ScreenOrientation
+	{
+		Portrait = 1,
+	}
+
+	public enum LaunchMode
+	{
+		SingleTop = 1,
+	}
+
+	public enum PackageInfoFlags
+	{
+	}
+
+	public sealed class ApplicationInfo : Java.Lang.Object
+	{
+		public string Name { get; internal set; }
+		public string PackageName { get; internal set; }
+		public Java.Lang.ICharSequence NonLocalizedLabel { get; internal set; }
+	}
+
+	public sealed class PackageInfo : Java.Lang.Object
+	{
+		public string VersionName { get; internal set; }
+		internal long VersionCode { get; set; }
+	}
+
+	public sealed class PackageManager : Java.Lang.Object
+	{
+		readonly LoadedApk m_package;
+
+		internal PackageManager (LoadedApk package)
+		{
+			m_package = package;
+		}
+
+		public PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags)
+		{
+			if (packageName != m_package.PackageName)
+				throw new NameNotFoundException (packageName);
+			var manifest = m_package.Manifest;
+			return new PackageInfo {
+				VersionName = (string)manifest.Attribute (LoadedApk.AndroidNs + "versionName"),
+				VersionCode = (long?)manifest.Attribute (LoadedApk.AndroidNs + "versionCode") ?? 0,
+			};
+		}
+
+		public sealed class NameNotFoundException : Java.Lang.Exception
+		{
+			public NameNotFoundException (string name) : base (name)
+			{
+			}
+		}
+	}
+}
