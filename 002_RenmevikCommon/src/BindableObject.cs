@@ -25,6 +25,15 @@ namespace Renmevik.Common
         /// True when the change <paramref name="e"/> concerns <paramref name="propertyName"/>; an
         /// empty name means every property changed.
         /// </summary>
+        /// <summary>
+        /// The interface-thread dispatcher; null while no platform is installed, and then
+        /// notifications are raised on the calling thread.
+        /// </summary>
+        protected IExtendedDispatcher Dispatcher
+        {
+            get { return PlatformCommonFactorySupplier.IsInstalled ? ExtendedDispatcher.Dispatcher : null; }
+        }
+
         protected static bool IsProperty(object sender, PropertyChangedEventArgs e, string propertyName)
         {
             return string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == propertyName;

@@ -18,5 +18,10 @@ namespace Renmevik.Common
 			}
 			set { g_factory = value; }
 		}
+
+		public static bool IsInstalled
+		{
+			get { return g_factory != null; }
+		}
 	}
 }

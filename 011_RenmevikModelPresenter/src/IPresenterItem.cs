@@ -117,4 +117,10 @@ namespace Renmevik.Model.Presenter
 
         void UpdateKeywordList(KeywordList keywordList);
     }
+
+    /// <summary>
+    /// userState is passed back unchanged to pair the callback with its request.
+    /// </summary>
+    public delegate void MatchDataRetrieverFinishedHandler(IPresenterItemMatch piMatch, object userState);
+    public delegate void MatchDataRetrieverErrorHandler(IPresenterItemMatch piMatch, object userState, Exception exception);
 }

@@ -120,7 +120,15 @@ namespace Renmevik.Model.Presenter
 		EndOfListAll,
 		FirstPageThenAll,
 		NoChanges,
-		Refresh
+		Refresh,
+
+		// Names the smart playlist reads for the same positions.
+		None = Invalid,
+		Beginning = FrontOfList,
+		Start = FrontOfListAll,
+		Middle = EndOfList,
+		End = EndOfListAll,
+		Around = FirstPageThenAll
 	}
 
     public interface ISmartPlaylist : IPlaylistBase, IPresenterItemDocument
@@ -236,7 +244,7 @@ namespace Renmevik.Model.Presenter
 	}
 
 	/// <summary>
-	/// Match and tagging values start at 0x1000, leaving 0x0100 to 0x0800 unused. MatchAll is a
+	/// Match and tagging values start at 0x1000. MatchAll is a
 	/// single bit of its own, not the union of the other Match values.
 	/// </summary>
 	[Flags] 
@@ -258,6 +266,18 @@ namespace Renmevik.Model.Presenter
         MatchAddSegment = 0x20000,
 		TaggingTemplateAll = 0x40000,
 		TagginPanel = 0x80000,
+		Thumbnail = 0x0100,
+		WebUrl = 0x0200,
+		Lexicon = 0x0400,
+		LexiconChanged = 0x0800,
+
+		// Names the view models read for the same properties.
+		Keywords = KeywordList,
+		IsFavorite = MatchIsFavorite,
+		Content = TagginPanel,
+		TaggingTemplate = TagginPanel,
+		PresenterTaggingTemplatePropertyMask = TaggingTemplateAll,
+		DocumentNamedTemplateAllProperties = TaggingTemplateAll,
 	}
 
 	#endregion IPresenterItem definition

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Renmevik.Library.Base;
 using System;
 using System.Collections.ObjectModel;
@@ -176,4 +177,15 @@ namespace Renmevik.Model.Presenter
         void ResetMatch(bool notify);
         void Rollback(bool notify);
     }
+
+    /// <summary>
+    /// Load error handlers still pass the list and userState, so a caller can tell which request
+    /// failed.
+    /// </summary>
+    public delegate void MatchListLoadedHandler(List<IPresenterItemMatch> piMatchList, object userState);
+    public delegate void MatchListLoadErrorHandler(List<IPresenterItemMatch> piMatchList, object userState, Exception exception);
+    public delegate void MatchLoadedHandler(IPresenterItemMatch piMatch, object userState);
+    public delegate void MatchLoadErrorHandler(IPresenterItemMatch piMatch, object userState, Exception exception);
+    public delegate void SegmentListLoadedHandler(List<IPresenterItemSegment> piSegmentList, object userState);
+    public delegate void SegmentListLoadErrorHandler(List<IPresenterItemSegment> piSegmentList, object userState, Exception exception);
 }

@@ -102,4 +102,10 @@ namespace Renmevik.Model.Presenter
 
         bool HasDefaultName { get; }
     }
+
+    /// <summary>
+    /// On error, the handler still receives the list and userState passed with the request.
+    /// </summary>
+    public delegate void SceneListLoadedHandler(List<IPresenterItemScene> piSceneList, object userState);
+    public delegate void SceneListLoadErrorHandler(List<IPresenterItemScene> piSceneList, object userState, Exception exception);
 }

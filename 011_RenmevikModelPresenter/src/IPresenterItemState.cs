@@ -50,6 +50,15 @@ namespace Renmevik.Model.Presenter
         /// in database has expired or the middleware is down.
         /// </summary>
         Inaccessible = 9,
+
+        // Names the items read for the same states.
+        Empty = Incomplete,
+        NoData = Incomplete,
+        NotInitialized = Incomplete,
+        Uploaded = Complete,
+        IsValid = Complete,
+        DataModelIsValid = Complete,
+        Ready = Complete,
     };
 
     /// <summary>

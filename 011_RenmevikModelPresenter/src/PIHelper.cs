@@ -1,7 +1,6 @@
 using System;
 using Renmevik.Common;
 using Renmevik.Library.Base;
-using Renmevik.Library.Base.MetadataSkeleton;
 using System.Runtime.CompilerServices;
 
 namespace Renmevik.Model.Presenter

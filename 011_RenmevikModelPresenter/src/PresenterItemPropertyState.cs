@@ -1,4 +1,3 @@
-using Renmevik.Library.Base.Databank;
 
 namespace Renmevik.Model.Presenter
 {

@@ -1,7 +1,5 @@
 using Renmevik.Common;
 using Renmevik.Library.Base;
-using Renmevik.Library.Base.MetadataSkeleton;
-using Renmevik.Common.Data;
 using Renmevik.Model.Drawing;
 using IDocument = Renmevik.Model.Drawing.IDocument;
 

@@ -8,7 +8,6 @@ using Renmevik.Model.Drawing;
 using IDocument = Renmevik.Model.Drawing.IDocument;
 using Renmevik.Model.Presenter;
 using DCPReference = Renmevik.Library.Base.DCPReference;
-using DCPReferenceMap = Renmevik.Library.Base.DCPReferenceMap;
 
 namespace Renmevik.Model.PresenterCommon
 {

@@ -6,7 +6,6 @@ using System.IO;
 
 using Renmevik.Common;
 using Renmevik.Library.Base;
-using Renmevik.Library.Extension;
 using Renmevik.Model.Drawing;
 using IDocument = Renmevik.Model.Drawing.IDocument;
 using Renmevik.Model.Presenter;
@@ -18,7 +17,7 @@ namespace Renmevik.Model.PresenterCommon
     /// read-only views, so callers can observe changes but not edit them; subclasses supply storage
     /// and persistence through the abstract members.
     /// </summary>
-    public abstract class PIMatch : PresenterItemBase, IPresenterItemMatch
+    public abstract class PIMatch : PresenterItemBase, IPresenterItemMatch, IAnnotatableItem
     {
         #region Members
 

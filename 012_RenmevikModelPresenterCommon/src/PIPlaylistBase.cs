@@ -178,7 +178,7 @@ namespace Renmevik.Model.PresenterCommon
 
         /// <summary>
         /// Compares the reference of the item each sector wraps, not the sector's own reference.
-        /// Every sector must have a non-null PresenterItem here.
+        /// Sectors that wrap no item (static playlist sectors) are skipped.
         /// </summary>
         public IPlaylistSector FindPlaylistSectorFromWrappedContentReference(DCPReference contentReference)
         {
@@ -193,7 +193,7 @@ namespace Renmevik.Model.PresenterCommon
                 {
                     IPlaylistSector playlistSector = playListSection.PlaylistSectorList[j];
                     IPresenterItem pi = playlistSector.PresenterItem;
-                    if (pi.ContentReference == contentReference)
+                    if (pi != null && pi.ContentReference == contentReference)
                     {
                         return playlistSector;
                     }
@@ -611,30 +611,24 @@ namespace Renmevik.Model.PresenterCommon
                 m_sceneInfosRetrieved = false;
                 m_segmentInfosRetrieved = false;
 
-                // Scenes are requested before keywords, but either callback may arrive first; each
-                // handler sets only its own flag and adds the batch when it sees both set.
+                // The batch is parked before both fetches start, so a completion raised before
+                // the fetch call returns still finds it; whichever completion handler finishes
+                // last adds it. The copy keeps later changes to the caller's list out of it.
+                m_pendingPresenterItems = new List<IPresenterItem>(presenterItemList);
                 RetrieveMissingScenes(presenterItemList);
 
                 RetrieveMissingSegmentKeywords(presenterItemList);
 
-                // Both flags are true here only when nothing had to be fetched, or when a fetch
-                // raised its completion event before returning. In that case the batch is added
-                // now and no pending copy is kept.
-                if (m_sceneInfosRetrieved && m_segmentInfosRetrieved)
+                // Both flags are set and the batch still parked only when nothing had to be
+                // fetched; the batch is added now.
+                if (m_pendingPresenterItems != null && m_sceneInfosRetrieved && m_segmentInfosRetrieved)
                 {
                     // Scene and segment order does not have to be retrieved from the server
                     List<IPlaylistSection> newPlaylistSections = new List<IPlaylistSection>();
-                    AddPresenterItemList(presenterItemList, growPosition, newPlaylistSections);
+                    AddPresenterItemList(m_pendingPresenterItems, growPosition, newPlaylistSections);
+                    m_pendingPresenterItems = null;
                     NotifyGrown(this, newPlaylistSections, growPosition);
                 }
-                else
-                {
-                    // Scene or keyword requests are still in flight; keep a copy of the batch so
-                    // whichever completion handler finishes last can add it. The copy keeps later
-                    // changes to the caller's list out of the pending batch.
-                    m_pendingPresenterItems = new List<IPresenterItem>(presenterItemList);
-                }
-
             }
             else
             {
@@ -719,6 +713,11 @@ namespace Renmevik.Model.PresenterCommon
 
         void GlobalCacheManager_MatchListLoadError(List<IPresenterItemMatch> piMatchList, object userState, Exception exception)
         {
+            // The cache manager is shared: answers to other requesters are not for this playlist.
+            if (userState != this)
+            {
+                return;
+            }
             PresenterContext.GlobalCacheManager.MatchListLoaded -= GlobalCacheManager_MatchListLoaded;
             PresenterContext.GlobalCacheManager.MatchListLoadError -= GlobalCacheManager_MatchListLoadError;
             ResetRetrievingMatchBasicFlag(piMatchList);
@@ -729,6 +728,11 @@ namespace Renmevik.Model.PresenterCommon
 
         void GlobalCacheManager_MatchListLoaded(List<IPresenterItemMatch> piMatchList, object userState)
         {
+            // The cache manager is shared: answers to other requesters are not for this playlist.
+            if (userState != this)
+            {
+                return;
+            }
             PresenterContext.GlobalCacheManager.MatchListLoaded -= GlobalCacheManager_MatchListLoaded;
             PresenterContext.GlobalCacheManager.MatchListLoadError -= GlobalCacheManager_MatchListLoadError;
             ResetRetrievingMatchBasicFlag(piMatchList);
@@ -800,6 +804,11 @@ namespace Renmevik.Model.PresenterCommon
 
         void GlobalCacheManager_SceneListLoadError(List<IPresenterItemScene> piSceneList, object userState, Exception exception)
         {
+            // The cache manager is shared: answers to other requesters are not for this playlist.
+            if (userState != this)
+            {
+                return;
+            }
             PresenterContext.GlobalCacheManager.SceneListLoaded -= GlobalCacheManager_SceneListLoaded;
             PresenterContext.GlobalCacheManager.SceneListLoadError -= GlobalCacheManager_SceneListLoadError;
             // Both the scene and keyword fetches can fail for the same grow; m_errorOccurred makes
@@ -817,6 +826,11 @@ namespace Renmevik.Model.PresenterCommon
 
         void GlobalCacheManager_SceneListLoaded(List<IPresenterItemScene> piSceneList, object userState)
         {
+            // The cache manager is shared: answers to other requesters are not for this playlist.
+            if (userState != this)
+            {
+                return;
+            }
             PresenterContext.GlobalCacheManager.SceneListLoaded -= GlobalCacheManager_SceneListLoaded;
             PresenterContext.GlobalCacheManager.SceneListLoadError -= GlobalCacheManager_SceneListLoadError;
             // After the other fetch has failed, a late success must not add the batch, because

@@ -375,10 +375,14 @@ namespace Renmevik.Model.PresenterCommon
 		public SectionView GetSectionView(int viewIndex)
 		{
 			var wrappedSectionView = m_scene.GetSectionView(viewIndex);
+			if (wrappedSectionView == null)
+			{
+				return null;
+			}
 			var playlistSectionView = new PlaylistSectionView(wrappedSectionView);
 			playlistSectionView.DrawingDocument = GetViewDrawingDocument(viewIndex);
 
-			return wrappedSectionView;
+			return playlistSectionView;
 		}
 		#endregion
 

@@ -21,7 +21,7 @@ namespace Renmevik.Model.PresenterCommon
     /// It can be used as a IPresenterItemScene interface.
     /// 
     /// </summary>
-    public abstract class PIScene : PresenterItemSectionBase, IPresenterItemScene
+    public abstract class PIScene : PresenterItemSectionBase, IPresenterItemScene, IAnnotatableItem
     {
         #region Fields for segments
 
@@ -442,7 +442,7 @@ namespace Renmevik.Model.PresenterCommon
                     int count = 0;
                     foreach (IPresenterItemSegment segment in this.SegmentList)
                     {
-                        if (segment.SegmentType == SegmentTypeEnum.NORMAL)
+                        if (segment.SegmentType == SegmentTypeEnum.Normal)
                         {
                             count++;
                         }
@@ -460,7 +460,7 @@ namespace Renmevik.Model.PresenterCommon
                     int count = 0;
                     foreach (IPresenterItemSegment segment in this.SegmentList)
                     {
-                        if (segment.SegmentType == SegmentTypeEnum.ANNOTATION)
+                        if (segment.SegmentType == SegmentTypeEnum.Annotation)
                         {
                             count++;
                         }

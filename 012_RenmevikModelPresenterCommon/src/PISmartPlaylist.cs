@@ -41,6 +41,8 @@ namespace Renmevik.Model.PresenterCommon
             m_searchContext = searchContext;
             m_contentStartIndex = contentStartIndex;
             m_totalItemsCount = totalItemsCount;
+            m_itemsPerPage = ITEMS_PER_PAGE;
+            m_contentReference = new DCPReference(channelId, collectionId);
         }
 
         protected PISmartPlaylist(PlayListBasicInfo playlistBasicInfo) : base(playlistBasicInfo)
@@ -54,6 +56,20 @@ namespace Renmevik.Model.PresenterCommon
             m_searchContext = null;
             m_contentStartIndex = 0;
             m_totalItemsCount = playlistBasicInfo.ItemCount.GetValueOrDefault();
+            m_itemsPerPage = ITEMS_PER_PAGE;
+            m_contentReference = new DCPReference(m_channelId);
+        }
+
+        /// <summary>
+        /// A new playlist over the same search: channel, collection, search context, start index,
+        /// total and page size; it grows on its own.
+        /// </summary>
+        public override object Clone()
+        {
+            PISmartPlaylist clone = new PISmartPlaylist(m_documentIsTarget, m_channelId, m_collectionId, m_searchContext, m_contentStartIndex, m_totalItemsCount);
+            clone.m_itemsPerPage = m_itemsPerPage;
+            clone.m_presenterContext = m_presenterContext;
+            return clone;
         }
 
 
@@ -102,6 +118,11 @@ namespace Renmevik.Model.PresenterCommon
                 }
 
                 return keywordList;
+            }
+            set
+            {
+                // The keywords come from the search context; they cannot be set on their own.
+                throw new NotSupportedException("The keywords of a smart playlist come from its search context.");
             }
         }
 
@@ -218,9 +239,8 @@ namespace Renmevik.Model.PresenterCommon
         {
             get
             {
-                // True only once at least TotalItemsCount items are loaded; a null item list is
-                // not handled here.
-                return m_presenterItemList.Count >= TotalItemsCount;
+                // True only once at least TotalItemsCount items are loaded; nothing is loaded before the first grow.
+                return m_presenterItemList != null && m_presenterItemList.Count >= TotalItemsCount;
             }
         }
 
@@ -372,7 +392,10 @@ namespace Renmevik.Model.PresenterCommon
                         {
                             playlistSection = new PIPlaylistSection(m_nextPlaylistSectionId, scene);
 
-                            playlistSection.Extension = presenterItemExtensionFactory.CreateExtension(playlistSection);
+                            if (presenterItemExtensionFactory != null)
+                            {
+                                playlistSection.Extension = presenterItemExtensionFactory.CreateExtension(playlistSection);
+                            }
 
                             if (growPosition == PlaylistGrowPosition.Middle || growPosition == PlaylistGrowPosition.End)
                             {
@@ -402,7 +425,10 @@ namespace Renmevik.Model.PresenterCommon
                         }
 
                         PIPlaylistSector playlistSector = new PIPlaylistSector(m_nextPlaylistSectorId, segment);
-                        playlistSector.Extension = presenterItemExtensionFactory.CreateExtension(playlistSector);
+                        if (presenterItemExtensionFactory != null)
+                        {
+                            playlistSector.Extension = presenterItemExtensionFactory.CreateExtension(playlistSector);
+                        }
                         playlistSector.PresenterContext = PresenterContext;
                         playlistSector.IndexInParentPlaylist = sectorIndexInParentPlaylist;
 
@@ -549,17 +575,11 @@ namespace Renmevik.Model.PresenterCommon
                 last = m_contentStartIndex - 1;
             }
 
-            // An empty or negative range ends the grow here without raising Grown or GrowFailed,
-            // so m_isGrowing stays true and CanGrow returns false until something resets it.
+            // An empty or negative range ends the grow here without raising Grown or GrowFailed.
             if (first < 0 || last < 0 || last < first)
             {
-                try
-                {
-                    throw new PresenterModelException(FunctionExtension.GetFunctionName());
-                }
-                catch (Exception)
-                {
-                }
+                m_isGrowing = false;
+                m_growPosition = PlaylistGrowPosition.None;
                 return;
             }
 

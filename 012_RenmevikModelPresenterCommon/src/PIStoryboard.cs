@@ -13,7 +13,7 @@ namespace Renmevik.Model.PresenterCommon
 	/// Mirrors one storyboard node of the container's drawing document as a list of clips. Each
 	/// clip holds its sections as children.
 	/// </summary>
-	public class PIStoryboard : PresenterItemBase, IStoryboard
+	public class PIStoryboard : PresenterItemBase, IStoryboard, IAnnotatableItem
 	{
 		// **********************************************
 		// class variables

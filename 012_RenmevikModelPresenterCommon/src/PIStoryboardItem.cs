@@ -186,6 +186,10 @@ namespace Renmevik.Model.PresenterCommon
             {
                 return null;
             }
+            set
+            {
+                throw new NotSupportedException();
+            }
         }
 
         public Renmevik.Model.Presenter.IStoryboard ParentStoryboard
@@ -217,6 +221,10 @@ namespace Renmevik.Model.PresenterCommon
             get
             {
                 return this.m_contentReference.SceneId;
+            }
+            set
+            {
+                throw new NotSupportedException();
             }
         }
 
@@ -341,6 +349,147 @@ namespace Renmevik.Model.PresenterCommon
             {
                 return false;
             }
+        }
+
+        // Sectors are ordered by cue-in and the storyboard is not stored on its own: inserting at
+        // an index, moving and database operations are not supported.
+        public void AddChild(IPresenterItem item, bool updateDB)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void InsertChild(int index, IPresenterItem item)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool RemoveChild(IPresenterItem item, bool updateDB)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool MoveChild(IPresenterItem child, int newIndex)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool MoveChild(IPresenterItem child, int newIndex, bool updateDB)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void InvalidateData(PresenterItemInvalidateEnum invalidateFlags)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void UpdateDB(PresenterItemPropertyEnum presenterItemPropertyEnumCombination)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void UpdateDB(PresenterItemPropertyEnum presenterItemPropertyEnumCombination, IDocumentFastUpdateHint hint)
+        {
+            throw new NotSupportedException();
+        }
+
+        public object Clone()
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Thumbnail, dates and keywords are those of the storyboard the item belongs to.
+        /// </summary>
+        public string Thumbnail
+        {
+            get { return this.ParentStoryboard.Thumbnail; }
+            set { this.ParentStoryboard.Thumbnail = value; }
+        }
+
+        public DateTime CreatedDate
+        {
+            get { return this.ParentStoryboard.CreatedDate; }
+        }
+
+        public DateTime ModifiedDate
+        {
+            get { return this.ParentStoryboard.ModifiedDate; }
+            set { this.ParentStoryboard.ModifiedDate = value; }
+        }
+
+        public KeywordList KeywordList
+        {
+            get { return this.ParentStoryboard.KeywordList; }
+            set { this.ParentStoryboard.KeywordList = value; }
+        }
+
+        public bool IsKeywordListNull
+        {
+            get { return this.ParentStoryboard == null || this.ParentStoryboard.IsKeywordListNull; }
+        }
+
+        public PresenterItemStateEnum State
+        {
+            get { return this.ParentStoryboard == null ? PresenterItemStateEnum.NoData : this.ParentStoryboard.State; }
+        }
+
+        public bool IsUpdatingData
+        {
+            get { return this.ParentStoryboard != null && this.ParentStoryboard.IsUpdatingData; }
+        }
+
+        /// <summary>
+        /// Puts a sector whose cue-in changed back at its place in cue-in order.
+        /// </summary>
+        public void RepositionSector(IPresenterItemSector sector)
+        {
+            int index = this.m_sectors.IndexOf(sector);
+            if (index < 0)
+            {
+                throw new PresenterModelException("PIStoryboardItem.RepositionSector: sector not in list");
+            }
+            IStoryboardSector storyboardSector = this.m_storyboardSectors[index];
+            this.m_storyboardSectors.RemoveAt(index);
+            this.m_sectors.RemoveAt(index);
+            int newIndex = this.GetSectorInsertionIndexFromPosition(sector.CueIn);
+            this.m_storyboardSectors.Insert(newIndex, storyboardSector);
+            this.m_sectors.Insert(newIndex, sector);
+            if (newIndex != index)
+            {
+                this.NotifyPresenterItemMoved(sector, index, newIndex);
+            }
+        }
+
+        /// <summary>
+        /// Keeps the sector's cues within the item's cues.
+        /// </summary>
+        public void ClipSector(IPresenterItemSector sector)
+        {
+            if (sector.CueIn < this.CueIn)
+            {
+                sector.SetClippedCueIn(this.CueIn);
+            }
+            if (sector.CueOut > this.CueOut)
+            {
+                sector.SetClippedCueOut(this.CueOut);
+            }
+        }
+
+        public void ClipSectors()
+        {
+            foreach (IPresenterItemSector sector in this.m_sectors)
+            {
+                this.ClipSector(sector);
+            }
+        }
+
+        /// <summary>
+        /// The item keeps no section view map (SectionViewMap is null); listeners are told to read it again.
+        /// </summary>
+        public void InvalidateSectionViewMap()
+        {
+            this.RaisePropertyChanged("SectionViewMap");
         }
     }
 }

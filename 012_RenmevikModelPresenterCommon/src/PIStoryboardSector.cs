@@ -96,6 +96,10 @@ namespace Renmevik.Model.PresenterCommon
             {
                 return this.m_contentReference.SegmentId;
             }
+            set
+            {
+                throw new NotSupportedException();
+            }
         }
 
         public string Name
@@ -330,6 +334,10 @@ namespace Renmevik.Model.PresenterCommon
             {
                 return true;
             }
+            set
+            {
+                throw new NotSupportedException();
+            }
         }
 
         public bool IsMedialess
@@ -346,6 +354,92 @@ namespace Renmevik.Model.PresenterCommon
             {
                 return true;
             }
+            set
+            {
+                throw new NotSupportedException();
+            }
+        }
+
+        // A sector is a leaf and the storyboard is not stored on its own: children, cloning and
+        // invalidation are not supported; saving goes to the wrapped item.
+        public int GetChildCount()
+        {
+            return 0;
+        }
+
+        public IPresenterItem GetChild(int index)
+        {
+            return null;
+        }
+
+        public void AddChild(IPresenterItem item)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void AddChild(IPresenterItem item, bool updateDB)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void InsertChild(int index, IPresenterItem item)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool RemoveChild(IPresenterItem item)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool RemoveChild(IPresenterItem item, bool updateDB)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool MoveChild(IPresenterItem child, int newIndex)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool MoveChild(IPresenterItem child, int newIndex, bool updateDB)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void InvalidateData(PresenterItemInvalidateEnum invalidateFlags)
+        {
+            throw new NotSupportedException();
+        }
+
+        public object Clone()
+        {
+            throw new NotSupportedException();
+        }
+
+        public void CreateViews(int[] viewIndices)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void UpdateDB(PresenterItemPropertyEnum presenterItemPropertyEnumCombination, IDocumentFastUpdateHint hint)
+        {
+            IPresenterItemPersist presenterItem = this.m_presenterItem as IPresenterItemPersist;
+            if (presenterItem == null)
+            {
+                throw new PresenterModelException("PIStoryboardSector.UpdateDB: persist == null");
+            }
+            presenterItem.UpdateDB(presenterItemPropertyEnumCombination, hint);
+        }
+
+        public PresenterItemStateEnum State
+        {
+            get { return this.m_presenterItem.State; }
+        }
+
+        public bool IsUpdatingData
+        {
+            get { return this.m_presenterItem.IsUpdatingData; }
         }
     }
 }

@@ -217,7 +217,7 @@ namespace Renmevik.Model.PresenterCommon
                 // Items that do not implement IPresenterItemState are never reported as
                 // retrieving.
                 var state = this as IPresenterItemState;
-                return (state != null && state.State == PresenterItemStateEnum.Retrieving);
+                return (state != null && state.State == PresenterItemStateEnum.RetrievingData);
             }
         }
 
@@ -276,13 +276,17 @@ namespace Renmevik.Model.PresenterCommon
         #endregion
 
         /// <summary>
-        /// Requires m_presenterContext to be set; a null context throws here. The cast throws if
-        /// the cache manager's cache is not an ICommonPresenterDataGlobalCache.
+        /// Null for an item without a presenter context. The cast throws if the cache manager's
+        /// cache is not an ICommonPresenterDataGlobalCache.
         /// </summary>
         protected ICommonPresenterDataGlobalCache CommonPresenterDataGlobalCache
         {
             get
             {
+                if (m_presenterContext == null)
+                {
+                    return null;
+                }
                 return
                     (ICommonPresenterDataGlobalCache)m_presenterContext.GlobalCacheManager.PresenterDataGlobalCache;
             }

@@ -79,6 +79,15 @@ namespace Renmevik.Library.Base
         }
 
         /// <summary>
+        /// True when the reference addresses a tagging template of a channel: the pool and the
+        /// template id (kept in MatchId) are set, and no collection.
+        /// </summary>
+        public bool IsTaggingTemplate
+        {
+            get { return this.PoolId != 0 && this.CollectionId == 0 && this.MatchId != 0 && this.SceneId == 0 && this.SegmentId == 0; }
+        }
+
+        /// <summary>
         /// The reference of the match holding the addressed item.
         /// </summary>
         public DCPReference MatchOf()

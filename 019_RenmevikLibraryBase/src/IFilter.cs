@@ -5,5 +5,19 @@ namespace Renmevik.Library.Base
     /// </summary>
     public interface IFilter
     {
+        /// <summary>
+        /// What the filter applies to.
+        /// </summary>
+        [System.Flags]
+        enum FilterSourceFlags
+        {
+            None = 0,
+            Tag = 1,
+            ExtraData = 2,
+            Document = 4,
+            Segment = Tag,
+        }
+
+        FilterSourceFlags FilterSource { get; }
     }
 }

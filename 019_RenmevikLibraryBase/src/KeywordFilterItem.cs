@@ -8,5 +8,19 @@ namespace Renmevik.Library.Base
     [DataContract]
     public class KeywordFilterItem
     {
+        public enum PredicateEnum
+        {
+            Should,
+            Equal,
+            NotEqual,
+            StartingBy,
+            EndingBy,
+        }
+
+        [DataMember]
+        public Keyword Keyword { get; set; }
+
+        [DataMember]
+        public PredicateEnum Predicate { get; set; }
     }
 }

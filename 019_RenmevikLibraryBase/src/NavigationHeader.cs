@@ -8,5 +8,14 @@ namespace Renmevik.Library.Base
     [DataContract]
     public class NavigationHeader
     {
+        /// <summary>
+        /// What a navigation level browses by.
+        /// </summary>
+        public enum NavigationSourceEnum
+        {
+            Keyword,
+            ExtraData,
+            Document,
+        }
     }
 }

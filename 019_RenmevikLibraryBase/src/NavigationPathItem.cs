@@ -8,5 +8,10 @@ namespace Renmevik.Library.Base
     [DataContract]
     public class NavigationPathItem
     {
+        [DataMember]
+        public NavigationHeader.NavigationSourceEnum NavigationSource { get; set; }
+
+        [DataMember]
+        public Keyword Keyword { get; set; }
     }
 }

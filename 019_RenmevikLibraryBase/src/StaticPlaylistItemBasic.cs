@@ -8,5 +8,10 @@ namespace Renmevik.Library.Base
     [DataContract]
     public class StaticPlaylistItemBasic
     {
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public string Thumbnail { get; set; }
     }
 }

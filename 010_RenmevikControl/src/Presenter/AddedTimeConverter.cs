@@ -3,7 +3,6 @@ namespace Renmevik.Control.Presenter
     using Renmevik.Common;
     using Renmevik.Control.Presenter.Resources;
     using System;
-    using System.Windows.Controls;
     using System.Windows.Data;
 
     public class AddedTimeConverter : IValueConverter

@@ -1,10 +1,8 @@
 namespace Renmevik.Control.Presenter
 {
     using Renmevik.Common;
-    using Renmevik.Control.Model;
     using Renmevik.Control.Presenter.Resources;
     using System;
-    using System.Windows.Controls;
     using System.Windows.Data;
 
     public class ColorTagConverter : IValueConverter

@@ -45,6 +45,7 @@ namespace Android.Content
 			switch (name) {
 			case ConnectivityService: return ActivityThread.Current.ConnectivityManager;
 			case LayoutInflaterService: return new Android.Views.LayoutInflater (this);
+			case WindowService: return new Android.Views.WindowManager (Resources.DisplayMetrics);
 			default: return null;
 			}
 		}

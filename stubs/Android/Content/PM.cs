@@ -1,5 +1,6 @@
 // Stands in for Android.Content.PM: PackageManager, PackageInfo, ApplicationInfo, Permission,
-// ScreenOrientation and LaunchMode. The package's version comes from its manifest.
+// ScreenOrientation, LaunchMode and ResolveInfo. The package's version comes from its manifest;
+// the device's browser is the one activity outside the app that an intent can reach.
 using System.Xml.Linq;
 using Android.App;
 
@@ -37,6 +38,10 @@ namespace Android.Content.PM
 		internal long VersionCode { get; set; }
 	}
 
+	public sealed class ResolveInfo : Java.Lang.Object
+	{
+	}
+
 	public sealed class PackageManager : Java.Lang.Object
 	{
 		readonly LoadedApk m_package;
@@ -55,6 +60,15 @@ namespace Android.Content.PM
 				VersionName = (string)manifest.Attribute (LoadedApk.AndroidNs + "versionName"),
 				VersionCode = (long?)manifest.Attribute (LoadedApk.AndroidNs + "versionCode") ?? 0,
 			};
+		}
+
+		/// <summary>The browser takes web pages to view; no other outside activity exists.</summary>
+		public System.Collections.Generic.IList<ResolveInfo> QueryIntentActivities (Intent intent, PackageInfoFlags flags)
+		{
+			var found = new System.Collections.Generic.List<ResolveInfo> ();
+			if (intent.Action == Intent.ActionView && intent.Data != null && (intent.Data.Scheme == "http" || intent.Data.Scheme == "https"))
+				found.Add (new ResolveInfo ());
+			return found;
 		}
 
 		public sealed class NameNotFoundException : Java.Lang.Exception

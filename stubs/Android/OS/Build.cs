@@ -11,6 +11,8 @@ namespace Android.OS
 	{
 		public static string Manufacturer { get { return "Stand-in"; } }
 		public static string Model { get { return "Device"; } }
+		public static string Device { get { return "standin"; } }
+		public static string Product { get { return "standin"; } }
 
 		public static class VERSION
 		{

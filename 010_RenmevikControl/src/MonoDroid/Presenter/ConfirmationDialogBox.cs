@@ -86,11 +86,10 @@ namespace Renmevik.Control.MonoDroid.Presenter
                 m_button1Text = button1Text;
                 m_button2Text = button2Text;
                 m_button3Text = button3Text;
-                Show();
-                // Reset runs after Show only posts the dialog, and no click can be handled before
-                // the UI thread runs the post, so the signal is cleared before any button can set
-                // it.
+                // The signal is cleared before the dialog is posted, so a click handled at once
+                // is not lost.
                 m_confirmationWaitHandle.Reset();
+                Show();
                 m_confirmationWaitHandle.WaitOne();
             }
             return m_selection;
@@ -113,8 +112,8 @@ namespace Renmevik.Control.MonoDroid.Presenter
                 m_button1Text = PresenterCommonStrings.IDS_Yes;
                 m_button2Text = PresenterCommonStrings.IDS_No;
                 m_button3Text = null;
-                Show();
                 m_confirmationWaitHandle.Reset();
+                Show();
                 m_confirmationWaitHandle.WaitOne();
             }
             return m_selection == ConfirmationSelection.Positive;

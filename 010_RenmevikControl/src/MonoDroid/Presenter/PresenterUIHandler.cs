@@ -2,6 +2,7 @@ using System.Windows.Threading;
 namespace Renmevik.Control.MonoDroid.Presenter
 {
     using System;
+    using Environment = System.Environment;
 
     using System.Windows;
     using System.Windows.Threading;
@@ -13,17 +14,10 @@ namespace Renmevik.Control.MonoDroid.Presenter
     using Android.Util;
     using Android.Views;
 
-    using Renmevik.Client;
     using Renmevik.Common;
     using Renmevik.Component.ReporterLib;
-    using Renmevik.Control.Model;
     using Renmevik.Control.Presenter.Resources;
-    using Renmevik.DCPSecurityInterface;
-    using Renmevik.Log;
-    using Renmevik.Persistence;
-    using Renmevik.Service.ObjectModel;
     using Renmevik.ViewModel;
-    using Renmevik.View;
     using Renmevik.Model.Presenter;
     using Renmevik.Model.Session;
     #region PresenterUIHandler class

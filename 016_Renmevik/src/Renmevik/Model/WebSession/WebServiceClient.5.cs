@@ -192,6 +192,71 @@ namespace Renmevik.Model.WebSession
 
         public event EventHandler<AsyncCompletedEventArgs<ChannelAndCollectionAccessInfo[]>> GetMySubscriptionsCompleted;
 
+        public void GetPoolCollectionInfoAsync(ContentPoolInfoServiceKind kind, long[] poolIdList, int startIndex, int endIndex, string securityToken) {
+            var adapter = CreateAdapter();
+            QueryRetry<PoolCollectionInfo[]> queryRetry = null;
+            queryRetry = new QueryRetry<PoolCollectionInfo[]>(securityToken,
+                                    () => adapter.GetPoolCollectionInfoAsync(kind, poolIdList, startIndex, endIndex, queryRetry.GetSecurityToken()),
+                                    GetPoolCollectionInfoCompleted);
+            adapter.GetPoolCollectionInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+            queryRetry.Name = "GetPoolCollectionInfoAsync";
+            queryRetry.Try();
+        }
+
+        public event EventHandler<AsyncCompletedEventArgs<PoolCollectionInfo[]>> GetPoolCollectionInfoCompleted;
+
+        public void AddTaggingTemplateToChannelAsync(long channelId, string serializedTemplate, string securityToken) {
+            var adapter = CreateAdapter();
+            QueryRetry<string> queryRetry = null;
+            queryRetry = new QueryRetry<string>(securityToken,
+                                    () => adapter.AddTaggingTemplateToChannelAsync(channelId, serializedTemplate, queryRetry.GetSecurityToken()),
+                                    AddTaggingTemplateToChannelCompleted);
+            adapter.AddTaggingTemplateToChannelCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+            queryRetry.Name = "AddTaggingTemplateToChannelAsync";
+            queryRetry.Try();
+        }
+
+        public event EventHandler<AsyncCompletedEventArgs<string>> AddTaggingTemplateToChannelCompleted;
+
+        public void AddDocumentToCollectionAsync(long collectionId, string document, string securityToken) {
+            var adapter = CreateAdapter();
+            QueryRetry<string> queryRetry = null;
+            queryRetry = new QueryRetry<string>(securityToken,
+                                    () => adapter.AddDocumentToCollectionAsync(collectionId, document, queryRetry.GetSecurityToken()),
+                                    AddDocumentToCollectionCompleted);
+            adapter.AddDocumentToCollectionCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+            queryRetry.Name = "AddDocumentToCollectionAsync";
+            queryRetry.Try();
+        }
+
+        public event EventHandler<AsyncCompletedEventArgs<string>> AddDocumentToCollectionCompleted;
+
+        public void CreateMediaUploadSessionContextAsync(long collectionId, CBSUploadContextRequest request, string securityToken) {
+            var adapter = CreateAdapter();
+            QueryRetry<CBSUploadContextAck> queryRetry = null;
+            queryRetry = new QueryRetry<CBSUploadContextAck>(securityToken,
+                                    () => adapter.CreateMediaUploadSessionContextAsync(collectionId, request, queryRetry.GetSecurityToken()),
+                                    CreateMediaUploadSessionContextCompleted);
+            adapter.CreateMediaUploadSessionContextCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+            queryRetry.Name = "CreateMediaUploadSessionContextAsync";
+            queryRetry.Try();
+        }
+
+        public event EventHandler<AsyncCompletedEventArgs<CBSUploadContextAck>> CreateMediaUploadSessionContextCompleted;
+
+        public void CreateMediaUploadSessionContextForContentPoolAsync(long poolId, CBSUploadContextRequest request, string securityToken) {
+            var adapter = CreateAdapter();
+            QueryRetry<CBSUploadContextAck> queryRetry = null;
+            queryRetry = new QueryRetry<CBSUploadContextAck>(securityToken,
+                                    () => adapter.CreateMediaUploadSessionContextForContentPoolAsync(poolId, request, queryRetry.GetSecurityToken()),
+                                    CreateMediaUploadSessionContextForContentPoolCompleted);
+            adapter.CreateMediaUploadSessionContextForContentPoolCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+            queryRetry.Name = "CreateMediaUploadSessionContextForContentPoolAsync";
+            queryRetry.Try();
+        }
+
+        public event EventHandler<AsyncCompletedEventArgs<CBSUploadContextAck>> CreateMediaUploadSessionContextForContentPoolCompleted;
+
         public string GetDocumentFromCollection(long collectionId, long docId, string securityToken) {
             var adapter = CreateAdapter();
             return adapter.GetDocumentFromCollection(collectionId, docId, securityToken);

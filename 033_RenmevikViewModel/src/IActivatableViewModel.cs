@@ -1,0 +1,8 @@
+namespace Renmevik.ViewModel
+{
+	public interface IActivatableViewModel
+	{
+		bool IsActivated { get; }
+		void Activate(bool isActive);
+	}
+}

@@ -1,0 +1,9 @@
+namespace Renmevik.ViewModel
+{
+	/// <summary>
+	/// Facts about the running application.
+	/// </summary>
+	public interface IApplicationInfo
+	{
+	}
+}

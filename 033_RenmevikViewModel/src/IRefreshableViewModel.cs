@@ -1,0 +1,8 @@
+namespace Renmevik.ViewModel
+{
+	public interface IRefreshableViewModel
+	{
+		bool CanRefresh { get; }
+		void Refresh();
+	}
+}

@@ -1,0 +1,9 @@
+namespace Renmevik.ViewModel
+{
+	/// <summary>
+	/// Facts about the system the program runs on.
+	/// </summary>
+	public interface ISystemInfo
+	{
+	}
+}

@@ -1,0 +1,4 @@
+namespace Renmevik.ViewModel
+{
+	public delegate void MessageBoxOpenedHandler();
+}

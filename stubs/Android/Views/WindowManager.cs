@@ -1,0 +1,40 @@
+// Stands in for Android.Views.IWindowManager and Display: the window service of the stand-in
+// device, whose one display has the size of the device's screen.
+using Android.Util;
+
+namespace Android.Views
+{
+	public interface IWindowManager
+	{
+		Display DefaultDisplay { get; }
+	}
+
+	public sealed class Display : Java.Lang.Object
+	{
+		readonly DisplayMetrics m_metrics;
+
+		internal Display (DisplayMetrics metrics)
+		{
+			m_metrics = metrics;
+		}
+
+		public void GetMetrics (DisplayMetrics outMetrics)
+		{
+			outMetrics.Density = m_metrics.Density;
+			outMetrics.WidthPixels = m_metrics.WidthPixels;
+			outMetrics.HeightPixels = m_metrics.HeightPixels;
+		}
+	}
+
+	sealed class WindowManager : Java.Lang.Object, IWindowManager
+	{
+		readonly Display m_display;
+
+		internal WindowManager (DisplayMetrics metrics)
+		{
+			m_display = new Display (metrics);
+		}
+
+		public Display DefaultDisplay { get { return m_display; } }
+	}
+}
