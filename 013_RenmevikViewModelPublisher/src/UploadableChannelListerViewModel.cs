@@ -7,8 +7,6 @@ using Renmevik.Component.ReporterLib;
 using Renmevik.DCPSecurity.Base;
 using Renmevik.Model.Session;
 using Renmevik.LibraryCore.WebServices;
-using Renmevik.Model;
-using Renmevik.ViewModel.Session;
 
 namespace Renmevik.ViewModel.Publisher
 {
@@ -72,8 +70,6 @@ namespace Renmevik.ViewModel.Publisher
                     if (m_selectedChannelId == -1)
                         return;
 
-                    // Setting -1 always goes through TrySelect; once content has loaded and no
-                    // entry has key -1, the old id stays selected.
                     SelectedChannelId = -1;
                 }
 
@@ -168,10 +164,10 @@ namespace Renmevik.ViewModel.Publisher
             // remove old
             if (m_sessionContext != null && m_sessionContext.SessionManager != null)
                 m_sessionContext.SessionManager.PropertyChanged -= OnSessionManagerPropertyChanged;
-            // The previous trial proxy is disposed but the field is not cleared; if the new
-            // context has no personal channel, the disposed object is still referenced.
+            // The previous trial proxy is disposed and forgotten; the new context makes its own.
             if (m_trialChannel != null)
                 m_trialChannel.Dispose();
+            m_trialChannel = null;
             if (m_sessionContext != null && m_sessionContext.AccountManager != null && m_sessionContext.AccountManager.PersonalChannel != null)
             {
                 m_sessionContext.AccountManager.PersonalChannel.PropertyChanged -= OnPersonalChannelPropertyChanged;
@@ -500,9 +496,9 @@ namespace Renmevik.ViewModel.Publisher
 
                 var accountManager = m_sessionContext.AccountManager;
 
-                // Assumes PersonalChannel is set whenever AccountManager is; the trial proxy is
-                // listed only while the account can still create a personal channel.
-                return ListTrialChannel && accountManager.PersonalChannel.CanCreate;
+                // The trial proxy is listed only while the account can still create a personal
+                // channel.
+                return ListTrialChannel && m_trialChannel != null && accountManager.PersonalChannel != null && accountManager.PersonalChannel.CanCreate;
             }
         }
 
@@ -536,7 +532,7 @@ namespace Renmevik.ViewModel.Publisher
 
         /// <summary>
         /// Called both before a fetch and after each page so the proxy is added or dropped as
-        /// CanCreate changes; m_trialChannel must be set, since both branches dereference it.
+        /// CanCreate changes.
         /// </summary>
         void UpdateTrialChannelProxy()
         {
@@ -558,7 +554,7 @@ namespace Renmevik.ViewModel.Publisher
             {
                 lock (m_uploadableChannelList)
                 {
-                    if (m_uploadableChannelList.ContainsKey(m_trialChannel.Id))
+                    if (m_trialChannel != null && m_uploadableChannelList.ContainsKey(m_trialChannel.Id))
                     {
                         // if the personal channel has been created, no longer show the trial object
                         m_uploadableChannelList.Remove(m_trialChannel.Id);
@@ -727,9 +723,11 @@ namespace Renmevik.ViewModel.Publisher
                 // now update our data.
                 foreach (var collection in collectionInfoList)
                 {
-                    // feed each pool model
-                    var channel = m_uploadableChannelList[collection.PoolId] as UploadableChannelViewModel;
-                    channel.UploadableCollectionLister.AddUploadableCollection(new CollectionViewModel(collection));
+                    // feed each pool model; a collection of a channel no longer listed is dropped
+                    IUploadableChannelViewModel listed;
+                    var channel = m_uploadableChannelList.TryGetValue(collection.PoolId, out listed) ? listed as UploadableChannelViewModel : null;
+                    if (channel != null)
+                        channel.UploadableCollectionLister.AddUploadableCollection(new CollectionViewModel(collection));
                 }
             }
             
@@ -803,13 +801,13 @@ namespace Renmevik.ViewModel.Publisher
         /// Stores the id only when it can be checked: before any content has loaded, any id is kept
         /// so a selection made early, such as a just-created channel, survives until the list
         /// arrives; once content exists, an id not in the list is silently ignored and the previous
-        /// selection stays.
+        /// selection stays. -1 always clears the selection.
         /// </summary>
         private void TrySelect(long channelId)
         {
             lock (m_uploadableChannelList)
             {
-                if (HasContentData == false || m_uploadableChannelList.ContainsKey(channelId))
+                if (channelId == -1 || HasContentData == false || m_uploadableChannelList.ContainsKey(channelId))
                 {
                     m_selectedChannelId = channelId;
                 }

@@ -2,7 +2,6 @@ using Renmevik.Common;
 using Renmevik.Library.Base;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Session;
-using Renmevik.ViewModel.Session;
 using System.Collections.Generic;
 using System.ComponentModel;
 
@@ -391,7 +390,7 @@ namespace Renmevik.ViewModel.Presenter
 					keywordVM = parentKeywordVM.AddChild(keywordName);
 				}
 				// New nodes take the current expand-all or collapse-all state.
-				keywordVM.ExpandCollapse(ExpandCollapseAllFilterState == ExpandCollapseAllFilterStateEnum.Collapse);
+				keywordVM.ExpandCollapse(ExpandCollapseAllFilterState == (int)ExpandCollapseEnum.Expand);
 			}
 			return keywordVM;
 		}

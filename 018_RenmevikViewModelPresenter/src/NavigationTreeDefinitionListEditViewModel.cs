@@ -712,7 +712,7 @@ namespace Renmevik.ViewModel.Presenter
             // clamped: 7 on a 5-row list selects index 4.
             if (index >= 0 && m_navigationTreeDefinitionVMList.Count > 0)
             {
-                index = Math.Min(index, m_navigationTreeDefinitionVMList.Count - 1);
+                index = System.Math.Min(index, m_navigationTreeDefinitionVMList.Count - 1);
                 SelectedNavigationTreeDefinitionVM = m_navigationTreeDefinitionVMList[index];
             }
             else
@@ -820,7 +820,7 @@ namespace Renmevik.ViewModel.Presenter
             if (BindableObject.IsProperty(sender, e, "NavigationTreeLevelList"))
             {
                 NavigationTreeDefinitionEditViewModel navigationTreeDefinitionEditVM = sender as NavigationTreeDefinitionEditViewModel;
-                if (navigationTreeDefinitionEditVM != null)
+                if (navigationTreeDefinitionEditVM != null && m_selectedNavigationTreeDefinitionVM != null)
                 {
                     m_selectedNavigationTreeDefinitionVM.RefreshDisplayedName();
                     RaisePropertyChanged("NavigationTreeDefinitionVMList");

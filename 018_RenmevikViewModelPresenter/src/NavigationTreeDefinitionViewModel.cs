@@ -99,7 +99,7 @@ namespace Renmevik.ViewModel.Presenter
                 if (m_navigationTreeDefinition != null)
                 {
                     // Empty input and an unchanged name are ignored.
-                    if (String.IsNullOrEmpty(value) == false && m_navigationTreeDefinition.Name.Equals(value) == false)
+                    if (String.IsNullOrEmpty(value) == false && value.Equals(m_navigationTreeDefinition.Name) == false)
                     {
                         m_navigationTreeDefinition.Name = value;
                         m_nameHasBeenEdited = true;

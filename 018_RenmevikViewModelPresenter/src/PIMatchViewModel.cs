@@ -242,6 +242,15 @@ namespace Renmevik.ViewModel.Presenter
 		private void DownloadMatch_CanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{ e.CanExecute = CanDownloadMatch; }
 
+		/// <summary>
+		/// Loads the whole match (its document and scenes) from where the model keeps it.
+		/// </summary>
+		public void DownloadMatch()
+		{
+			if (CanDownloadMatch)
+				m_match.LoadMatch();
+		}
+
 		public bool CanDownloadMatch
 		{
 			get

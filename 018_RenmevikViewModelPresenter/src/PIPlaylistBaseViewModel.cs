@@ -1,6 +1,5 @@
 using Renmevik.Common;
 using Renmevik.ViewModel;
-using Renmevik.Presenter.Collections;
 using Renmevik.Model.Presenter;
 
 

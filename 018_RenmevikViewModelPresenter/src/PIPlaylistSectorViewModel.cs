@@ -1,7 +1,6 @@
 using Renmevik.Library;
 using Renmevik.Common;
 using Renmevik.ViewModel;
-using Renmevik.Presenter.Collections;
 using Renmevik.Model.Presenter;
 
 

@@ -30,6 +30,39 @@ namespace Renmevik.Library.Base
             get { return this.Count > 1 ? this[1] : null; }
         }
 
+        public bool IsEmpty
+        {
+            get { return this.Count == 0; }
+        }
+
+        public bool HasMultiValues
+        {
+            get { return this.Count > 1; }
+        }
+
+        public void CreateFromStringList(List<string> components)
+        {
+            this.Clear();
+            this.AddRange(components);
+        }
+
+        /// <summary>
+        /// The keyword made of the first <paramref name="count"/> components.
+        /// </summary>
+        public Keyword GetHeadSubKeyword(int count)
+        {
+            return new Keyword(this.GetRange(0, System.Math.Min(count, this.Count)));
+        }
+
+        /// <summary>
+        /// The keyword made of the last <paramref name="count"/> components.
+        /// </summary>
+        public Keyword GetSubKeywordFromEnd(int count)
+        {
+            int taken = System.Math.Min(count, this.Count);
+            return new Keyword(this.GetRange(this.Count - taken, taken));
+        }
+
         public void DeepCopyTo(IKeywordList target)
         {
             Keyword keyword = (Keyword)target;

@@ -10,9 +10,17 @@ namespace Renmevik.Library.Base
     [DataContract]
     public class KeywordFilter : IFilter
     {
+        public KeywordFilter(IFilter.FilterSourceFlags filterSource)
+            : this(new List<KeywordFilterItem>(), filterSource)
+        {
+        }
+
+        /// <summary>
+        /// The filter keeps its own list of the given items.
+        /// </summary>
         public KeywordFilter(List<KeywordFilterItem> keywordFilterItemList, IFilter.FilterSourceFlags filterSource)
         {
-            this.KeywordFilterItemList = keywordFilterItemList;
+            this.KeywordFilterItemList = new List<KeywordFilterItem>(keywordFilterItemList);
             this.FilterSource = filterSource;
         }
 
@@ -25,6 +33,14 @@ namespace Renmevik.Library.Base
         /// <summary>
         /// The keywords of the items that use the given predicate.
         /// </summary>
+        /// <summary>
+        /// Copies of the items, sharing nothing with them.
+        /// </summary>
+        public IEnumerable<KeywordFilterItem> GetClonedKeywordFilterItemList()
+        {
+            return this.KeywordFilterItemList.Select(item => new KeywordFilterItem(new Keyword(item.Keyword)) { Predicate = item.Predicate }).ToList();
+        }
+
         public IEnumerable<Keyword> GetKeywordListToFilter(KeywordFilterItem.PredicateEnum predicate)
         {
             return this.KeywordFilterItemList.Where(item => item.Predicate == predicate).Select(item => item.Keyword);

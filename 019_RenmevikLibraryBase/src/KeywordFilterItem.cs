@@ -17,6 +17,19 @@ namespace Renmevik.Library.Base
             EndingBy,
         }
 
+        public KeywordFilterItem()
+        {
+        }
+
+        /// <summary>
+        /// An item keeping what equals <paramref name="keyword"/>.
+        /// </summary>
+        public KeywordFilterItem(Keyword keyword)
+        {
+            this.Keyword = keyword;
+            this.Predicate = PredicateEnum.Equal;
+        }
+
         [DataMember]
         public Keyword Keyword { get; set; }
 

@@ -5,5 +5,11 @@ namespace Renmevik.Library.Base
     /// </summary>
     public class KeywordManagerRawItem
     {
+        public Keyword Keyword { get; set; }
+
+        /// <summary>
+        /// The keyword's options; null when none were set.
+        /// </summary>
+        public KMKeyword.RequiredEnum? RequiredOption { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Runtime.Serialization;
 
 namespace Renmevik.Library.Base
@@ -6,10 +7,26 @@ namespace Renmevik.Library.Base
     /// The navigation tree and path a query is made in.
     /// </summary>
     [DataContract]
-    public class NavigationContext
+    public class NavigationContext : INotifyPropertyChanged
     {
+        private NavigationPath m_navigationPath;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
         [DataMember]
-        public NavigationPath NavigationPath { get; set; }
+        public NavigationPath NavigationPath
+        {
+            get { return m_navigationPath; }
+            set
+            {
+                m_navigationPath = value;
+                PropertyChangedEventHandler handler = PropertyChanged;
+                if (handler != null)
+                {
+                    handler(this, new PropertyChangedEventArgs("NavigationPath"));
+                }
+            }
+        }
 
         public bool HasNavigation
         {

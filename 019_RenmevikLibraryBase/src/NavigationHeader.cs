@@ -16,6 +16,7 @@ namespace Renmevik.Library.Base
             Keyword,
             ExtraData,
             Document,
+            Segment = Keyword,
         }
     }
 }

@@ -15,6 +15,14 @@ namespace Renmevik.Library.Base
         /// <summary>
         /// The keywords of the path's levels that browse by the given source, from the root down.
         /// </summary>
+        /// <summary>
+        /// True when the path holds <paramref name="keyword"/> for the given source.
+        /// </summary>
+        public bool ContainsNavigationPathFullKeyword(Keyword keyword, NavigationHeader.NavigationSourceEnum navigationSource)
+        {
+            return GetNavigationPathFullKeywordList(navigationSource).Contains(keyword);
+        }
+
         public KeywordList GetNavigationPathFullKeywordList(NavigationHeader.NavigationSourceEnum navigationSource)
         {
             KeywordList keywordList = new KeywordList();

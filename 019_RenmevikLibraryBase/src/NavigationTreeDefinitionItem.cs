@@ -9,6 +9,27 @@ namespace Renmevik.Library.Base
     public class NavigationTreeDefinitionItem
     {
         /// <summary>
+        /// The keywords a level lists: those of the documents or of the segments.
+        /// </summary>
+        [DataContract]
+        public enum SearchSourceEnum
+        {
+            [EnumMember]
+            OriginalDocumentKeyword,
+            [EnumMember]
+            OriginalSegmentKeyword,
+        }
+
+        /// <summary>
+        /// The keyword whose values the level lists.
+        /// </summary>
+        [DataMember]
+        public Keyword Level { get; set; }
+
+        [DataMember]
+        public SearchSourceEnum SearchSource { get; set; }
+
+        /// <summary>
         /// What a search at this level lists.
         /// </summary>
         [DataContract]

@@ -5,8 +5,8 @@ namespace Renmevik.Library.Base
     /// <summary>
     /// The navigation tree definitions of a channel.
     /// </summary>
-    [DataContract]
-    public class NavigationTreeDefinitionList
+    [CollectionDataContract]
+    public class NavigationTreeDefinitionList : System.Collections.Generic.List<NavigationTreeDefinition>
     {
     }
 }

@@ -8,24 +8,34 @@ namespace Renmevik.Library.Base
     [DataContract]
     public class SortingContext
     {
-        /// <summary>
-        /// The name of the field the results are sorted on.
-        /// </summary>
-        [DataMember]
-        public string Field { get; set; }
+        public enum SortOrderEnum
+        {
+            Undefined,
+            ClipTitle,
+            LibraryTitle,
+            MostViewedLocalHistory,
+            DateCreated,
+            DateLastModifiedDesc,
+            MostViews,
+            Categories,
+            LibraryOrder,
+        }
 
         [DataMember]
-        public bool Descending { get; set; }
+        public SortOrderEnum SortOrder { get; set; }
+
+        [DataMember]
+        public bool IsAscending { get; set; }
 
         public override bool Equals(object obj)
         {
             SortingContext other = obj as SortingContext;
-            return other != null && this.Field == other.Field && this.Descending == other.Descending;
+            return other != null && this.SortOrder == other.SortOrder && this.IsAscending == other.IsAscending;
         }
 
         public override int GetHashCode()
         {
-            return System.HashCode.Combine(this.Field, this.Descending);
+            return System.HashCode.Combine(this.SortOrder, this.IsAscending);
         }
     }
 }

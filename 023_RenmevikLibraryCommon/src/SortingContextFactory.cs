@@ -12,7 +12,7 @@ namespace Renmevik.Library.Common
         /// </summary>
         public SortingContext DefaultMatchSorting
         {
-            get { return new SortingContext { Field = "CreationDate", Descending = true }; }
+            get { return new SortingContext { SortOrder = SortingContext.SortOrderEnum.DateCreated, IsAscending = false }; }
         }
     }
 }

@@ -1,0 +1,22 @@
+using Renmevik.LibraryCore.WebServices;
+
+namespace Renmevik.ViewModel.Publisher
+{
+	public class CollectionViewModel : IUploadableCollectionViewModel
+	{
+		private readonly PoolCollectionInfo m_info;
+
+		public CollectionViewModel(PoolCollectionInfo info)
+		{
+			m_info = info;
+		}
+
+		/// <summary>
+		/// The channel the collection belongs to.
+		/// </summary>
+		public long PoolId
+		{
+			get { return m_info.PoolId; }
+		}
+	}
+}

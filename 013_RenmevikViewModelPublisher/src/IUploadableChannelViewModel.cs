@@ -1,0 +1,14 @@
+using System;
+
+namespace Renmevik.ViewModel.Publisher
+{
+	/// <summary>
+	/// A channel a document can be uploaded to, or the proxy of a personal channel still to create.
+	/// </summary>
+	public interface IUploadableChannelViewModel : IDisposable
+	{
+		long Id { get; }
+		bool IsTrialProxy { get; }
+		IUploadableCollectionListerViewModel UploadableCollectionListViewModel { get; }
+	}
+}

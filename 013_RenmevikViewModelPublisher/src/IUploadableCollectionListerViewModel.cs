@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using Renmevik.Model.Session;
+
+namespace Renmevik.ViewModel.Publisher
+{
+	/// <summary>
+	/// The collections of a channel a document can be uploaded to.
+	/// </summary>
+	public interface IUploadableCollectionListerViewModel : IContentListerWithPagingViewModel
+	{
+		List<IUploadableCollectionViewModel> CollectionList { get; }
+		Exception Error { get; }
+		void InitPresenterContext(ISessionContext sessionContext);
+		void Search(string stringToSearch);
+	}
+}

@@ -1,0 +1,4 @@
+namespace Renmevik.ViewModel.Presenter
+{
+	public delegate void CurrentSegmentChangedHandler();
+}

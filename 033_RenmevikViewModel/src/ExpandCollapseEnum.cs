@@ -1,0 +1,8 @@
+namespace Renmevik.ViewModel
+{
+	public enum ExpandCollapseEnum
+	{
+		Collapse,
+		Expand
+	}
+}

@@ -1,0 +1,10 @@
+namespace Renmevik.ViewModel
+{
+	/// <summary>
+	/// The set of editing tools a keyword editor offers.
+	/// </summary>
+	public enum FilterEditSetEnum
+	{
+		OrganizerSet
+	}
+}
