@@ -7,26 +7,6 @@ using System.ServiceModel.Channels;
 using System.Threading;
 using System;
 
-[GeneratedCode("System.ServiceModel", "4.0.0.0")]
-[ServiceContract]
-public interface IUploadContextService
-{
-    [OperationContract(AsyncPattern=true, Action="http://tempuri.org/IUploadContextService/CreateUploadContext", ReplyAction="http://tempuri.org/IUploadContextService/CreateUploadContextResponse")]
-    IAsyncResult BeginCreateUploadContext(string credential, string securityMagic, string uploadRequest, AsyncCallback callback, object asyncState);
-
-    string EndCreateUploadContext(IAsyncResult result);
-
-    [OperationContract(AsyncPattern=true, Action="http://tempuri.org/IUploadContextService/AbortUploadContext", ReplyAction="http://tempuri.org/IUploadContextService/AbortUploadContextResponse")]
-    IAsyncResult BeginAbortUploadContext(Guid securityToken, string abortOrEndUploadContextRequest, AsyncCallback callback, object asyncState);
-
-    string EndAbortUploadContext(IAsyncResult result);
-
-    [OperationContract(AsyncPattern=true, Action="http://tempuri.org/IUploadContextService/EndUploadContext", ReplyAction="http://tempuri.org/IUploadContextService/EndUploadContextResponse")]
-    IAsyncResult BeginEndUploadContext(Guid securityToken, string abortOrEndUploadContextRequest, AsyncCallback callback, object asyncState);
-
-    string EndEndUploadContext(IAsyncResult result);
-}
-
 [Serializable]
 public class CreateUploadContextCompletedEventArgs : AsyncCompletedEventArgs
 {
@@ -120,21 +100,6 @@ public class UploadContextServiceClient : System.ServiceModel.ClientBase<IUpload
     private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
 
     public UploadContextServiceClient()
-    {
-    }
-
-    public UploadContextServiceClient(string endpointConfigurationName) : 
-            base(endpointConfigurationName)
-    {
-    }
-
-    public UploadContextServiceClient(string endpointConfigurationName, string remoteAddress) : 
-            base(endpointConfigurationName, remoteAddress)
-    {
-    }
-
-    public UploadContextServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-            base(endpointConfigurationName, remoteAddress)
     {
     }
 

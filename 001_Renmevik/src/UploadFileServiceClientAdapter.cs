@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using Renmevik.BackgroundTransferService.NetCore.Android;
 using Renmevik.MediaServerUploadService.Core;
 using Renmevik.WebService.Client.Security;
 

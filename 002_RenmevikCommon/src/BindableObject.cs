@@ -34,7 +34,7 @@ namespace Renmevik.Common
             get { return PlatformCommonFactorySupplier.IsInstalled ? ExtendedDispatcher.Dispatcher : null; }
         }
 
-        protected static bool IsProperty(object sender, PropertyChangedEventArgs e, string propertyName)
+        public static bool IsProperty(object sender, PropertyChangedEventArgs e, string propertyName)
         {
             return string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == propertyName;
         }

@@ -11,7 +11,7 @@ namespace Renmevik.Common
 	{
 		static readonly byte[] g_key = SHA256.HashData (Encoding.UTF8.GetBytes ("Renmevik.Common.Encryptor"));
 
-		public static string Encrypt (string text)
+		public static string Encrypt (this string text)
 		{
 			using (Aes aes = Aes.Create ())
 			{
@@ -25,7 +25,7 @@ namespace Renmevik.Common
 			}
 		}
 
-		public static string Decrypt (string encryptedText)
+		public static string Decrypt (this string encryptedText)
 		{
 			byte[] input = Convert.FromBase64String (encryptedText);
 			using (Aes aes = Aes.Create ())

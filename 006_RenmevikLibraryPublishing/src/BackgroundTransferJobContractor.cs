@@ -247,9 +247,9 @@ namespace Renmevik.Library.Publishing
 			int index = 0;
 			foreach (IBackgroundTransferJob transferJob in transferJobs)
 			{
-				// Only Idle jobs start, so finished, failed or cancelled jobs are skipped and
-				// every job runs at most once.
-				if (transferJob.State == BackgroundWorkerState.Idle)
+				// Only jobs not started yet (Idle, or Ready/Pending once assigned) start, so finished,
+				// failed or cancelled jobs are skipped and every job runs at most once.
+				if (transferJob.State == BackgroundWorkerState.Idle || transferJob.State == BackgroundWorkerState.Ready)
 				{
 					Component.ReporterLib.LogHelper.LogInfo(Logger, string.Format("Resuming job {0} of {1}: {2}", index + 1, transferJobs.Count, transferJob.ToString()), 0);
 					CurrentJob = transferJob;
@@ -277,7 +277,7 @@ namespace Renmevik.Library.Publishing
 				// Check for pending job
 				foreach (IBackgroundTransferJob job in jobSession)
 				{
-					if (job.State == BackgroundWorkerState.Idle)
+					if (job.State == BackgroundWorkerState.Idle || job.State == BackgroundWorkerState.Ready)
 						return true;
 				}
 

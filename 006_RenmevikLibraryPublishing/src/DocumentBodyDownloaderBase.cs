@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Renmevik.Common;
 using Renmevik.Library.Publishing.Resources;
 using Renmevik.Library.Base;
+using Renmevik.Library.Common;
 using Renmevik.Library.Web;
 using Renmevik.Model.Session;
 using Renmevik.Model.WebSession;

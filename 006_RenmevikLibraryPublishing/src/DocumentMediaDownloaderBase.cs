@@ -27,7 +27,7 @@ namespace Renmevik.Library.Publishing
 			m_document = document;
 			m_mediaManager = mediaManager;
 			m_backgroundDownloadManager = BackgroundDownloadManager.Instance;
-			State = Common.BackgroundWorkerState.Idle;
+			State = Renmevik.Common.BackgroundWorkerState.Idle;
 			Name = LibraryPublishingStrings.IDS_JOBNAME_MEDIADOWNLOAD;
 		}
 
@@ -42,13 +42,11 @@ namespace Renmevik.Library.Publishing
 		/// <param name="nuke">Hard clear to be set to true when worker object is removed from list.</param>
 		public override void Clear(bool nuke)
 		{
-			base.Clear(nuke);
 			// Downloaded files are kept only when this job ends a chain and the clear is not a
-			// hard one. Otherwise they are deleted with the jobs.
+			// hard one. Otherwise they are deleted with the jobs, so before the base removes them.
 			if(!IsEndOfChain || nuke)
 				ClearFiles();
-
-			RemoveTransferJobs();
+			base.Clear(nuke);
 		}
 
 		protected override void ConcludeWork()
@@ -56,7 +54,7 @@ namespace Renmevik.Library.Publishing
 			// The base Clear is used so that neither files nor transfer jobs are removed on
 			// completion.
 			base.Clear(false);
-			State = Common.BackgroundWorkerState.Completed;
+			State = Renmevik.Common.BackgroundWorkerState.Completed;
 			NotifyBackgroundWorkCompleted();
 		}
 

@@ -39,7 +39,7 @@ namespace Renmevik.Library.Publishing
 			m_mediaManager = mediaManager;
 			m_backgroundUploadManager = backgroundUploadManager;
 			m_sessionManager = sessionManager;
-			State = Common.BackgroundWorkerState.Idle;
+			State = Renmevik.Common.BackgroundWorkerState.Idle;
 			Name = LibraryPublishingStrings.IDS_JOBNAME_MEDIAUPLOAD;
 		}
 
@@ -49,12 +49,12 @@ namespace Renmevik.Library.Publishing
 
 			if (m_workerThread == null || !m_workerThread.IsAlive)
 			{
-				State = Common.BackgroundWorkerState.Cancelled;
+				State = Renmevik.Common.BackgroundWorkerState.Cancelled;
 				Clear(true);
 				return;
 			}
 
-			State = Common.BackgroundWorkerState.PendingCancel;
+			State = Renmevik.Common.BackgroundWorkerState.PendingCancel;
 
 			if (CurrentJob != null && CurrentJob.IsAlive)
 				CurrentJob.Cancel();

@@ -1,4 +1,3 @@
-using Renmevik.Library.Resources;
 using Renmevik.Model.WebSession;
 using System;
 using Renmevik.Common;

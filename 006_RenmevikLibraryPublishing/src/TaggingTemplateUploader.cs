@@ -1,6 +1,5 @@
 using Renmevik.Common;
 using Renmevik.Component.ReporterLib;
-using Renmevik.Library.Resources;
 using Renmevik.Model.Session;
 using Renmevik.Publishing.BackgroundTransferService;
 using System;

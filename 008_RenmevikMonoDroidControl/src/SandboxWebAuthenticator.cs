@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Renmevik.Library.Common;
 using Android.Content;
 using Renmevik.Library.Web;
 using Renmevik.MonoDroidControl.Activities;
@@ -27,17 +31,16 @@ public class SanboxWebAuthenticator
 		}
 
 		var result = new SandboxWebAuthenticatorResult(url);
-		// SetResult throws if the task has already been completed or cancelled, so a callback may
-		// be resumed only once per login.
-		_tcsResponse.SetResult(result);
+		// Only the first callback of a login completes it.
+		_tcsResponse.TrySetResult(result);
 
 		return true;
 	}
 
 	/// <summary>
-	/// Throws if the pending task has already completed.
+	/// Does nothing once the pending login has completed.
 	/// </summary>
-	internal static void Cancel() => _tcsResponse.SetCanceled();
+	internal static void Cancel() => _tcsResponse?.TrySetCanceled();
 
 	internal static bool IsCallbackUrl(string? url)
 	{
@@ -46,7 +49,7 @@ public class SanboxWebAuthenticator
 			return false;
 
 		// the url doesn't match what we are looking for, so just exit
-		if (!url.Contains(_callbackUrl.AbsoluteUri, StringComparison.InvariantCultureIgnoreCase))
+		if (!url.Contains(_callbackUrl.AbsoluteUri.TrimEnd('/'), StringComparison.InvariantCultureIgnoreCase))
 			return false;
 
 		return true;

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using IdentityModel.Client;
 using IdentityModel.OidcClient.Browser;
 using Microsoft.Maui.Authentication;

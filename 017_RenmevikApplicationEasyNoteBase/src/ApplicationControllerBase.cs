@@ -8,26 +8,15 @@ using Android.Util;
 
 using Renmevik.Common;
 using Renmevik.Component.ReporterLib;
-using Renmevik.HeimdallSessionModel;
 using Renmevik.Library.Base;
 using Renmevik.Model;
-using Renmevik.Model.ObjectTracking;
 using Renmevik.Model.Presenter;
-using Renmevik.Model.Publisher;
-using Renmevik.Model.Serialization;
 using Renmevik.Model.Session;
 using Renmevik.Model.WebSession;
-using Renmevik.Model.WebSession.Resources;
-using Renmevik.PresenterModel;
-using Renmevik.SessionModel.Web;
-using Renmevik.TaggingLib;
 using Renmevik.ViewModel;
-using Renmevik.ViewModel.ObjectTracking;
-using Renmevik.ViewModel.PublishPack;
 using Renmevik.ViewModel.Serialization;
 using Renmevik.ViewModel.Session;
 using Renmevik.ViewModel.Session.Resources;
-using Renmevik.ViewModel.WebSession;
 using Renmevik.Application.EasyNote.Base.Resources;
 
 using Renmevik.Application.EasyNote.Base;
@@ -318,7 +307,7 @@ namespace Renmevik.Application.EasyNote.Base
 				// 1 ms is 10,000 ticks. Math.Round uses banker's rounding, so 25,000 ticks (2.5
 				// ms) is written as 2.
 				double ms = ticks / (double)TimeSpan.TicksPerMillisecond;
-				long roundedMs = (long)Math.Round(ms, 0);
+				long roundedMs = (long)System.Math.Round(ms, 0);
 
 				writer.Write(FormatField(roundedMs.ToString(), sep));
 			}

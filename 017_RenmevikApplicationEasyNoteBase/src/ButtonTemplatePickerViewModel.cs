@@ -73,6 +73,7 @@ namespace Renmevik.Application.EasyNote.Base
             TaggingButton newButton = buttonTemplate.CreateButton(newEntry);
 
             m_taggingTemplate.TaggingPanel.AddTool(m_panelIndex, newButton);
+            m_taggingTemplate.UpdateDB(Renmevik.Model.Presenter.PresenterItemPropertyEnum.TaggingTemplate);
         }
 
         public void Activate(bool isActive)

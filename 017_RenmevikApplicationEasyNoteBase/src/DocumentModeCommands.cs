@@ -1,6 +1,4 @@
 using Renmevik.Common;
-using Renmevik.PresenterModelCommon;
-using Renmevik.PresenterViewModelBase;
 using Renmevik.Model.Presenter;
 
 namespace Renmevik.Application.EasyNote.Base

@@ -66,6 +66,7 @@ namespace Renmevik.Application.EasyNote.Base
 					return;
 				}
 				m_accountId = value; 
+				RaisePropertyChanged ("EncryptedAccountId");
 			}
 		}
 
@@ -125,7 +126,7 @@ namespace Renmevik.Application.EasyNote.Base
 		// IVersionableSettings 
 		public string Version { 
 			get { return m_version; } 
-			set { m_version = value; } 
+			set { m_version = value; RaisePropertyChanged ("Version"); } 
 		}
 
 		/// <summary>

@@ -1,12 +1,9 @@
-using Renmevik.Model.Heimdall;
 using Renmevik.Model.Presenter;
 using Renmevik.ViewModel;
 using Renmevik.Windows.Input;
 using System.ComponentModel;
 using System.Windows;
 using System.Runtime.CompilerServices;
-using Renmevik.Language;
-using Renmevik.Model.Common;
 using Renmevik.Model.Tagging;
 
 namespace Renmevik.Application.EasyNote.Base

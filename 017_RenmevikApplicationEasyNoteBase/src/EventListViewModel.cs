@@ -131,7 +131,12 @@ namespace Renmevik.Application.EasyNote.Base
                 {
                     // Is the last item a segment?
                     if (!(m_presenterItemList[i] is IPresenterItemSegment))
+                    {
+                        // Every trailing event starts later: the new one goes right after the
+                        // scene row.
+                        pos = i + 1;
                         break;
+                    }
 
                     // Try to find the proper location, based on which is after (cuein of new segment > cuein of segment at pos i)
                     var checkedSegment = m_presenterItemList[i] as IPresenterItemSegment;
@@ -142,8 +147,6 @@ namespace Renmevik.Application.EasyNote.Base
                     {
                         // Item at index i has smaller cue-in, goes after
                         pos = i + 1;
-                        // If no earlier cue-in is found, or the last item isn't a segment, pos
-                        // stays -1 and the segment is appended below.
                         break;
                     }
                 }

@@ -8,7 +8,10 @@ namespace Renmevik.Application.EasyNote.Base
     None = -1,
     PerformanceAnalysis,
     Duel,
-    Team
+    Team,
+    InterviewMRMS = PerformanceAnalysis,
+    ClinicalInterview = Duel,
+    HealthCoaching = Team
   }
 
   //===============================================================================================================

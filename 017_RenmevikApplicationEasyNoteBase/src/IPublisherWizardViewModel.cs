@@ -16,7 +16,16 @@ namespace Renmevik.Application.EasyNote.Base
   {
     ChannelSelection,
     PublishingNotebook,
-    PublishingTaggingTemplate
+    PublishingTaggingTemplate,
+    PublishChannelOnly,
+    Kiosk,
+    Login = ChannelSelection,
+    Authent = ChannelSelection,
+    ShareMatch = PublishingNotebook,
+    Publish = PublishingNotebook,
+    TemplateDocument = PublishingNotebook,
+    SharePanel = PublishingTaggingTemplate,
+    TT = PublishingTaggingTemplate
   }
 
   /// <summary>

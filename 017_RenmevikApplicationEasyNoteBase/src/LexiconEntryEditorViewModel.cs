@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Renmevik.Application.EasyNote.Base.Implementations;
 using Renmevik.Application.EasyNote.Base.Resources;
-using Renmevik.Model.Common;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Tagging;
 
@@ -138,13 +137,13 @@ namespace Renmevik.Application.EasyNote.Base
 			// one that blocks saving.
 			get
 			{
-				foreach (var field in this.Fields)
+				foreach (var @field in this.Fields)
 				{
-					var column = m_schema.ColFromName(field.Category);
+					var column = m_schema.ColFromName(@field.Category);
 					if (column != null && column.IsMandatory
-					    && String.IsNullOrEmpty(m_lexiconEntryProviderViewModel.GetFieldValueForDisplay(field)))
+					    && String.IsNullOrEmpty(m_lexiconEntryProviderViewModel.GetFieldValueForDisplay(@field)))
 					{
-						return field;
+						return @field;
 					}
 				}
 				return null;
@@ -161,10 +160,10 @@ namespace Renmevik.Application.EasyNote.Base
 		{
 			get
 			{
-                foreach (var field in this.Fields)
+                foreach (var @field in this.Fields)
                 {
-                    var column = m_schema.ColFromName(field.Category);
-                    if (column != null && column.IsMandatory && String.IsNullOrEmpty(m_lexiconEntryProviderViewModel.GetFieldValueForDisplay(field)))
+                    var column = m_schema.ColFromName(@field.Category);
+                    if (column != null && column.IsMandatory && String.IsNullOrEmpty(m_lexiconEntryProviderViewModel.GetFieldValueForDisplay(@field)))
                     {
                         return false;
                     }

@@ -46,10 +46,6 @@ namespace Renmevik.Application.EasyNote.Base
             m_documentKeywords = documentKeywords;
             m_parentTool = parentTool;
             m_lexiconEntry = lexiconEntry;
-
-            // The base constructor already called this virtual method, so the base delete bindings
-            // are added a second time here and the assign bindings are added twice in all.
-            InitCommandBindings();
         }
         #endregion //Constructor
 
@@ -469,11 +465,11 @@ namespace Renmevik.Application.EasyNote.Base
             get
             {
                 // the schema ref is not accessible from somewhere, therefore we're doing a hardcoded comparison
-                if (m_schema.SchemaRef == SchemaRef.PlayerSchema)
+                if (m_schema.SchemaRef.Id == SchemaRef.PlayerSchema.Id)
                 {
                     return string.Format(EasyNote.Base.Resources.EasyNoteBaseStrings.LexiconEntryAdd, EasyNote.Base.Resources.EasyNoteBaseStrings.TaggingPanelModel_PlayerCategory); 
                 }
-                else if (m_schema.SchemaRef == SchemaRef.TeamSchema)
+                else if (m_schema.SchemaRef.Id == SchemaRef.TeamSchema.Id)
                 {
                     return string.Format(EasyNote.Base.Resources.EasyNoteBaseStrings.LexiconEntryAdd, EasyNote.Base.Resources.EasyNoteBaseStrings.TaggingPanelModel_TeamCategory);
                 }

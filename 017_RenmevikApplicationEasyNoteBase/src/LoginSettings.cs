@@ -168,9 +168,6 @@ namespace Renmevik.Application.EasyNote.Base
             }
         }
 
-        /// <summary>
-        /// Unlike DefaultChannel, this raises no change notification.
-        /// </summary>
         public long DefaultCollection
         {
             get
@@ -180,6 +177,7 @@ namespace Renmevik.Application.EasyNote.Base
             set
             {
                 m_defaultCollection = value;
+                RaisePropertyChanged("DefaultCollection");
             }
         }
 
@@ -196,9 +194,28 @@ namespace Renmevik.Application.EasyNote.Base
             }
         }
 
-        public int AccountId { get; set; }
+        public int AccountId
+        {
+            get { return m_accountId; }
+            set
+            {
+                m_accountId = value;
+                RaisePropertyChanged("AccountId");
+            }
+        }
 
-        public long PersonalChannelId { get; set; }
+        public long PersonalChannelId
+        {
+            get { return m_personalChannelId; }
+            set
+            {
+                m_personalChannelId = value;
+                RaisePropertyChanged("PersonalChannelId");
+            }
+        }
+
+        private int m_accountId;
+        private long m_personalChannelId;
         
         [XmlIgnore]
         public IComponentLogger ComponentLogger
@@ -231,6 +248,7 @@ namespace Renmevik.Application.EasyNote.Base
             set
             {
                 m_version = value;
+                RaisePropertyChanged("Version");
             }
         }
 

@@ -9,7 +9,7 @@ namespace Renmevik.Application.EasyNote.Base
 {
     /// <summary>
     /// Counts segments per scene in a grid of row keywords by column keyword. Each scene gets its
-    /// own StatsMatrix, and the matrix returned by Matrix only receives headers.
+    /// own StatsMatrix, and Matrix sums them over the document.
     /// </summary>
     public class MatrixStatsBuilder
     {
@@ -66,7 +66,13 @@ namespace Renmevik.Application.EasyNote.Base
 
         List<IKeywordList> GetKeywords(string category)
         {
+            // The keywords of that category found in the document, in the order they first appear.
             List<IKeywordList> keywordList = new List<IKeywordList>();
+            foreach (IPresenterItemScene scene in m_document.SceneList)
+                foreach (IPresenterItemSegment segment in scene.SegmentList)
+                    foreach (Keyword keyword in segment.KeywordList)
+                        if (keyword.First == category && !keywordList.Contains(keyword))
+                            keywordList.Add(keyword);
 
             return keywordList;
         }
@@ -87,6 +93,7 @@ namespace Renmevik.Application.EasyNote.Base
 
             m_matrix.RowHeaders = rows;
             m_matrix.ColHeaders = cols;
+            m_matrix.TotalRow = new List<int>(new int[cols.Count]);
             
             // Build up the matrix layout (row headers, column headers, total row, but do not fill with data)
             foreach (IPresenterItemScene scene in m_document.SceneList)
@@ -112,7 +119,7 @@ namespace Renmevik.Application.EasyNote.Base
             // Fill data in matrix
             foreach (IKeywordList kwRowList in rows) 
             {
-                List<int> totalColList = new List<int>();
+                List<int> totalColList = new List<int>(new int[cols.Count + 1]);
 
                 foreach (IPresenterItemScene scene in m_document.SceneList)
                 {
@@ -138,14 +145,17 @@ namespace Renmevik.Application.EasyNote.Base
                         totalRowList.Add(subSegment.Count);
 
                         sceneStats.TotalRow[colIdx] += subSegment.Count;
+                        m_matrix.TotalRow[colIdx] += subSegment.Count;
+                        totalColList[colIdx] += subSegment.Count;
 
                         ++colIdx;
                     }
                     totalRowList.Add(colSum);
 
                     sceneStats.Add(totalRowList);
-
+                    totalColList[colIdx] += colSum;
                 }
+                m_matrix.Add(totalColList);
             } 
         }
 

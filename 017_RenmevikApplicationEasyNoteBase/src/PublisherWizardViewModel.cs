@@ -4,18 +4,12 @@ using System.Windows;
 using System.Windows.Input;
 
 using Renmevik.Common;
-using Renmevik.Community.ViewModel;
-using Renmevik.Community.ViewModel.Intent;
 using Renmevik.DCPSecurity.Base;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Session;
-using Renmevik.Reporter;
-using Renmevik.SessionCommonViewModel.Session;
-using Renmevik.PublisherViewModel.Publisher;
 using Renmevik.ViewModel;
 using Renmevik.ViewModel.Publisher;
 using Renmevik.ViewModel.Session;
-using Renmevik.WebSessionModel.Session;
 
 namespace Renmevik.Application.EasyNote.Base
 {

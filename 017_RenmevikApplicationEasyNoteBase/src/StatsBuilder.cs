@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using Renmevik.Control.Presenter;
-using Renmevik.Control.Presenter.Model;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Tagging;
 using Renmevik.Library.Base;
 using Renmevik.Library;
-using Renmevik.Library.Document;
 using Renmevik.Common;
 
 namespace Renmevik.Application.EasyNote.Base
@@ -124,6 +122,21 @@ namespace Renmevik.Application.EasyNote.Base
         foreach (IPresenterItemSegment segment in scene.SegmentList)
         {
           m_stats.RemoveSegment (segment);
+
+          // Takes back the button-group counts AddScene gave the segment.
+          foreach (IKeywordListList kwl in m_buttonKeywords)
+          {
+            bool contains = false;
+            foreach (IKeywordList kw in kwl)
+            {
+              contains = StatsEntry.HasKeyword ((IKeywordListList) segment.KeywordList, kw);
+              if (!contains)
+                break;
+            }
+
+            if (contains)
+              m_stats.RemoveKeywordList (kwl);
+          }
         }
 
         if (m_sceneStats.ContainsKey (scene))

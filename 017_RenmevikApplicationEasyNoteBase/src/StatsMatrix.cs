@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Renmevik.Controls;
 using System.Collections.ObjectModel;
 using Renmevik.Library;
 

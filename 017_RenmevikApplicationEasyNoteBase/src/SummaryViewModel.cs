@@ -1,24 +1,10 @@
 using System;
 
-using Renmevik.Model.Collection;
 using Renmevik.Common;
-using Renmevik.Extension.Collection;
-using Renmevik.Model.Layout;
-using Renmevik.Model.Summary;
-using Renmevik.Model.Summary.Columns;
  
-using Renmevik.Model.Summary.Collection;
 using Renmevik.Model.Tagging;
-using Renmevik.Model.Persistence;
 using Renmevik.Model.Presenter;
-using Renmevik.Model.Presenter.LegacyTagValues;
-using Renmevik.TaggingLib;
-using Renmevik.TaggingLib.Column;
-using Renmevik.TaggingLib.Layout;
-using Renmevik.TaggingLib.Summary;
 
-using Renmevik.Presenter.Commands;
-using Renmevik.Application.EasyNote.Base.Properties;
 using Renmevik.Application.EasyNote.Base.Resources;
 namespace Renmevik.Application.EasyNote.Base
 {

@@ -7,7 +7,6 @@ using Renmevik.ViewModel;
 using Renmevik.Model.Tagging;
 using Renmevik.Model.Presenter;
 using Renmevik.LibraryCore;
-using Renmevik.LibraryCore.Document;
 using Renmevik.Common;
 
 using Renmevik.Application.EasyNote.Base.Resources;
@@ -468,7 +467,7 @@ namespace Renmevik.Application.EasyNote.Base
                     }
                     else
                     {
-                        m_DurationInTicks = Math.Min(TimeSpan.FromSeconds(180).Ticks, Math.Max(0, value));
+                        m_DurationInTicks = System.Math.Min(TimeSpan.FromSeconds(180).Ticks, System.Math.Max(0, value));
                     }
                     // Only DurationForDisplay is notified; bindings on DurationInTicks itself get
                     // no change event.
@@ -491,7 +490,7 @@ namespace Renmevik.Application.EasyNote.Base
                 {
                     // Preroll is clamped to -180..180 s; unlike duration, negative values are
                     // allowed and -1 gets no special meaning.
-                    m_PrerollInTicks = Math.Min(TimeSpan.FromSeconds(180).Ticks, Math.Max(TimeSpan.FromSeconds(-180).Ticks, value));
+                    m_PrerollInTicks = System.Math.Min(TimeSpan.FromSeconds(180).Ticks, System.Math.Max(TimeSpan.FromSeconds(-180).Ticks, value));
                     RaisePropertyChanged("PrerollForDisplay");
                 }
             }

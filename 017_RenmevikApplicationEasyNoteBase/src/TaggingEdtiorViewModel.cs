@@ -6,7 +6,6 @@ using Renmevik.Model.Tagging;
 using Renmevik.Model.Presenter;
 using Renmevik.Library.Base;
 using Renmevik.LibraryCore;
-using Renmevik.LibraryCore.Document;
 using Renmevik.Application.EasyNote.Base.Resources;
 
 namespace Renmevik.Application.EasyNote.Base

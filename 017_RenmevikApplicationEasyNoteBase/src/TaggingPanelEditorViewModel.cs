@@ -3,23 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.ComponentModel;
-using Renmevik.Foundation;
-using Renmevik.Model.Video;
-using Renmevik.UI.Video;
-using Renmevik.Controller.Video;
 using Renmevik.Model.Tagging;
-using Renmevik.Model.Libraries.Interviews;
-using Renmevik.Model.Video.Marks;
-using Renmevik.Model.Libraries.Traditional;
 using Renmevik.Common;
-using Renmevik.UI.Media;
-using Renmevik.Model.Constraints;
-using Renmevik.Model.Live;
 using Renmevik.Model.Presenter;
-using Renmevik.Model.Video.Live;
-using Renmevik.Application.EasyNote.Model.Presenter;
-using Renmevik.Controller.Presenter;
-using Renmevik.Model.Libraries.Heimdall;
 
 namespace Renmevik.Application.EasyNote.Base
 {

@@ -661,7 +661,7 @@ namespace Renmevik.Application.EasyNote.Base
                         // Closes the pending variable event at the press time of this button, but
                         // never earlier than its own cue in, so its duration stays zero or
                         // positive.
-                        VariableEvent.CueOut = Math.Max(VariableEvent.CueIn, (downTime - m_startTime + pauseCounterTime).Ticks);
+                        VariableEvent.CueOut = System.Math.Max(VariableEvent.CueIn, (downTime - m_startTime + pauseCounterTime).Ticks);
                         SaveSegmentModified((int)VariableEvent.Id);
                         VariableEventButton = null;
                         VariableEvent = null;
@@ -680,7 +680,7 @@ namespace Renmevik.Application.EasyNote.Base
                     // The cue in is the offset from the recording start plus the saved scene
                     // length, less the button's preroll, clamped at zero. For example, a press 30
                     // s after start with a 5 s preroll gives 25 s.
-                    newEvent.CueIn = Math.Max(0, (downTime - m_startTime + pauseCounterTime).Ticks - button.PrerollInTicks);
+                    newEvent.CueIn = System.Math.Max(0, (downTime - m_startTime + pauseCounterTime).Ticks - button.PrerollInTicks);
                     
                     if (button.IsVariableDurationEvent)
                     {
@@ -691,7 +691,7 @@ namespace Renmevik.Application.EasyNote.Base
                     {
                         // Fixed-duration events get their cue out at once. Variable events keep
                         // cue out unset until the next toggle press or the end of recording.
-                        newEvent.CueOut = Math.Max(0, newEvent.CueIn + button.DurationInTicks);
+                        newEvent.CueOut = System.Math.Max(0, newEvent.CueIn + button.DurationInTicks);
                     }
 
                     // Assign the keywords and default color
@@ -976,9 +976,10 @@ namespace Renmevik.Application.EasyNote.Base
             // when the user taps on the next event button
             if (m_variableEvent != null)
             {
-                m_variableEvent.CueOut = Math.Max(m_variableEvent.CueIn, duration.Ticks);
+                m_variableEvent.CueOut = System.Math.Max(m_variableEvent.CueIn, duration.Ticks);
                 SaveSegmentModified((int)m_variableEvent.Id);
-                m_variableEvent = null;
+                VariableEventButton = null;
+                VariableEvent = null;
             }
 
             // Cue out has to be written before UpdateLastSceneDuration. Once recording stops, that

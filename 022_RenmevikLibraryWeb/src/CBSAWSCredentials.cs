@@ -8,5 +8,19 @@ namespace Renmevik.Library.Web
     [DataContract]
     public class CBSAWSCredentials
     {
+        [DataMember]
+        public string AccessKeyId { get; set; }
+
+        [DataMember]
+        public string SecretAccessKey { get; set; }
+
+        [DataMember]
+        public string SessionToken { get; set; }
+
+        [DataMember]
+        public string BucketName { get; set; }
+
+        [DataMember]
+        public string Region { get; set; }
     }
 }

@@ -20,5 +20,8 @@ namespace Renmevik.Library.Web
 
         [DataMember]
         public string MediaServerAddress { get; set; }
+
+        [DataMember]
+        public CBSAWSCredentials AWSCredentials { get; set; }
     }
 }

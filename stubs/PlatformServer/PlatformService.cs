@@ -271,6 +271,8 @@ namespace PlatformServer
 		{
 			SecurityEncodingFull cryptor = LoginCryptor (call, "securityMagic");
 			CreateAccountRequest request = CreateAccountRequest.CreateFromSerializedString (cryptor.Decode (call.Arg<string> ("createAccountRequest"), false));
+			// Without a user name the e-mail address is the login.
+			request.UserName = request.UserName ?? request.EmailAddress;
 			CreateAccountResult result = new CreateAccountResult { OperationStatus = CreateAccountOperationStatusEnum.AccountOk };
 			if (m_accounts.Any (a => a.UserName == request.UserName))
 				result.OperationStatus = CreateAccountOperationStatusEnum.UsernameAlreadyInUse;
@@ -309,7 +311,10 @@ namespace PlatformServer
 		static CBSUploadContextAck UploadContext (string folder)
 		{
 			return new CBSUploadContextAck { SessionSecurityToken = Guid.NewGuid (), SymetricEncryptionKey = RandomNumberGenerator.GetBytes (24),
-				ValidatedRootFolder = folder + "/" + Guid.NewGuid ().ToString ("N") };
+				ValidatedRootFolder = folder + "/" + Guid.NewGuid ().ToString ("N"),
+				// Storage keys for the S3 jobs: the bucket the stand-in storage (moto) holds, named by a setting.
+				AWSCredentials = new CBSAWSCredentials { AccessKeyId = "stand-in", SecretAccessKey = "stand-in", Region = "us-east-1",
+					BucketName = Environment.GetEnvironmentVariable ("EASYNOTE_S3_BUCKET") ?? "easynote-media" } };
 		}
 
 		Collection Owned (Account account, long collectionId)

@@ -31,7 +31,7 @@ namespace EasyNote.Tests
 				probe.Start ();
 				int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 				probe.Stop ();
-				ProcessStartInfo start = new ProcessStartInfo ("dotnet", "run --project \"" + Path.Combine (root, "stubs/PlatformServer") + "\" -- --urls https://127.0.0.1:" + port) {
+				ProcessStartInfo start = new ProcessStartInfo ("dotnet", "run --no-build --project \"" + Path.Combine (root, "stubs/PlatformServer") + "\" -- --urls https://127.0.0.1:" + port) {
 					RedirectStandardOutput = true, UseShellExecute = false };
 				ManualResetEventSlim started = new ManualResetEventSlim ();
 				m_server = Process.Start (start);

@@ -242,7 +242,7 @@ namespace Renmevik.MonoDroidControl.Activities
 				// clears the property meanwhile; a null view model here makes the later calls
 				// throw into the catch.
 				var loginViewModel = LoginViewModel;
-				var identityClient = new DarfishTvRelayIdentityClient (isProduction) {
+				var identityClient = new BraletecTvRelayIdentityClient (isProduction) {
 					BrowserSession = WebAuthenticationSessionFactory.CreateAuthenticationSession (signInActivityCallback.AuthenticationConfiguration.UseSandoxSession, 
 					                                                                              signInActivityCallback.AuthenticationConfiguration.ForceCredentials, this)};
 				var automaticLoginId = await identityClient.SocialAuthenticateAsync (socialIdp, this);
@@ -277,7 +277,7 @@ namespace Renmevik.MonoDroidControl.Activities
 				var signInActivityCallback = (ISignInActivityCallback)Application;
 				var isProduction = !IsInDevelopmentMode;
 
-				var identityClient = new DarfishTvRelayIdentityClient (isProduction) {
+				var identityClient = new BraletecTvRelayIdentityClient (isProduction) {
 					BrowserSession = WebAuthenticationSessionFactory.CreateAuthenticationSession (signInActivityCallback.AuthenticationConfiguration.UseSandoxSession,
 					                                                                              signInActivityCallback.AuthenticationConfiguration.ForceCredentials, this)};
 				var loginViewModel = LoginViewModel;
@@ -321,7 +321,7 @@ namespace Renmevik.MonoDroidControl.Activities
 
 				var browserSession = WebAuthenticationSessionFactory.CreateAuthenticationSession (authenticationConfiguration.UseSandoxSession, 
 					                                                                                   authenticationConfiguration.ForceCredentials, this);
-				var identityClient = new DarfishTvRelayIdentityClient (isProduction) {BrowserSession = browserSession};
+				var identityClient = new BraletecTvRelayIdentityClient (isProduction) {BrowserSession = browserSession};
 				// signUp chooses between the account creation flow and the sign-in flow for the
 				// same product code.
 				var automaticLoginId = await identityClient.UniversalAuthenticateAsync (clientAppInfo.ProductCode, signUp);	

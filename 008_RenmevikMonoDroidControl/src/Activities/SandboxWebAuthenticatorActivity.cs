@@ -212,6 +212,8 @@ namespace Renmevik.MonoDroidControl.Activities
 		}
 		public override void OnBackPressed ()
 		{
+			// Leaving the login page gives up the login, so the waiting caller is told.
+			SanboxWebAuthenticator.Cancel();
 			base.OnBackPressed();
 		}
 

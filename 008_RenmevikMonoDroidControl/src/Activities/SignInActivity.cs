@@ -11,7 +11,6 @@ using Renmevik.ViewModel.Session;
 using AndroidX.AppCompat.App;
 using Renmevik.Library.Web;
 using Renmevik.MonoDroidControl.Fragments;
-using Renmevik.Mono.Android;
 using Renmevik.MonoX;
 using Renmevik.Common;
 
@@ -94,14 +93,11 @@ namespace Renmevik.MonoDroidControl.Activities
             if (createAccountFragment != null)
             {
 				createAccountFragment.ShowProgress(false);
-                // After a resume, SignInClicked goes to the cancel handler, which leaves the
-                // activity. This differs from the fresh subscription in
-                // SwitchToAccountCreationFragment.
-                createAccountFragment.SignInClicked += CreateAccountFragment_CancelClicked;
+                createAccountFragment.SignInClicked += CreateAccountFragment_SignInClicked;
                 createAccountFragment.CancelClicked += CreateAccountFragment_CancelClicked;
                 createAccountFragment.AccountCreated += CreateAccountFragment_AccountCreated;
-				createAccountFragment.SignUpWithSocialIdentityClicked += OnSignInWithSocialIdentity;
-				createAccountFragment.SignUpWithOrganisationIdentityClicked += OnSignInWithOrganisationIdentity;
+				createAccountFragment.SignUpWithSocialIdentityClicked += OnSignUpWithSocialIdentity;
+				createAccountFragment.SignUpWithOrganisationIdentityClicked += OnSignUpWithOrganisationIdentity;
 			}
 		}
 
@@ -125,11 +121,9 @@ namespace Renmevik.MonoDroidControl.Activities
             if (createAccountFragment != null)
             {
 				createAccountFragment.ShowProgress(false);
-                createAccountFragment.SignInClicked -= CreateAccountFragment_CancelClicked;
+                createAccountFragment.SignInClicked -= CreateAccountFragment_SignInClicked;
                 createAccountFragment.CancelClicked -= CreateAccountFragment_CancelClicked;
                 createAccountFragment.AccountCreated -= CreateAccountFragment_AccountCreated;
-              	// These remove the sign-up handlers, while OnResume added the sign-in ones, so the
-              	// OnResume subscriptions here are not removed.
               	createAccountFragment.SignUpWithSocialIdentityClicked -= OnSignUpWithSocialIdentity;
 				createAccountFragment.SignUpWithOrganisationIdentityClicked -= OnSignUpWithOrganisationIdentity;
 			}

@@ -11,7 +11,6 @@ using Android.Util;
 using Renmevik.MonoDroidControl.Resources;
 using Renmevik.MonoX;
 using Android.Runtime;
-using Renmevik.Mono.Android;
 using AndroidX.AppCompat.App;
 using Android.Text.Method;
 

@@ -16,7 +16,6 @@ using AndroidX.Fragment.App;
 using Renmevik.Common;
 using Renmevik.ViewModel.Session;
 using Renmevik.ViewModel.Publisher;
-using Renmevik.ViewModel.LibraryWeb;
 using Renmevik.Library.Web;
 using Renmevik.MonoX;
 using Renmevik.MonoDroidControl.Resources;

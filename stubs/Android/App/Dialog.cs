@@ -1,4 +1,4 @@
-// Stands in for Android.App.Dialog and Android.Content.DialogClickEventArgs: a shown dialog is on
+// Stands in for Android.App.Dialog (with its Window) and Android.Content.DialogClickEventArgs: a shown dialog is on
 // the process's list of open dialogs until dismissed; its buttons are pressed from there.
 using System;
 using System.Collections.Generic;
@@ -23,6 +23,21 @@ namespace Android.App
 		public void SetCancelable (bool flag)
 		{
 			Cancelable = flag;
+		}
+
+		internal bool CanceledOnTouchOutside { get; private set; } = true;
+
+		public void SetCanceledOnTouchOutside (bool cancel)
+		{
+			CanceledOnTouchOutside = cancel;
+		}
+
+		public Android.Views.Window Window { get; } = new Android.Views.Window ();
+
+		/// <summary>Takes the dialog off the screen without dismissing it; Show brings it back.</summary>
+		public void Hide ()
+		{
+			Dismiss ();
 		}
 
 		public void Show ()

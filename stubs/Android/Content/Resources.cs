@@ -1,4 +1,4 @@
-// Stands in for Android.Content.Res.Resources, Configuration and Orientation: resource ids come from
+// Stands in for Android.Content.Res.Resources, Configuration, Orientation and ScreenLayout: resource ids come from
 // the app's generated designer (and Android.Resource for the platform's own); layouts, menus, xml
 // and values are read from the res/ files the app embeds. The screen is a 1080x1920 portrait phone
 // at density 3.
@@ -22,6 +22,18 @@ namespace Android.Content.Res
 	public sealed class Configuration : Java.Lang.Object
 	{
 		public Orientation Orientation { get; internal set; } = Orientation.Portrait;
+
+		public ScreenLayout ScreenLayout { get; internal set; } = ScreenLayout.SizeNormal;
+	}
+
+	[Flags]
+	public enum ScreenLayout
+	{
+		SizeSmall = 1,
+		SizeNormal = 2,
+		SizeLarge = 3,
+		SizeXlarge = 4,
+		SizeMask = 15,
 	}
 
 	public sealed class Resources : Java.Lang.Object

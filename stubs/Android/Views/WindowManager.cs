@@ -1,4 +1,4 @@
-// Stands in for Android.Views.IWindowManager and Display: the window service of the stand-in
+// Stands in for Android.Views.IWindowManager, Display and Window: the window service of the stand-in
 // device, whose one display has the size of the device's screen.
 using Android.Util;
 
@@ -36,5 +36,22 @@ namespace Android.Views
 		}
 
 		public Display DefaultDisplay { get { return m_display; } }
+	}
+}
+
+namespace Android.Views
+{
+	/// <summary>A dialog's window: keeps the size it is given.</summary>
+	public sealed class Window : Java.Lang.Object
+	{
+		internal int Width { get; private set; } = ViewGroup.LayoutParams.WrapContent;
+
+		internal int Height { get; private set; } = ViewGroup.LayoutParams.WrapContent;
+
+		public void SetLayout (int width, int height)
+		{
+			Width = width;
+			Height = height;
+		}
 	}
 }

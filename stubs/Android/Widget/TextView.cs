@@ -27,7 +27,19 @@ namespace Android.Widget
 		{
 		}
 
-		public string Text { get; set; } = "";
+		string m_text = "";
+
+		public string Text
+		{
+			get { return m_text; }
+			set
+			{
+				m_text = value;
+				TextChanged?.Invoke (this, new Android.Text.TextChangedEventArgs (value));
+			}
+		}
+
+		public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
 
 		public Java.Lang.ICharSequence TextFormatted
 		{

@@ -5,5 +5,14 @@ namespace Renmevik.Library
     /// </summary>
     public interface ITaggingTemplate
     {
+        System.Guid Guid { get; }
+
+        string Thumbnail { get; set; }
+
+        string MediaRootDir { get; set; }
+
+        string GenerateWebServiceSerializedForm();
+
+        ITaggingTemplate Clone();
     }
 }

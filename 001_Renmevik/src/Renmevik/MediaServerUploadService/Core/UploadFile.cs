@@ -3,7 +3,6 @@ using System;
 using Renmevik.MediaServerUploadService.Core;
 using System.Xml.Serialization;
 using System.IO;
-using Renmevik.Common.Utils;
 
 namespace Renmevik.MediaServerUploadService.Core
 {

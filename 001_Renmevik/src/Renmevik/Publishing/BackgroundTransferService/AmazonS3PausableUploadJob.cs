@@ -742,8 +742,8 @@ namespace Renmevik.Publishing.BackgroundTransferService
         #region Cancellation
         public override void Cancel()
         {
-            //If user has requested cancellation , Or it has already occurred we are in the case of cleaning
-            if(m_cancellationTokenSource.IsCancellationRequested == true || this.Error != null)
+            //If user has requested cancellation , Or it has already occurred (or the job was cleared) we are in the case of cleaning
+            if(m_cancellationTokenSource == null || m_cancellationTokenSource.IsCancellationRequested == true || this.Error != null)
             {
                 LogInfo ("AmazonPausableUploadJob. Continue cancelling/cleaning job");
                 base.Cancel ();

@@ -21,31 +21,28 @@ namespace Renmevik.Publishing.BackgroundTransferService
       Code = BackgroundTransferExceptionCode.Undefined; 
     }
 
-    /// <summary>
-    /// Constructor
-    /// </summary>
-    /// <param name="innerException">Internal exception error</param>
-    /// <param name="code">Code of the exception</param>
-    internal BackgroundTransferException(Exception innerException, BackgroundTransferExceptionCode code) : this(s_exceptionMessages[code], innerException)
-    {
-      // The message comes from s_exceptionMessages, a code missing from the table throws
-      // KeyNotFoundException.
-      Code = code;
-    }
+    public BackgroundTransferException(BackgroundTransferExceptionCode code)
+      : this(null, code, new object[] { }) { }
+
+    public BackgroundTransferException(BackgroundTransferExceptionCode code, params object[] args)
+      : this(null, code, args) { }
+
+    public BackgroundTransferException(Exception innerException, BackgroundTransferExceptionCode code)
+      : this(innerException, code, new object[] { }) { }
 
     /// <summary>
     /// Constructor
     /// </summary>
     /// <param name="innerException">Internal exception error</param>
     /// <param name="code">Code of the exception</param>
-    /// <param name="args">Additional arguments</param>
-    internal BackgroundTransferException(Exception innerException, BackgroundTransferExceptionCode code, params string[] args) : this(string.Format(s_exceptionMessages[code], args), innerException)
+    /// <param name="args">Additional arguments, filling the {0} and {1} placeholders of the code's message</param>
+    public BackgroundTransferException(Exception innerException, BackgroundTransferExceptionCode code, params object[] args)
+      : base(BuildErrorMessage(code, args), innerException)
     {
-      // args fill the {0} and {1} placeholders; InvalidState needs two and fewer throws
-      // FormatException.
       Code = code;
+      ErrorCode = code;
     }
-    
+
     /// <summary>
     /// Constructor
     /// </summary>
@@ -68,6 +65,21 @@ namespace Renmevik.Publishing.BackgroundTransferService
     /// Code of the exception
     /// </summary>
     public BackgroundTransferExceptionCode Code { get; private set; }
+
+    public BackgroundTransferExceptionCode ErrorCode { get; private set; }
+
+    /// <summary>
+    /// The code's message with the arguments given; missing arguments leave their placeholder empty.
+    /// </summary>
+    private static string BuildErrorMessage(BackgroundTransferExceptionCode code, object[] args)
+    {
+      string template;
+      if (!s_exceptionMessages.TryGetValue(code, out template))
+        template = code.ToString();
+      object[] filled = new object[] { "", "" };
+      Array.Copy(args, filled, System.Math.Min(args.Length, filled.Length));
+      return string.Format(template, filled);
+    }
 
     /// <summary>
     /// Retreive a web service exception based on asynchronous web result
@@ -110,5 +122,23 @@ namespace Renmevik.Publishing.BackgroundTransferService
       {BackgroundTransferExceptionCode.NetworkProblem, "The web service cannot be contacted. Please verify your network connection." },
       {BackgroundTransferExceptionCode.WebServiceProblem, "The web service cannot processed the request." }
     };
+  }
+
+  /// <summary>
+  /// The numeric values follow the declaration order, starting at 0.
+  /// </summary>
+  public enum BackgroundTransferExceptionCode : int
+  {
+    UserCancelRequest = 0,
+    InvalidState,
+    SourceFileError,
+    TargetFileError,
+    InvalidCredentialsFormat,
+    CannotRemoveRunningJob,
+    Undefined,
+    EmptySourceFile,
+    NetworkProblem,
+    WebServiceProblem,
+    DownloadSourceFileError,
   }
 }
