@@ -45,6 +45,11 @@ namespace Renmevik.Library.Publishing
 		public IComponentLogger Logger { get; set; }
 
 		/// <summary>
+		/// Absolute path to the directory the sources were downloaded from, as given to the download visitor.
+		/// </summary>
+		protected string MediaRootDir { get; set; }
+
+		/// <summary>
 		/// Store transfer jobs in current session.
 		/// </summary>
 		protected void GetJobsInSession()
@@ -65,8 +70,10 @@ namespace Renmevik.Library.Publishing
 				return false;
 
 			string remappedPath;
-			// OriginalString is used so the lookup matches the Source stored when the job was
-			// created.
+			// A relative source is resolved against MediaRootDir as the download visitor did, and
+			// its OriginalString matches the Source stored when the job was created.
+			if (!source.IsAbsoluteUri && MediaRootDir != null)
+				source = new Uri(new Uri(MediaRootDir), source);
 			if(!Remap(source.OriginalString, out remappedPath))
 				return false;
 

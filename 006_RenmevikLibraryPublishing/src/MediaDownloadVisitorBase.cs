@@ -161,9 +161,8 @@ namespace Renmevik.Library.Publishing
 			if (source == null)
 				return false;
 
-			// LocalPath is compared here, while CreateJobFor stores OriginalString, so the
-			// duplicate check only matches where both forms are equal.
-			return ShouldCreateJobFor(source.LocalPath, referer);
+			// Same form as CreateJobFor stores: the resolved source's OriginalString.
+			return ShouldCreateJobFor(ToAbsolutePath(source).OriginalString, referer);
 		}
 
 		/// <summary>
@@ -192,7 +191,7 @@ namespace Renmevik.Library.Publishing
 		/// <returns>A value if iff job already exists.</returns>
 		protected virtual bool IsJobScheduledFor(Uri source)
 		{
-			return IsJobScheduledFor(source.LocalPath);
+			return IsJobScheduledFor(ToAbsolutePath(source).OriginalString);
 		}
 
 		/// <summary>

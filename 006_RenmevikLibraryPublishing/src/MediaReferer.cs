@@ -8,6 +8,7 @@ namespace Renmevik.Library.Publishing
     [Flags]
     public enum MediaReferer
     {
+        None = 0,
         AudioComment = 0x1,
         DocumentThumbnail = 0x2,
         DrawingImage = 0x4,

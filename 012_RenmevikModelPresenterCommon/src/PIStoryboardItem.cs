@@ -270,7 +270,7 @@ namespace Renmevik.Model.PresenterCommon
             IDocument document;
             if (!this.m_tempDrawingDocumentMap.TryGetValue(viewIndex, out document))
             {
-                document = new Drawing.Document();
+                document = new Model.Drawing.Document();
                 this.m_tempDrawingDocumentMap.Add(viewIndex, document);
             }
             return document;

@@ -11,6 +11,11 @@ namespace Renmevik.ViewModel.Publisher
 			m_info = info;
 		}
 
+		public long Id
+		{
+			get { return m_info.Id; }
+		}
+
 		/// <summary>
 		/// The channel the collection belongs to.
 		/// </summary>

@@ -9,7 +9,6 @@ using Renmevik.Model.LocalPresenter;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Session;
 using Renmevik.Model.PresenterCommon;
-using Renmevik.ViewModel.PresenterCommon;
 using Renmevik.ViewModel.Session;
 
 namespace Renmevik.ViewModel.Publisher

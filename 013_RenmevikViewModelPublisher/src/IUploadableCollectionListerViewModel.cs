@@ -13,5 +13,6 @@ namespace Renmevik.ViewModel.Publisher
 		Exception Error { get; }
 		void InitPresenterContext(ISessionContext sessionContext);
 		void Search(string stringToSearch);
+		void ClearSearch();
 	}
 }

@@ -5,6 +5,7 @@ namespace Renmevik.ViewModel.Publisher
 	/// </summary>
 	public interface IUploadableCollectionViewModel
 	{
+		long Id { get; }
 		long PoolId { get; }
 	}
 }

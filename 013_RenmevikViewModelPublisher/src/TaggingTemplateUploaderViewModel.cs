@@ -6,7 +6,6 @@ using Renmevik.Model.LocalPresenter;
 using Renmevik.Model.Presenter;
 using Renmevik.Model.Session;
 using Renmevik.Model.PresenterCommon;
-using Renmevik.ViewModel.PresenterCommon;
 using Renmevik.ViewModel.Session;
 using Renmevik.Library.Publishing;
 

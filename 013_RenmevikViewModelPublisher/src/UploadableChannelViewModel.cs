@@ -3,11 +3,12 @@ using Renmevik.Model.Session;
 
 namespace Renmevik.ViewModel.Publisher
 {
-	public class UploadableChannelViewModel : DisposableViewModelBase, IUploadableChannelViewModel
+	public class UploadableChannelViewModel : DisposableViewModelBase, IUploadableChannelViewModel, IChannelManagerViewModelProvider
 	{
 		private readonly ContentPoolShortInfo m_info;
 		private readonly IChannelManager m_channelManager;
 		private readonly UploadableCollectionListerViewModel m_uploadableCollectionLister;
+		private ChannelManagerViewModel m_channelManagerViewModel;
 
 		public UploadableChannelViewModel(ContentPoolInfoServiceKind serviceKind, ContentPoolShortInfo info, IChannelManager channelManager)
 		{
@@ -33,6 +34,16 @@ namespace Renmevik.ViewModel.Publisher
 		public IChannelManager ChannelManager
 		{
 			get { return m_channelManager; }
+		}
+
+		public IChannelManagerViewModel ChannelManagerViewModel
+		{
+			get
+			{
+				if (m_channelManagerViewModel == null && m_channelManager != null)
+					m_channelManagerViewModel = new ChannelManagerViewModel(m_channelManager);
+				return m_channelManagerViewModel;
+			}
 		}
 
 		public IUploadableCollectionListerViewModel UploadableCollectionListViewModel

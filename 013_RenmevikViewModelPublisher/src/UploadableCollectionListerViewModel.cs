@@ -73,6 +73,11 @@ namespace Renmevik.ViewModel.Publisher
 			RaisePropertyChanged("StringToSearch");
 		}
 
+		public void ClearSearch()
+		{
+			Search(null);
+		}
+
 		public void AddUploadableCollection(IUploadableCollectionViewModel collection)
 		{
 			lock (m_collectionList)

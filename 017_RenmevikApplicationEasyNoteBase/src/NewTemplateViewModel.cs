@@ -385,7 +385,7 @@ namespace Renmevik.Application.EasyNote.Base
                 m_model.PropertyChanged -= new PropertyChangedEventHandler(model_PropertyChanged);
                 if (m_model.TaggingPanelSerialized != null)
                 {
-                    PITaggingTemplate taggingTemplatePresenterItem = m_taggingTemplate as PITaggingTemplate;
+                    Model.LocalPresenter.PITaggingTemplate taggingTemplatePresenterItem = m_taggingTemplate as Model.LocalPresenter.PITaggingTemplate;
 
                     taggingTemplatePresenterItem.TaggingTemplate.CreateFromWebServiceSerializedForm(m_model.TaggingPanelSerialized);
                     // The copy is saved as a Standard template, even when the source was a Team

@@ -8,5 +8,9 @@ namespace Renmevik.Library.Base
     [DataContract]
     public class AudioComment
     {
+        /// <summary>
+        /// The recorded sound file.
+        /// </summary>
+        public string MediaPath { get; set; }
     }
 }

@@ -15,6 +15,12 @@ namespace Renmevik.Library.Base
             this.SortingContext = new SortingContext();
         }
 
+        public SearchContext(SortingContext sortingContext)
+            : this()
+        {
+            this.SortingContext = sortingContext;
+        }
+
         [DataMember]
         public FilterContext FilterContext { get; set; }
 

@@ -19,6 +19,18 @@ namespace Renmevik.Library.Base
             MostViews,
             Categories,
             LibraryOrder,
+            Ranking,
+        }
+
+        public SortingContext()
+            : this(SortOrderEnum.Undefined, false)
+        {
+        }
+
+        public SortingContext(SortOrderEnum sortOrder, bool isAscending)
+        {
+            this.SortOrder = sortOrder;
+            this.IsAscending = isAscending;
         }
 
         [DataMember]

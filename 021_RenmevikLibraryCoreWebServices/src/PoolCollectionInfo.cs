@@ -9,6 +9,9 @@ namespace Renmevik.LibraryCore.WebServices
     public class PoolCollectionInfo
     {
         [DataMember]
+        public long Id { get; set; }
+
+        [DataMember]
         public long PoolId { get; set; }
     }
 }

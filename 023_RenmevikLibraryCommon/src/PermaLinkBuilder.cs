@@ -22,5 +22,11 @@ namespace Renmevik.Library.Common
             string site = m_useDevelopmentMode ? DevelopmentWebSiteUrl : WebSiteUrl;
             return site + "/content?" + WebQueryStringParser.CONTENT_REFERENCE_PARAM + "=" + contentReference.ToPathStringForm();
         }
+
+        public string BuildPermaLink(PermaLinkTarget target, Renmevik.Common.Statistics.AppTrackingInfoBase appTrackingInfo)
+        {
+            string site = m_useDevelopmentMode ? DevelopmentWebSiteUrl : WebSiteUrl;
+            return site + "/account/" + target.ToString().ToLowerInvariant() + "?" + appTrackingInfo.ToQueryString();
+        }
     }
 }

@@ -134,6 +134,32 @@ namespace Renmevik.Model.LocalPresenter
             }
         }
 
+        /// <summary>
+        /// The library document of this notebook, as the publisher uploads it, or null until the
+        /// notebook is loaded. Its media paths are full paths, resolved as the scenes resolve them.
+        /// </summary>
+        public Library.Base.IDocument Match
+        {
+            get
+            {
+                if (!m_isLoaded)
+                {
+                    return null;
+                }
+                Library.Base.Document document = new Library.Base.Document { MediaRootDir = MediaRootDir };
+                document.Thumbnail = String.IsNullOrEmpty(m_thumbnail) ? m_thumbnail : Path.Combine(document.MediaRootDir, m_thumbnail);
+                m_keywordList.DeepCopyTo(document.KeywordList);
+                foreach (PIScene piScene in m_scenes.Cast<PIScene>())
+                {
+                    Library.Base.Scene scene = new Library.Base.Scene { Thumbnail = PresenterCommon.PIScene.GetFullPath(piScene, piScene.Thumbnail) };
+                    scene.Media.LocalURL = PresenterCommon.PIScene.GetFullPath(piScene, piScene.MediaPath);
+                    scene.SegmentList.AddRange(piScene.SegmentList.Select(segment => new Library.Base.Segment { Thumbnail = PresenterCommon.PIScene.GetFullPath(piScene, segment.Thumbnail) }));
+                    document.SceneList.Add(scene);
+                }
+                return document;
+            }
+        }
+
         internal XElement ToXml()
         {
             XElement element = new XElement("Document",

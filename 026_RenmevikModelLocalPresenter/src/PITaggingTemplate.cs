@@ -26,6 +26,7 @@ namespace Renmevik.Model.LocalPresenter
         private KeywordList m_keywordList = new KeywordList();
         private ITaggingPanel m_taggingPanel;
         private PresenterItemStateEnum m_state;
+        private LocalTaggingTemplate m_taggingTemplate;
 
         public PITaggingTemplate(IPresenterContext presenterContext, LocalStore store, DCPReference contentReference)
         {
@@ -70,6 +71,19 @@ namespace Renmevik.Model.LocalPresenter
             RaisePropertyChanged("TaggingPanel");
             RaisePropertyChanged("State");
             RaisePropertyChanged("IsRetrieved");
+        }
+
+        /// <summary>
+        /// The template as the publishing jobs see it; its changes reach this item.
+        /// </summary>
+        public Library.ITaggingTemplate TaggingTemplate
+        {
+            get
+            {
+                if (m_taggingTemplate == null)
+                    m_taggingTemplate = new LocalTaggingTemplate(this);
+                return m_taggingTemplate;
+            }
         }
 
         /// <summary>

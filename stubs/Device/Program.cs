@@ -52,7 +52,7 @@ static class Program
 	static Application CreateApplication (LoadedApk package)
 	{
 		string name = (string)package.Manifest.Element ("application")?.Attribute (LoadedApk.AndroidNs + "name");
-		var type = name != null ? package.FindType (name, typeof (Application))
+		var type = name != null ? package.FindType (name, typeof (Application)) ?? throw new InvalidOperationException ("the manifest's application " + name + " is not in the app")
 			: package.Assembly.GetTypes ().FirstOrDefault (t => t.IsDefined (typeof (ApplicationAttribute), false)) ?? typeof (Application);
 		var jniConstructor = type.GetConstructor (new[] { typeof (IntPtr), typeof (JniHandleOwnership) });
 		return jniConstructor != null

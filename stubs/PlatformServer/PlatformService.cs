@@ -133,7 +133,7 @@ namespace PlatformServer
 					call.Reply (Collections (account, call).Length);
 					return;
 				case "GetPoolCollectionInfo":
-					call.Reply (Page (Collections (account, call), call).Select (c => new PoolCollectionInfo { PoolId = c.ChannelId }).ToArray ());
+					call.Reply (Page (Collections (account, call), call).Select (c => new PoolCollectionInfo { Id = c.Id, PoolId = c.ChannelId }).ToArray ());
 					return;
 				case "GetUserCollectionRights":
 					bool owner = Owned (account, call.Arg<long> ("collectionId")) != null;

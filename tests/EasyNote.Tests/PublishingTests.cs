@@ -11,6 +11,7 @@ using Amazon.S3;
 using Amazon.S3.Model;
 using Renmevik.Common;
 using Renmevik.Library;
+using Renmevik.Library.Base;
 using Renmevik.Library.Publishing;
 using Renmevik.MediaServerUploadService.Core;
 using Renmevik.Model.Session;
@@ -31,6 +32,8 @@ namespace EasyNote.Tests
 			public string Thumbnail { get; set; }
 			public string MediaRootDir { get; set; }
 			public string GenerateWebServiceSerializedForm () { return "<TaggingTemplate Thumbnail=\"" + Thumbnail + "\" />"; }
+			public TaggingTemplateKindEnum Kind { get; set; }
+			public void CreateFromWebServiceSerializedForm (string serializedForm) { Thumbnail = (string)System.Xml.Linq.XElement.Parse (serializedForm).Attribute ("Thumbnail"); }
 			public ITaggingTemplate Clone () { return (ITaggingTemplate)MemberwiseClone (); }
 		}
 
@@ -160,14 +163,21 @@ namespace EasyNote.Tests
 			Assert.True (done.Wait (TimeSpan.FromSeconds (60)), "no reply");
 		}
 
-		[Fact]
-		public void PanelWithThumbnailIsPublishedToTheChannel ()
+		// A new account, signed in.
+		static SessionManager SignIn (string name)
 		{
-			string name = "pub" + Guid.NewGuid ().ToString ("N").Substring (0, 8);
 			AccountManager accounts = new AccountManager (new SessionManager ());
 			Await (done => accounts.AccountCreationCompleted += (s, r) => done (), () => accounts.CreateAccount (name, name + "@example.org", "secret1", null, new Renmevik.DCPSecurity.Base.ClientAppInfo ()));
 			SessionManager session = new SessionManager ();
 			Await (done => session.PropertyChanged += (s, e) => { if (e.PropertyName == "UserInfo" && session.UserInfo != null) done (); }, () => session.Login (name, "secret1"));
+			return session;
+		}
+
+		[Fact]
+		public void PanelWithThumbnailIsPublishedToTheChannel ()
+		{
+			string name = "pub" + Guid.NewGuid ().ToString ("N").Substring (0, 8);
+			SessionManager session = SignIn (name);
 
 			string thumbnail = Path.Combine (Path.GetTempPath (), name + " thumb.png");
 			File.WriteAllBytes (thumbnail, new byte[] { 137, 80, 78, 71 });
@@ -179,6 +189,41 @@ namespace EasyNote.Tests
 			Assert.Equal (BackgroundWorkerState.Completed, job.State);
 			Assert.StartsWith (session.UserInfo.PersonalChannelId + "/", panel.MediaRootDir);
 			Assert.Equal (4, m_storage.Client.GetObjectMetadataAsync (m_storage.Bucket, panel.MediaRootDir + "/" + panel.Thumbnail).Result.ContentLength);
+		}
+
+		[Fact]
+		public void NotebookWithItsMediaIsPublishedToACollection ()
+		{
+			SessionManager session = SignIn ("nb" + Guid.NewGuid ().ToString ("N").Substring (0, 8));
+			WebServiceClient client = WebServiceClient.Create ();
+			long collectionId = 0;
+			Await (done => client.GetMySubscriptionsCompleted += (s, e) => { collectionId = e.Result[0].CollectionId; done (); },
+				() => client.GetMySubscriptionsAsync (0, 9, Renmevik.DCPSecurity.Base.ChannelAndCollectionAccessInfo.SortEnum.SortByChannelNameASC, session.SecurityToken));
+			// A notebook kept on the device, its media in its folder.
+			string folder = Directory.CreateTempSubdirectory ().FullName;
+			var context = new Renmevik.Model.LocalPresenter.PresenterContext (folder);
+			var match = (Renmevik.Model.LocalPresenter.PIMatch)context.GlobalCacheManager.PresenterItemFactory.CreateTempMatch (true);
+			context.GlobalCacheManager.PresenterDataGlobalCache.AddPresenterItem (match, true);
+			var scene = (Renmevik.Model.LocalPresenter.PIScene)context.GlobalCacheManager.PresenterItemFactory.CreateTempScene (true);
+			match.AddScene (scene);
+			File.WriteAllBytes (Path.Combine (match.MediaRootDir, "first clip.mp4"), new byte[1000]);
+			File.WriteAllBytes (Path.Combine (match.MediaRootDir, "scene.png"), new byte[3]);
+			match.Thumbnail = scene.Thumbnail = "scene.png";
+			scene.MediaPath = "first clip.mp4";
+			Document notebook = match.Match.GetBaseDeepCopy ();
+
+			DocumentUploader job = new DocumentUploader { Document = notebook, MediaManager = new MediaManager (), SessionManager = session, TargetCollection = collectionId };
+			RunToEnd (job, () => { });
+			Directory.Delete (folder, true);
+
+			Assert.Equal (BackgroundWorkerState.Completed, job.State);
+			Document published = new Document ();
+			Await (done => client.GetDocumentFromCollectionCompleted += (s, e) => { published.CreateFromWebServiceSerializedForm (e.Result); done (); },
+				() => client.GetDocumentFromCollectionAsync (collectionId, long.Parse (job.RemoteDocumentURL), session.SecurityToken));
+			Assert.Equal (notebook.Uuid, published.Uuid);
+			Assert.Equal ("scene.png", published.SceneList[0].Thumbnail);
+			Assert.Equal (3, m_storage.Client.GetObjectMetadataAsync (m_storage.Bucket, published.MediaRootDir + "/" + published.Thumbnail).Result.ContentLength);
+			Assert.Equal (1000, m_storage.Client.GetObjectMetadataAsync (m_storage.Bucket, published.MediaRootDir + "/" + published.SceneList[0].Media.LocalURL).Result.ContentLength);
 		}
 
 		[Fact]

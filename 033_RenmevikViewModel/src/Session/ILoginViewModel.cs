@@ -10,7 +10,7 @@ namespace Renmevik.ViewModel.Session
 	/// Signs the user in (password, automatic login id from the relay, external provider) and out,
 	/// and tells how the last attempt went.
 	/// </summary>
-	public interface ILoginViewModel : INotifyPropertyChanged
+	public interface ILoginViewModel : INotifyPropertyChanged, IDisposable
 	{
 		ISessionContext SessionContext { get; }
 

@@ -17,6 +17,7 @@ namespace Renmevik.ViewModel.Session
 		private readonly ISessionContext m_sessionContext;
 		private readonly RoutedCommand m_tryLoginCommand = new RoutedCommand ("TryLogin", typeof (LoginViewModel));
 		private string m_userName;
+		private bool m_isDisposed;
 		private string m_password;
 		private bool m_isRetrievingToken;
 		private bool m_hasLoginFailed;
@@ -232,8 +233,18 @@ namespace Renmevik.ViewModel.Session
 		/// <summary>
 		/// The session answers on a worker thread; the views listen on the interface thread.
 		/// </summary>
+		/// <summary>
+		/// The session's outcomes no longer reach a disposed view model.
+		/// </summary>
+		public void Dispose ()
+		{
+			m_isDisposed = true;
+		}
+
 		private void OnUIThread (Action action)
 		{
+			if (m_isDisposed)
+				return;
 			IExtendedDispatcher dispatcher = Dispatcher;
 			if (dispatcher != null)
 				dispatcher.BeginInvoke (action);

@@ -49,6 +49,8 @@ namespace Android.App
 
 		public MenuInflater MenuInflater { get { return new MenuInflater (this); } }
 
+		public FragmentManager FragmentManager { get; } = new FragmentManager ();
+
 		internal void Attach (Application application, Intent intent)
 		{
 			Application = application;

@@ -55,6 +55,14 @@ namespace Android.Content
 			return ActivityThread.Current.GetSharedPreferences (Path.Combine (Package.DataDirectory, "shared_prefs", name + ".xml"));
 		}
 
+		public Java.IO.File CacheDir {
+			get {
+				var path = Path.Combine (Package.DataDirectory, "cache");
+				Directory.CreateDirectory (path);
+				return new Java.IO.File (path);
+			}
+		}
+
 		public Java.IO.File GetExternalFilesDir (string type)
 		{
 			var path = Path.Combine (Android.OS.DeviceStorage.ExternalStorage, "Android", "data", PackageName, "files", type ?? "");

@@ -97,6 +97,35 @@ namespace Android.Graphics
 		public void SetStyle (Style style)
 		{
 		}
+
+		public Typeface Typeface { get; private set; }
+
+		/// <summary>Measured as GetTextBounds measures it.</summary>
+		public float MeasureText (string text)
+		{
+			return text.Length * TextSize * 0.6f;
+		}
+
+		public Typeface SetTypeface (Typeface typeface)
+		{
+			Typeface = typeface;
+			return typeface;
+		}
+
+		public bool Dither { get; set; }
+
+		public Shader Shader { get; private set; }
+
+		public void SetARGB (int a, int r, int g, int b)
+		{
+			Color = new Color (r, g, b, a);
+		}
+
+		public Shader SetShader (Shader shader)
+		{
+			Shader = shader;
+			return shader;
+		}
 	}
 
 	public class Canvas : Java.Lang.Object
@@ -118,5 +147,71 @@ namespace Android.Graphics
 		public void DrawText (string text, float x, float y, Paint paint)
 		{
 		}
+
+		public void DrawRect (Rect rect, Paint paint)
+		{
+		}
+
+		public void DrawRect (RectF rect, Paint paint)
+		{
+		}
+
+		public void DrawLine (float startX, float startY, float stopX, float stopY, Paint paint)
+		{
+		}
+
+		public void DrawPath (Path path, Paint paint)
+		{
+		}
+
+		public void DrawARGB (int a, int r, int g, int b)
+		{
+		}
+
+		public void DrawArc (RectF oval, float startAngle, float sweepAngle, bool useCenter, Paint paint)
+		{
+		}
+
+		public void Translate (float dx, float dy)
+		{
+		}
+	}
+
+	/// <summary>A figure of straight lines, kept as its points.</summary>
+	public class Path : Java.Lang.Object
+	{
+		readonly System.Collections.Generic.List<float> m_points = new System.Collections.Generic.List<float> ();
+
+		public void MoveTo (float x, float y)
+		{
+			m_points.Add (x);
+			m_points.Add (y);
+		}
+
+		public void LineTo (float x, float y)
+		{
+			m_points.Add (x);
+			m_points.Add (y);
+		}
+	}
+
+	public class Shader : Java.Lang.Object
+	{
+		public enum TileMode
+		{
+			Clamp = 0,
+			Repeat = 1,
+			Mirror = 2,
+		}
+	}
+
+	public class BitmapShader : Shader
+	{
+		public BitmapShader (Bitmap bitmap, TileMode tileX, TileMode tileY)
+		{
+			Bitmap = bitmap;
+		}
+
+		public Bitmap Bitmap { get; private set; }
 	}
 }

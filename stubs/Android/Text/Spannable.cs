@@ -68,6 +68,14 @@ namespace Android.Text
 
 	public class TextPaint : Android.Graphics.Paint
 	{
+		public TextPaint ()
+		{
+		}
+
+		public TextPaint (Android.Graphics.PaintFlags flags) : base (flags)
+		{
+		}
+
 		public bool UnderlineText { get; set; }
 
 		public int LinkColor { get; set; }

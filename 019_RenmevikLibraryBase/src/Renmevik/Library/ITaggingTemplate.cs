@@ -11,7 +11,11 @@ namespace Renmevik.Library
 
         string MediaRootDir { get; set; }
 
+        Renmevik.Library.Base.TaggingTemplateKindEnum Kind { get; set; }
+
         string GenerateWebServiceSerializedForm();
+
+        void CreateFromWebServiceSerializedForm(string serializedForm);
 
         ITaggingTemplate Clone();
     }

@@ -1,0 +1,7 @@
+namespace Renmevik.ViewModel.Publisher
+{
+	public interface IChannelManagerViewModelProvider
+	{
+		IChannelManagerViewModel ChannelManagerViewModel { get; }
+	}
+}
