@@ -18,6 +18,7 @@ using Renmevik.Application.EasyNote.Base;
 using Renmevik.Application.EasyNote.Base.Resources;
 using Renmevik.Common;
 using Renmevik.Common.Statistics;
+using Renmevik.Library.Common;
 using Renmevik.Library.Base;
 using Renmevik.Model.LocalPresenter;
 using Renmevik.Component.ReporterLib;
@@ -26,11 +27,9 @@ using Renmevik.Model.Presenter;
 using Renmevik.Model.Tagging;
 using Renmevik.Model.WebSession;
 using Renmevik.MonoX;
-using Renmevik.LibraryCore.Document;
 using Renmevik.PlatformCommon.NetAndroid;
 using Renmevik.ViewModel;
 using Renmevik.ViewModel.Session;
-using Renmevik.ViewModel.Tagging;
 using Renmevik.Library.Web;
 
 using System.Xml;
@@ -57,6 +56,9 @@ namespace Renmevik.Application.EasyNote
 
 
         private const int WRITE_EXTERNAL_STORAGE_REQUEST_PERMISSION = 100;
+        private const string ActivationProductIdEasyNote = "829eac72-6d9f-4b93-aa81-fd6c853f81e8";
+        // Activation codes are signed with this key; none verifies against an empty one.
+        private const string ActivationProductPublicKeyEasyNote = "";
 
         /// <summary>
         /// The activity context is cast and kept for the life of the controller. It is used later
@@ -81,7 +83,7 @@ namespace Renmevik.Application.EasyNote
         {
             // Installs the process-wide platform factory. The base constructor is expected to call
             // this before any platform service is used.
-            PlatformCommonFactorySupplier.Factory = new PlatformCommonFactory((Context)activityContext);
+            PlatformCommonFactorySupplier.Factory = new Renmevik.PlatformCommon.NetAndroid.PlatformCommonFactory((Context)activityContext);
         }
 
         protected override void InitAuthenticationRelay(object context)
@@ -158,7 +160,7 @@ namespace Renmevik.Application.EasyNote
                         // chose to open the web page. Both answers then log out.
                         if (!ok)
                         {
-                            ExtendedDispatcher.Dispatcher.BeginInvoke(new Action(() =>
+                            Renmevik.Common.ExtendedDispatcher.Dispatcher.BeginInvoke(new Action(() =>
                             {
                                 // Direct user to mydf
                                 AppCompatActivity activity = (AppCompatActivity)ViewModelBase.SystemUIHandlerStatic.ActivityContext;
@@ -204,7 +206,7 @@ namespace Renmevik.Application.EasyNote
                     {
                         if (!ok)
                         {
-                            ExtendedDispatcher.Dispatcher.BeginInvoke(new Action(() =>
+                            Renmevik.Common.ExtendedDispatcher.Dispatcher.BeginInvoke(new Action(() =>
                             {
                             // Direct user to mydf
                             AppCompatActivity activity = (AppCompatActivity)ViewModelBase.SystemUIHandlerStatic.ActivityContext;
@@ -240,7 +242,7 @@ namespace Renmevik.Application.EasyNote
                     {
                         if (!ok)
                         {
-                            ExtendedDispatcher.Dispatcher.BeginInvoke(new Action(() =>
+                            Renmevik.Common.ExtendedDispatcher.Dispatcher.BeginInvoke(new Action(() =>
                             {
                             // Direct user to mydf
                             AppCompatActivity activity = (AppCompatActivity)ViewModelBase.SystemUIHandlerStatic.ActivityContext;

@@ -47,7 +47,7 @@ namespace Renmevik.Application.EasyNote
 
             // One UI handler is shared by the lifecycle callback and the controller, so both
             // report through the same object.
-            PresenterUIHandler presenterUIHandler = new PresenterUIHandler(Resources.GetString(Resource.String.LicenseMessage));
+            PresenterUIHandler presenterUIHandler = new PresenterUIHandler(PackageName + ".fileprovider");
             RegisterActivityLifecycleCallbacks(new ActivityResumedCallback(presenterUIHandler));
 
             m_clientAppInfo = new ClientAppInfo();
@@ -193,9 +193,6 @@ namespace Renmevik.Application.EasyNote
     /// </summary>
     [Activity(Name = "com.renmevik.android.WebAuthenticationCallbackActivity", NoHistory = true, LaunchMode = LaunchMode.SingleTop, Exported = true)]
     public class WebAuthenticationCallbackActivity : Microsoft.Maui.Authentication.WebAuthenticatorCallbackActivity
-    {
-    }
-    public class Resource : _Microsoft.Android.Resource.Designer.ResourceConstant
     {
     }
 }

@@ -8,7 +8,6 @@ using Renmevik.Application.EasyNote.Base.Resources;
 using Renmevik.Application.EasyNote.Views;
 using Renmevik.Application.EasyNote.Adapters;
 using Renmevik.ViewModel;
-using Renmevik.Model.Root;
 using Renmevik.Model.Tagging;
 
 namespace Renmevik.Application.EasyNote.Activities

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Widget;
 
-using Renmevik.Application.EasyNote.Base.Controllers;
 using Renmevik.Application.EasyNote.Base.Resources;
 using Renmevik.Model.Tagging;
-using Renmevik.PresenterCommon.Common;
 using Renmevik.ViewModel;
 
 using View = Android.Views.View;

@@ -8,7 +8,6 @@ using Renmevik.Application.EasyNote.Base.Resources;
 
 using View = Android.Views.View;
 using ViewGroup = Android.Views.ViewGroup;
-using Renmevik.PlatformCommon.Interfaces;
 
 namespace Renmevik.Application.EasyNote.Adapters
 {

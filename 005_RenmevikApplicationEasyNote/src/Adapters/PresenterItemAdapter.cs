@@ -11,7 +11,6 @@ using Renmevik.Application.EasyNote.Base.Resources;
 using Renmevik.Common;
 using Renmevik.Model.Presenter;
 using Renmevik.MonoX;
-using Renmevik.PresenterCommon.Common;
 using Renmevik.ViewModel;
 
 using Java.Lang;
@@ -324,10 +323,10 @@ namespace Renmevik.Application.EasyNote.Adapters
                     // screen class, and never exceeds the row height.
                     if (Renmevik.MonoX.ScreenLayout.IsSmallOrNormal(this.Context.Resources))
                     {
-                        bitmapSide = Math.Min((int)PresenterTemplatesLayout.Normal, RowHeight);    
+                        bitmapSide = System.Math.Min((int)PresenterTemplatesLayout.Normal, RowHeight);    
                     }else
                     {
-                        bitmapSide = Math.Min((int)PresenterTemplatesLayout.Large, RowHeight);    
+                        bitmapSide = System.Math.Min((int)PresenterTemplatesLayout.Large, RowHeight);    
                     }
 
 					if (piViewModel.HasBitmap)

@@ -11,7 +11,6 @@ using Renmevik.Application.EasyNote.Converters;
 using Renmevik.Application.EasyNote.Views;
 using Renmevik.Common;
 using Renmevik.Model.Presenter;
-using Renmevik.PresenterCommon.ViewModels;
 using Renmevik.ViewModel;
 
 using View = Android.Views.View;

@@ -5,7 +5,6 @@ using Android.Widget;
 using Renmevik.Application.EasyNote.Base;
 using Renmevik.Application.EasyNote.Converters;
 using Renmevik.Model.Presenter;
-using Renmevik.Model.Document;
 using Renmevik.ViewModel.Publisher;
 using Renmevik.Model.Tagging;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Views.Animations;
 using Android.Util;
 
-using Renmevik.Application.EasyNote.Animations;
 using Renmevik.Control.Presenter;
 using Renmevik.Common;
 

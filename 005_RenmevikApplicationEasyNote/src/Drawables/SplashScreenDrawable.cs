@@ -78,7 +78,7 @@ namespace Renmevik.Application.EasyNote.Drawables
 
             float lineStart = PixelConversion.DPToPixel(64, m_density);
             // Lines start at 140dp or a third of the height, whichever is lower on screen.
-            float lineTop = Math.Max(PixelConversion.DPToPixel(140, m_density), canvas.Height * 1.0f / 3);
+            float lineTop = System.Math.Max(PixelConversion.DPToPixel(140, m_density), canvas.Height * 1.0f / 3);
             float lineEnd = canvas.Width - PixelConversion.DPToPixel(24, m_density);
             float lineHeight = PixelConversion.DPToPixel(32, m_density);
 

@@ -19,14 +19,11 @@ using Renmevik.Application.EasyNote.Adapters;
 
 using System.Timers;
 using Renmevik.Library.Base;
-using Renmevik.Presenter.Columns;
 using Renmevik.Model.Presenter;
 using Renmevik.ViewModel.Presenter;
-using Renmevik.ViewModel.Tagging;
-using Renmevik.Statistics.Stats;
-using Renmevik.Statistics;
 
 using Fragment = AndroidX.Fragment.App.Fragment;
+using PISegmentViewModel = Renmevik.Application.EasyNote.Base.PISegmentViewModel;
 
 namespace Renmevik.Application.EasyNote.Fragments
 {

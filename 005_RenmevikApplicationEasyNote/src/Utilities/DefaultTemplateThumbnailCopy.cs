@@ -45,7 +45,7 @@ namespace Renmevik.Application.EasyNote.Utilities
                         break;
                 }
 
-                String destPath = Path.Combine(destDirectory, thumbnailFileName);
+                String destPath = System.IO.Path.Combine(destDirectory, thumbnailFileName);
 
                 // Copy Thumbnail
                 try

@@ -10,15 +10,6 @@ using System.ComponentModel;
 
 namespace Renmevik.Application.EasyNote.Views
 {
-    /// <summary>
-    /// Common shape for tree rows: an icon resource and a text label.
-    /// </summary>
-    interface IButtonTemplateViewModel
-    {
-        int ImageResource { get; }
-        string Label { get; }
-    }
-
     internal class ButtonTemplateViewModel : IButtonTemplateViewModel
     {
         int m_imageResource;

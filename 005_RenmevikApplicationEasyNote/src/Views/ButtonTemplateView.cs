@@ -6,10 +6,9 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 
-using Renmevik.Application.Publisher.ViewModels;
 using Renmevik.Application.EasyNote.Base;
 
-using Renmevik.ViewModel.EasyNoteCommands;
+using static Renmevik.ViewModel.EasyNoteCommands;
 
 namespace Renmevik.Application.EasyNote.Views
 {

@@ -9,7 +9,7 @@ using AndroidX.Core.Content;
 
 using Renmevik.Application.EasyNote.Converters;
 using Renmevik.Common;
-using Renmevik.ViewModel.EasyNoteCommands;
+using static Renmevik.ViewModel.EasyNoteCommands;
 using Renmevik.Model.Presenter;
 
 namespace Renmevik.Application.EasyNote.Views

@@ -6,12 +6,12 @@ namespace Renmevik.Application.EasyNote.Views
     using Android.Widget;
     using Renmevik.Application.EasyNote.Adapters;
     using Renmevik.Application.EasyNote.Base;
-    using Renmevik.Application.EasyNote.Resources;
     using Renmevik.Common;
     using Renmevik.Library.Base;
     using Renmevik.MonoDroidControl;
-    using Renmevik.Presenter.Common;
     using Renmevik.ViewModel.Presenter;
+    using PISegmentViewModel = Renmevik.Application.EasyNote.Base.PISegmentViewModel;
+    using Resource = Renmevik.Application.EasyNote.Resource;
 
     /// <summary>
     /// Display a segment in various places of the application

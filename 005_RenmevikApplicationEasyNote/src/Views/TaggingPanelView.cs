@@ -27,7 +27,7 @@ namespace Renmevik.Application.EasyNote.Views
 	/// that previews where a dragged or resized button will land and four corner anchor views for
 	/// resizing. In edit mode the panel is the touch listener for every button and anchor.
 	/// </summary>
-	public class TaggingPanelView : ViewGroup, IOnTouchListener
+	public class TaggingPanelView : ViewGroup, View.IOnTouchListener
 	{
 		/// <summary>
 		/// Pixel inset applied on each side of a grid cell, so a cell at X=10 with Width=50 lays

@@ -51,6 +51,8 @@ namespace Android.App
 
 		public FragmentManager FragmentManager { get; } = new FragmentManager ();
 
+		public ActionBar ActionBar { get; internal set; }
+
 		internal void Attach (Application application, Intent intent)
 		{
 			Application = application;

@@ -58,6 +58,15 @@ namespace Android.Graphics
 		{
 			return new Bitmap (width, height);
 		}
+
+		/// <summary>Writes the bitmap as the header of a PNG of its size (there are no pixels to write).</summary>
+		public bool Compress (CompressFormat format, int quality, System.IO.Stream stream)
+		{
+			byte[] header = { 0x89, (byte)'P', (byte)'N', (byte)'G', 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R',
+				(byte)(Width >> 24), (byte)(Width >> 16), (byte)(Width >> 8), (byte)Width, (byte)(Height >> 24), (byte)(Height >> 16), (byte)(Height >> 8), (byte)Height };
+			stream.Write (header, 0, header.Length);
+			return true;
+		}
 	}
 
 	public class Paint : Java.Lang.Object

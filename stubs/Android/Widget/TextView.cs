@@ -34,8 +34,9 @@ namespace Android.Widget
 			get { return m_text; }
 			set
 			{
-				m_text = value;
-				TextChanged?.Invoke (this, new Android.Text.TextChangedEventArgs (value));
+				// As on Android, no text reads back as empty text.
+				m_text = value ?? "";
+				TextChanged?.Invoke (this, new Android.Text.TextChangedEventArgs (m_text));
 			}
 		}
 
