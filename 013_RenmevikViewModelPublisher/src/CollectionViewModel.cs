@@ -23,5 +23,10 @@ namespace Renmevik.ViewModel.Publisher
 		{
 			get { return m_info.PoolId; }
 		}
+
+		public string Name
+		{
+			get { return m_info.Name; }
+		}
 	}
 }

@@ -12,6 +12,8 @@ namespace Renmevik.ViewModel.Publisher
 	{
 		IPublishingJob PublishingJob { get; set; }
 		BackgroundWorkerState State { get; }
+		double Progress { get; }
+		Exception Error { get; }
 		bool CanResume { get; }
 		void Resume();
 		bool CanCancel { get; }

@@ -8,6 +8,7 @@ namespace Renmevik.ViewModel.Publisher
 	public interface IUploadableChannelViewModel : IDisposable
 	{
 		long Id { get; }
+		string Name { get; }
 		bool IsTrialProxy { get; }
 		IUploadableCollectionListerViewModel UploadableCollectionListViewModel { get; }
 	}

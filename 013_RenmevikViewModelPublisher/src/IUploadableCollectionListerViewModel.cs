@@ -11,6 +11,8 @@ namespace Renmevik.ViewModel.Publisher
 	{
 		List<IUploadableCollectionViewModel> CollectionList { get; }
 		Exception Error { get; }
+		IUploadableCollectionViewModel SelectedCollection { get; }
+		long SelectedCollectionId { get; set; }
 		void InitPresenterContext(ISessionContext sessionContext);
 		void Search(string stringToSearch);
 		void ClearSearch();

@@ -7,5 +7,6 @@ namespace Renmevik.ViewModel.Publisher
 	{
 		long Id { get; }
 		long PoolId { get; }
+		string Name { get; }
 	}
 }

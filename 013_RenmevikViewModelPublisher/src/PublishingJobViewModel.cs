@@ -1,3 +1,4 @@
+using System;
 using Renmevik.Common;
 using Renmevik.Library.Publishing;
 
@@ -27,6 +28,19 @@ namespace Renmevik.ViewModel.Publisher
 		public BackgroundWorkerState State
 		{
 			get { return m_publishingJob != null ? m_publishingJob.State : BackgroundWorkerState.NotReady; }
+		}
+
+		/// <summary>
+		/// The job's progress, 0 to 1.
+		/// </summary>
+		public double Progress
+		{
+			get { return m_publishingJob != null ? m_publishingJob.Progress : 0; }
+		}
+
+		public Exception Error
+		{
+			get { return m_publishingJob != null ? m_publishingJob.Error : null; }
 		}
 
 		public bool CanResume
@@ -65,6 +79,8 @@ namespace Renmevik.ViewModel.Publisher
 		{
 			if (propertyName == "State")
 				RaiseStateChanged();
+			else
+				RaisePropertyChanged(propertyName);
 		}
 
 		private void RaiseStateChanged()

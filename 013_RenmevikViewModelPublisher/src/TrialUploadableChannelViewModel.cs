@@ -24,6 +24,11 @@ namespace Renmevik.ViewModel.Publisher
 			get { return TrialChannelId; }
 		}
 
+		public string Name
+		{
+			get { return Resources.PublisherViewModelStrings.IDS_CHANNEL_PERSONAL; }
+		}
+
 		public bool IsTrialProxy
 		{
 			get { return true; }

@@ -22,6 +22,11 @@ namespace Renmevik.ViewModel.Publisher
 			get { return m_info.Id; }
 		}
 
+		public string Name
+		{
+			get { return m_info.Name; }
+		}
+
 		public bool IsTrialProxy
 		{
 			get { return false; }

@@ -78,6 +78,34 @@ namespace Renmevik.ViewModel.Publisher
 			Search(null);
 		}
 
+		private long m_selectedCollectionId = -1;
+
+		/// <summary>
+		/// The listed collection whose id is SelectedCollectionId, or null.
+		/// </summary>
+		public IUploadableCollectionViewModel SelectedCollection
+		{
+			get
+			{
+				lock (m_collectionList)
+				{
+					return m_collectionList.Find(c => c.Id == m_selectedCollectionId);
+				}
+			}
+		}
+
+		public long SelectedCollectionId
+		{
+			get { return m_selectedCollectionId; }
+			set
+			{
+				if (m_selectedCollectionId == value) return;
+				m_selectedCollectionId = value;
+				RaisePropertyChanged("SelectedCollectionId");
+				RaisePropertyChanged("SelectedCollection");
+			}
+		}
+
 		public void AddUploadableCollection(IUploadableCollectionViewModel collection)
 		{
 			lock (m_collectionList)

@@ -10,5 +10,8 @@ namespace Renmevik.LibraryCore.WebServices
     {
         [DataMember]
         public long Id { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
     }
 }

@@ -13,5 +13,8 @@ namespace Renmevik.LibraryCore.WebServices
 
         [DataMember]
         public long PoolId { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
     }
 }

@@ -127,13 +127,13 @@ namespace PlatformServer
 					call.Reply (Channels (account, call.Arg<GetPoolCollectionServiceKindEnum> ("serviceKind")).Length);
 					return;
 				case "GetContentPoolInfoListWithPaging":
-					call.Reply (Page (Channels (account, call.Arg<GetPoolCollectionServiceKindEnum> ("serviceKind")), call).Select (id => new ContentPoolShortInfo { Id = id }).ToArray ());
+					call.Reply (Page (Channels (account, call.Arg<GetPoolCollectionServiceKindEnum> ("serviceKind")), call).Select (id => new ContentPoolShortInfo { Id = id, Name = m_accounts.FirstOrDefault (a => a.PersonalChannelId == id)?.UserName }).ToArray ());
 					return;
 				case "CountGetPoolCollectionInfo":
 					call.Reply (Collections (account, call).Length);
 					return;
 				case "GetPoolCollectionInfo":
-					call.Reply (Page (Collections (account, call), call).Select (c => new PoolCollectionInfo { Id = c.Id, PoolId = c.ChannelId }).ToArray ());
+					call.Reply (Page (Collections (account, call), call).Select (c => new PoolCollectionInfo { Id = c.Id, PoolId = c.ChannelId, Name = c.Name }).ToArray ());
 					return;
 				case "GetUserCollectionRights":
 					bool owner = Owned (account, call.Arg<long> ("collectionId")) != null;
