@@ -11,7 +11,7 @@ namespace Renmevik.Model.LocalPresenter
     /// <summary>
     /// The presenter model of the notebooks and tagging templates kept on the device, stored in
     /// files under the app's files directory. The platform's services (session, accounts,
-    /// navigation, media, freeze, filters, server edits) are not part of it: those members are null.
+    /// media, freeze, server edits) are not part of it: those members are null.
     /// </summary>
     public class PresenterContext : IPresenterContext, IPresenterEmbedContext
     {
@@ -19,6 +19,9 @@ namespace Renmevik.Model.LocalPresenter
         private GlobalCacheManager m_globalCacheManager;
         private PresenterItemRetrieverFactory m_presenterItemRetrieverFactory;
         private SearchContext m_searchContext = new SearchContext();
+        private LocalKeywordManagerHolder m_keywordManagerHolder;
+        private LocalNavigationManager m_navigationManager = new LocalNavigationManager();
+        private WebSession.FilterManager m_filterManager = new WebSession.FilterManager();
 
         public PresenterContext(string filesDirectory)
         {
@@ -26,6 +29,7 @@ namespace Renmevik.Model.LocalPresenter
             PresenterItemFactory presenterItemFactory = new PresenterItemFactory(this, store);
             store.PresenterItemFactory = presenterItemFactory;
             PresenterDataGlobalCache presenterDataGlobalCache = new PresenterDataGlobalCache(store, presenterItemFactory);
+            m_keywordManagerHolder = new LocalKeywordManagerHolder(presenterDataGlobalCache);
             m_globalCacheManager = new GlobalCacheManager(presenterDataGlobalCache, presenterItemFactory);
             m_presenterItemRetrieverFactory = new PresenterItemRetrieverFactory(store, presenterDataGlobalCache);
             m_locationManager = new PresenterCommon.LocationManager(presenterDataGlobalCache);
@@ -56,7 +60,7 @@ namespace Renmevik.Model.LocalPresenter
 
         public IKeywordManagerHolder KeywordManagerHolder
         {
-            get { return null; }
+            get { return m_keywordManagerHolder; }
         }
 
         public Presenter.IEditionContextFactory EditionContextFactory
@@ -81,7 +85,7 @@ namespace Renmevik.Model.LocalPresenter
 
         public INavigationManager NavigationManager
         {
-            get { return null; }
+            get { return m_navigationManager; }
         }
 
         public Session.ILocationManager SessionLocationManager
@@ -106,7 +110,7 @@ namespace Renmevik.Model.LocalPresenter
 
         public IFilterManager FilterManager
         {
-            get { return null; }
+            get { return m_filterManager; }
         }
 
         public SearchContext SearchContext

@@ -50,6 +50,10 @@ namespace Renmevik.Model.LocalPresenter
         public IPresenterItem FindOrCreatePresenterItem(DCPReference contentReference, object itemContext)
         {
             IPresenterItem item = FindPresenterItem(contentReference);
+            if (item == null && contentReference.MatchId == 0 && !contentReference.IsTaggingTemplate)
+            {
+                return null; // channels and collections are not kept on the device
+            }
             if (item == null)
             {
                 item = m_presenterItemFactory.CreatePresenterItem(contentReference, true, itemContext);

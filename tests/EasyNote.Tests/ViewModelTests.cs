@@ -124,28 +124,37 @@ namespace EasyNote.Tests
 			Assert.Equal (new[] { "Clubs" }, saved.Select (d => d.Name));
 		}
 
-		static FilteringKeywordTyped Typed (FilteringKeywordTypeEnum type, params string[] values)
+		// A local context with a loaded notebook whose segments carry the given keywords.
+		static Renmevik.Model.LocalPresenter.PresenterContext Notebook (out IPresenterItemMatch match, params string[][] keywords)
 		{
-			return new FilteringKeywordTyped (new FilteringKeyword { Keyword = new Keyword (values) }, type);
+			var context = new Renmevik.Model.LocalPresenter.PresenterContext (System.IO.Directory.CreateDirectory (System.IO.Path.Combine (System.IO.Path.GetTempPath (), System.IO.Path.GetRandomFileName ())).FullName);
+			var factory = context.GlobalCacheManager.PresenterItemFactory;
+			match = factory.CreateTempMatch (true);
+			context.GlobalCacheManager.PresenterDataGlobalCache.AddPresenterItem (match, true);
+			var scene = factory.CreateTempScene (true);
+			match.AddScene (scene);
+			for (int i = 0; i < keywords.Length; i++)
+				factory.CreateSegment (scene, i * 10, i * 10 + 5, "Event " + i).AddKeyword (new Keyword (keywords[i]));
+			match.UpdateDB (PresenterItemPropertyEnum.MatchAll);
+			return context;
 		}
+
+		static readonly string[][] g_keywords = { new[] { "Player", "Smith" }, new[] { "Player", "Jones" }, new[] { "Venue" } };
 
 		[Fact]
 		public void KeywordFilterTreeIsBuiltFromTheKeywordsAndFiltersOnTheCheckedOne ()
 		{
-			var search = new SearchContext ();
+			var context = Notebook (out _, g_keywords);
+			var search = context.SearchContext;
 			search.NavigationContext.NavigationPath = new NavigationPath ();
 			var retriever = Fake.Of<IFilterListDataRetriever> (new Dictionary<string, object> ());
-			var context = Fake.Of<IPresenterContext> (new Dictionary<string, object> {
-				["SearchContext"] = search,
-				["FilterManager"] = Fake.Of<IFilterManager> (new Dictionary<string, object> ()),
-				["LocationManager"] = Fake.Of<Renmevik.Model.Presenter.ILocationManager> (new Dictionary<string, object> ()),
-			});
 			var tree = new KeywordNormalTreeViewModel ();
 			tree.Init (context, Fake.Of<ILibraryDataRetrieverFactory> (new Dictionary<string, object> { ["CreateFilterListDataRetriever"] = retriever }));
 			tree.Activate (true);
 			var retrieved = (FilterListRetrievedHandler)((Fake)(object)retriever).Calls.First (c => c.Item1 == "add_FilterListRetrieved").Item2[0];
-			retrieved (new List<FilteringKeywordTyped> { Typed (FilteringKeywordTypeEnum.Segment, "Player", "Smith"),
-				Typed (FilteringKeywordTypeEnum.Segment, "Player", "Jones"), Typed (FilteringKeywordTypeEnum.Document, "Venue") }.GetEnumerator ());
+			Assert.True (context.KeywordManagerHolder.GetSegmentKeywordManager ());
+			retrieved (context.KeywordManagerHolder.SegmentKeywordManager.Items.Select (i => new FilteringKeywordTyped (new FilteringKeyword { Keyword = i.Keyword },
+				i.Keyword.Count > 1 ? FilteringKeywordTypeEnum.Segment : FilteringKeywordTypeEnum.Document)).ToList ().GetEnumerator ());
 
 			Assert.Equal (new[] { "Player", "Venue" }, tree.Filters.Select (f => f.Name));
 			Assert.Equal (new[] { "Smith", "Jones" }, tree.Filters.First ().Children.Select (f => f.Name));
@@ -168,18 +177,11 @@ namespace EasyNote.Tests
 				Android.OS.Looper.Loop ();
 			}) { IsBackground = true }.Start ();
 			Assert.True (ready.Wait (5000));
-			var items = new[] { new[] { "Player", "Smith" }, new[] { "Player", "Jones" }, new[] { "Venue" } };
-			var holder = Fake.Of<IKeywordManagerHolder> (new Dictionary<string, object> { ["GetDocumentKeywordManager"] = true,
-				["DocumentKeywordManager"] = new KeywordManager (items.Select (k => new KeywordManagerRawItem { Keyword = new Keyword (k) }).ToArray ()) });
-			var settings = Fake.Of<INavigationSettings> (new Dictionary<string, object> ());
-			var context = Fake.Of<IPresenterContext> (new Dictionary<string, object> {
-				["NavigationManager"] = Fake.Of<INavigationManager> (new Dictionary<string, object> { ["NavigationSettings"] = settings }),
-				["LocationManager"] = Fake.Of<Renmevik.Model.Presenter.ILocationManager> (new Dictionary<string, object> ()),
-			});
+			var context = Notebook (out IPresenterItemMatch match, g_keywords);
 			var tree = new KeywordDefineTreeViewModel ();
 			var built = new ManualResetEventSlim ();
 			tree.PropertyChanged += (s, e) => { if (e.PropertyName == "HasFilters") built.Set (); };
-			tree.Init (FilterEditSetEnum.OrganizerSet, context, holder, KeywordManagerType.Document);
+			tree.Init (FilterEditSetEnum.OrganizerSet, context, context.KeywordManagerHolder, KeywordManagerType.Segment);
 			tree.Activate (true);
 			Assert.True (built.Wait (5000));
 
@@ -188,10 +190,11 @@ namespace EasyNote.Tests
 			var smith = (IKeywordDefineViewModel)tree.FlatFilters.Single (f => f.Name == "Smith");
 			smith.IsSelected = true;
 			Assert.Same (smith, tree.SelectedFilter);
+			built.Reset ();
 			smith.EditedName = "Smyth";
-			var rename = ((Fake)(object)holder).Calls.Single (c => c.Item1 == "DocumentKeywordManagerModifyKeywordPrefix").Item2;
-			Assert.Equal (new Keyword (new[] { "Player", "Smith" }), rename[0]);
-			Assert.Equal (new Keyword (new[] { "Player", "Smyth" }), rename[1]);
+			Assert.True (built.Wait (5000));
+			Assert.Equal (new[] { "Smyth", "Jones" }, tree.Filters.ElementAt (2).Children.Select (f => f.Name));
+			Assert.Equal (new Keyword (new[] { "Player", "Smyth" }), match.SceneList[0].SegmentList[0].KeywordList.Single ());
 		}
 	}
 
