@@ -17,7 +17,8 @@ namespace Renmevik.Common
 		Error		= 9,
 
 		// Names other parts use for the same states
-		Idle			= NotReady,
+		// Idle is a job not started that can start; NotAvailable one that lacks what it needs.
+		Idle			= Pending,
 		NotAvailable	= NotReady,
 		Ready			= Pending,
 		Available		= Pending,

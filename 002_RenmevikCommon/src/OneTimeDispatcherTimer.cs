@@ -4,7 +4,8 @@ using System.Threading;
 namespace Renmevik.Common
 {
 	/// <summary>
-	/// Calls an action once, after a delay, unless cancelled before.
+	/// Calls an action once, after a delay, unless cancelled before: on the interface thread's
+	/// dispatcher where a platform is installed, else on the timer's thread.
 	/// </summary>
 	public class OneTimeDispatcherTimer
 	{
@@ -36,7 +37,10 @@ namespace Renmevik.Common
 				m_timer.Dispose ();
 				m_timer = null;
 			}
-			m_action ();
+			if (PlatformCommonFactorySupplier.IsInstalled)
+				ExtendedDispatcher.Dispatcher.BeginInvoke (m_action);
+			else
+				m_action ();
 		}
 	}
 }

@@ -144,8 +144,6 @@ namespace Renmevik.Application.EasyNote
         {
             Thread thr;
 
-            AppCompatActivity context = (AppCompatActivity)ViewModelBase.SystemUIHandlerStatic.ActivityContext;
-
             if (status == CreateActivationOperationStatusEnum.DeviceQuotaReachedFailure)
             {
 
@@ -313,7 +311,8 @@ namespace Renmevik.Application.EasyNote
         /// </summary>
         public override void LoginDialog()
         {
-            var context = (Activity)ViewModelBase.SystemUIHandlerStatic.ActivityContext;
+            // At the first connected start no activity is resumed yet: the app context opens it.
+            var context = (Context)ViewModelBase.SystemUIHandlerStatic.ActivityContext ?? m_context;
             if (context != null)
             {
                 if (context is PublishActivity)
@@ -634,14 +633,20 @@ namespace Renmevik.Application.EasyNote
         {
             TaskCompletionSource<IPresenterItemMatch> tcs = new TaskCompletionSource<IPresenterItemMatch>();
 
-            m_applicationViewModel.PresenterContext.GlobalCacheManager.MatchLoaded += (piMatch, userState) =>
+            MatchLoadedHandler handler = null;
+            handler = (piMatch, userState) =>
             {
-                // TrySetResult is used because the event can fire again for other loads. Later
-                // results are ignored instead of throwing on a task that is already completed.
-                tcs.TrySetResult(piMatch);
+                // The event fires for every load: only this load (its own user state) completes
+                // the task, and the handler is removed then.
+                if (userState == tcs)
+                {
+                    m_applicationViewModel.PresenterContext.GlobalCacheManager.MatchLoaded -= handler;
+                    tcs.TrySetResult(piMatch);
+                }
             };
+            m_applicationViewModel.PresenterContext.GlobalCacheManager.MatchLoaded += handler;
 
-            m_applicationViewModel.PresenterContext.GlobalCacheManager.LoadMatch(matchReference, null);
+            m_applicationViewModel.PresenterContext.GlobalCacheManager.LoadMatch(matchReference, tcs);
 
 
             return tcs.Task;
@@ -655,14 +660,18 @@ namespace Renmevik.Application.EasyNote
         {
             TaskCompletionSource<IPresenterItemTaggingTemplate> tcs = new TaskCompletionSource<IPresenterItemTaggingTemplate>();
 
-            m_applicationViewModel.PresenterContext.GlobalCacheManager.TaggingTemplateLoaded += (piTaggingTemplate, userState) =>
+            TaggingTemplateLoadedHandler handler = null;
+            handler = (piTaggingTemplate, userState) =>
             {
-                // TrySetResult makes repeated event raises harmless; only the first template
-                // delivered completes the task.
-                tcs.TrySetResult(piTaggingTemplate);
+                if (userState == tcs)
+                {
+                    m_applicationViewModel.PresenterContext.GlobalCacheManager.TaggingTemplateLoaded -= handler;
+                    tcs.TrySetResult(piTaggingTemplate);
+                }
             };
+            m_applicationViewModel.PresenterContext.GlobalCacheManager.TaggingTemplateLoaded += handler;
 
-            m_applicationViewModel.PresenterContext.GlobalCacheManager.LoadTaggingTemplate(taggingTemplateReference, null);
+            m_applicationViewModel.PresenterContext.GlobalCacheManager.LoadTaggingTemplate(taggingTemplateReference, tcs);
 
 
             return tcs.Task;

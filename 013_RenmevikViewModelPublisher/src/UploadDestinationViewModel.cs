@@ -82,7 +82,7 @@ namespace Renmevik.ViewModel.Publisher
 
 		private void OnCollectionListPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			if (BindableObject.IsProperty(sender, e, "CollectionList"))
+			if (BindableObject.IsProperty(sender, e, "CollectionList") || BindableObject.IsProperty(sender, e, "SelectedCollection"))
 				UpdateDestinationCollection();
 		}
 
@@ -97,9 +97,12 @@ namespace Renmevik.ViewModel.Publisher
 			IUploadableCollectionViewModel collection = null;
 			if (m_destinationChannel != null && m_destinationChannel.UploadableCollectionListViewModel.CollectionList != null)
 			{
+				// The collection the user picked in the list, else the default one, else the first.
+				IUploadableCollectionViewModel selected = m_destinationChannel.UploadableCollectionListViewModel.SelectedCollection;
+				long wanted = selected != null ? selected.Id : m_defaultCollectionId;
 				foreach (IUploadableCollectionViewModel candidate in m_destinationChannel.UploadableCollectionListViewModel.CollectionList)
 				{
-					if (collection == null || candidate.Id == m_defaultCollectionId)
+					if (collection == null || candidate.Id == wanted)
 						collection = candidate;
 				}
 			}

@@ -422,8 +422,15 @@ namespace Renmevik.Application.EasyNote.Base
 		{
 			if (BindableObject.IsProperty(sender, e, "IsUserLoggedIn"))
 			{
+				ILoginSettings loginSettings = m_applicationViewModel.LoginViewModel.LoginSettings;
 				if (m_applicationViewModel.LoginViewModel.IsUserLoggedIn)
 				{
+					// The session's user and automatic login id are kept, so the next start signs
+					// in on its own.
+					ISessionManager session = m_applicationViewModel.RemotePresenterContext.SessionManager;
+					m_applicationViewModel.LoginViewModel.UserName = session.UserName;
+					loginSettings.Username = session.UserName;
+					loginSettings.AutomaticLoginId = session.AutomaticLoginId;
 					// Resume runs only when a username is stored in the login settings. Without
 					// one, the screen stays on the login state.
 					DisplayUsername (m_applicationViewModel.LoginViewModel.UserName);
@@ -436,6 +443,10 @@ namespace Renmevik.Application.EasyNote.Base
 				}
 				else
 				{
+					// Signed out: the next sign-in goes through the relay page again.
+					m_applicationViewModel.LoginViewModel.AutomaticLoginId = null;
+					loginSettings.Username = null;
+					loginSettings.AutomaticLoginId = null;
 					// We don't care if it's an exit operation, standard login is not bypassed during app execution (unlike PT).
 					// Call login dialog
 					LoginDialog ();
@@ -476,6 +487,8 @@ namespace Renmevik.Application.EasyNote.Base
 				m_loginSettings = (LoginSettings)m_persister.LoadSettings (typeof(LoginSettings));
 				m_persister.StartAutoSaveSettings(m_loginSettings);
 				m_applicationViewModel.LoginViewModel.LoginSettings = m_loginSettings;
+				m_applicationViewModel.LoginViewModel.UserName = m_loginSettings.Username;
+				m_applicationViewModel.LoginViewModel.AutomaticLoginId = m_loginSettings.AutomaticLoginId;
 			}
 		}
 

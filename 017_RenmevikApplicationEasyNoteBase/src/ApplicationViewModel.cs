@@ -13,9 +13,9 @@ namespace Renmevik.Application.EasyNote.Base
 {
     /// <summary>
     /// The application's root view model. It owns the local presenter context (created in the
-    /// app's files folder when none is given) and, when a remote context is given, the login,
-    /// activation and account view models on it. Its global command bindings turn the mode
-    /// commands into calls on the navigation.
+    /// app's files folder when none is given) and, when a remote context is given or the
+    /// platform's address is set, the login, activation and account view models on it. Its global
+    /// command bindings turn the mode commands into calls on the navigation.
     /// </summary>
     public class ApplicationViewModel : DisposableViewModelBase, IApplicationViewModel
     {
@@ -33,8 +33,14 @@ namespace Renmevik.Application.EasyNote.Base
             m_navigation = navigation;
             EasyNoteBaseStrings.Culture = new CultureInfo(uiCulture);
 
+            string personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             m_presenterContext = presenterContext ?? new Renmevik.Model.LocalPresenter.PresenterContext(
-                Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "EasyNote")).FullName);
+                Directory.CreateDirectory(Path.Combine(personal, "EasyNote")).FullName);
+            // Given no contexts, the app is connected when the platform's address is set
+            // (EASYNOTE_SERVER_URL): the remote context holds the web session, in a folder of its own.
+            if (presenterContext == null && remotePresenterContext == null && !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("EASYNOTE_SERVER_URL")))
+                remotePresenterContext = new Renmevik.Model.LocalPresenter.PresenterContext(
+                    Directory.CreateDirectory(Path.Combine(personal, "EasyNoteWeb")).FullName, new Renmevik.Model.WebSession.SessionManager());
             // Items get their view models (favourite segments, selection, templates) as extensions.
             PresenterItemViewModelFactory extensionFactory = new PresenterItemViewModelFactory();
             m_presenterContext.GlobalCacheManager.PresenterItemFactory.PresenterItemExtensionFactory = extensionFactory;

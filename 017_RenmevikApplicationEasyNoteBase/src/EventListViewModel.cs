@@ -141,11 +141,12 @@ namespace Renmevik.Application.EasyNote.Base
                     // Try to find the proper location, based on which is after (cuein of new segment > cuein of segment at pos i)
                     var checkedSegment = m_presenterItemList[i] as IPresenterItemSegment;
                     // Walks back over the trailing run of segments and stops at the first one
-                    // whose cue-in is earlier, so the new segment goes right after it. Example:
-                    // trailing cue-ins 10, 30, 50 and a new one at 40 give pos after 30.
-                    if (checkedSegment.CueIn < segment.CueIn)
+                    // whose cue-in is not later, so the new segment goes right after it and events
+                    // of the same cue-in keep the order they were tagged in. Example: trailing
+                    // cue-ins 10, 30, 50 and a new one at 40 give pos after 30.
+                    if (checkedSegment.CueIn <= segment.CueIn)
                     {
-                        // Item at index i has smaller cue-in, goes after
+                        // Item at index i has smaller or equal cue-in, goes after
                         pos = i + 1;
                         break;
                     }

@@ -10,21 +10,23 @@ namespace Renmevik.Application.EasyNote.Base
 {
   /// <summary>
   /// Names the stage of the publishing wizard: choosing a channel, or publishing a notebook or a
-  /// tagging template.
+  /// tagging template. Login (Authent) signs in, then saves the default channel with Next;
+  /// ShareMatch (Publish) sends a notebook to a channel's collection; SharePanel
+  /// (PublishChannelOnly, TT) sends a panel to a channel and offers to log out.
   /// </summary>
   public enum PublisherWizardMode
   {
     ChannelSelection,
     PublishingNotebook,
     PublishingTaggingTemplate,
-    PublishChannelOnly,
-    Kiosk,
     Login = ChannelSelection,
     Authent = ChannelSelection,
     ShareMatch = PublishingNotebook,
     Publish = PublishingNotebook,
     TemplateDocument = PublishingNotebook,
+    Kiosk = PublishingNotebook,
     SharePanel = PublishingTaggingTemplate,
+    PublishChannelOnly = PublishingTaggingTemplate,
     TT = PublishingTaggingTemplate
   }
 

@@ -138,7 +138,8 @@ namespace Renmevik.Application.EasyNote.Base
 					{
 						if (!string.IsNullOrEmpty(this.m_publisherViewModel.LoginViewModel.AutomaticLoginId))
 							this.m_publisherViewModel.LoginViewModel.TryAutomaticLogin(true);
-						else if (this.m_publisherViewModel.LoginViewModel.CanTryLogin && !this.m_publisherViewModel.LoginViewModel.HasLoginFailed)
+						else if (this.m_publisherViewModel.LoginViewModel.CanTryLogin && !this.m_publisherViewModel.LoginViewModel.HasLoginFailed
+							&& !string.IsNullOrEmpty(this.m_publisherViewModel.LoginViewModel.Password))
 							this.m_publisherViewModel.LoginViewModel.TryLogin();
 					}
 
@@ -656,7 +657,7 @@ namespace Renmevik.Application.EasyNote.Base
 		{
 			if (BindableObject.IsProperty(sender, e, "CollectionList"))
 				this.RaiseCanExecuteChanged(this.DisplayCollectionListCommand);
-			else if (BindableObject.IsProperty(sender, e, "Error"))
+			else if (BindableObject.IsProperty(sender, e, "Error") && UploadableCollectionListerViewModel.Error != null)
 				this.SystemUIHandler.ReportException(UploadableCollectionListerViewModel.Error);
 		}
 

@@ -10,8 +10,9 @@ namespace Renmevik.Model.LocalPresenter
 {
     /// <summary>
     /// The presenter model of the notebooks and tagging templates kept on the device, stored in
-    /// files under the app's files directory. The platform's services (session, accounts,
-    /// media, freeze, server edits) are not part of it: those members are null.
+    /// files under the app's files directory. The platform's services (freeze, server edits) are
+    /// not part of it: those members are null; the session, accounts and channel lists are there
+    /// only when a web session is given (the app's connected context).
     /// </summary>
     public class PresenterContext : IPresenterContext, IPresenterEmbedContext
     {
@@ -22,6 +23,17 @@ namespace Renmevik.Model.LocalPresenter
         private LocalKeywordManagerHolder m_keywordManagerHolder;
         private LocalNavigationManager m_navigationManager = new LocalNavigationManager();
         private WebSession.FilterManager m_filterManager = new WebSession.FilterManager();
+        private WebSession.MediaManager m_mediaManager;
+        private WebSession.SessionManager m_sessionManager;
+        private WebSession.AccountManager m_accountManager;
+        private WebSession.LibraryDataRetrieverFactory m_libraryDataRetrieverFactory;
+
+        public PresenterContext(string filesDirectory, WebSession.SessionManager sessionManager) : this(filesDirectory)
+        {
+            m_sessionManager = sessionManager;
+            m_accountManager = new WebSession.AccountManager(sessionManager);
+            m_libraryDataRetrieverFactory = new WebSession.LibraryDataRetrieverFactory();
+        }
 
         public PresenterContext(string filesDirectory)
         {
@@ -34,6 +46,8 @@ namespace Renmevik.Model.LocalPresenter
             m_presenterItemRetrieverFactory = new PresenterItemRetrieverFactory(store, presenterDataGlobalCache);
             m_locationManager = new PresenterCommon.LocationManager(presenterDataGlobalCache);
             m_locationManager.Init(new LocationContext(LocalStore.LocalPoolId, LocalStore.LocalCollectionId));
+            // Publishing reads the media through it; the items find their files in their own folders.
+            m_mediaManager = new WebSession.MediaManager();
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -75,12 +89,12 @@ namespace Renmevik.Model.LocalPresenter
 
         public ISessionManager SessionManager
         {
-            get { return null; }
+            get { return m_sessionManager; }
         }
 
         public IAccountManager AccountManager
         {
-            get { return null; }
+            get { return m_accountManager; }
         }
 
         public INavigationManager NavigationManager
@@ -95,12 +109,12 @@ namespace Renmevik.Model.LocalPresenter
 
         public IMediaManager MediaManager
         {
-            get { return null; }
+            get { return m_mediaManager; }
         }
 
         public ILibraryDataRetrieverFactory LibraryDataRetrieverFactory
         {
-            get { return null; }
+            get { return m_libraryDataRetrieverFactory; }
         }
 
         public IFreezeManager FreezeManager

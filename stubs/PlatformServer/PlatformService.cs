@@ -196,6 +196,22 @@ namespace PlatformServer
 						break;
 					call.Reply (UploadContext (uploadChannel.ToString ()));
 					return;
+				case "GetUserPersonnalChannelRelatedInfo":
+					if (account == null)
+						break;
+					call.Reply (new UserPersonalChannelRelatedInfo { PersonnalChannelId = account.PersonalChannelId, PersonalChannelName = account.UserName });
+					return;
+				case "GetChannelStatus":
+					long statusChannel = call.Arg<long> ("channelId");
+					if (!Channels (account, GetPoolCollectionServiceKindEnum.ChannelContent).Contains (statusChannel))
+						break;
+					// The storage a channel uses is what was published to it; its quota is the setting EASYNOTE_CHANNEL_QUOTA_MB.
+					long usedMB = (m_documents.Values.Where (d => m_collections.Any (c => c.Id == d.Item1 && c.ChannelId == statusChannel)).Sum (d => (long)d.Item2.Length)
+						+ m_templates.Where (t => t.Item1 == statusChannel).Sum (t => (long)t.Item2.Length)) >> 20;
+					long quotaMB = long.Parse (Environment.GetEnvironmentVariable ("EASYNOTE_CHANNEL_QUOTA_MB") ?? "1024");
+					call.Reply (new ChannelStatus { State = usedMB >= quotaMB ? ChannelStatusStateEnum.QuotaHasBeenReached : ChannelStatusStateEnum.ChannelIsOk, MaximalQuotaInMB = quotaMB,
+						CurrentQuotaInMB = usedMB, CanUpload = true, CanCreateCollection = true, ChannelOwnerName = account.UserName, ExpirationDate = DateTime.MaxValue });
+					return;
 				case "CreateActivation":
 					// Activation is a licence check: the stand-in holds no licence and refuses it.
 					call.Reply (new CreateActivationResult { ActivationCode = string.Empty, OperationStatusAsInt = (int)CreateActivationOperationStatusEnum.LicenseMissing });

@@ -55,18 +55,8 @@ namespace EasyNote.Tests
 			protected override void InitAuthenticationRelay (object context) { }
 		}
 
-		// Posted work runs on a looper thread of its own, as on the device's main thread.
-		static readonly Lazy<bool> g_dispatcher = new Lazy<bool> (() => {
-			var ready = new System.Threading.ManualResetEventSlim ();
-			new System.Threading.Thread (() => {
-				Android.OS.Looper.Prepare ();
-				PlatformCommonFactorySupplier.Factory = new Renmevik.PlatformCommon.NetAndroid.PlatformCommonFactory (new Android.App.Application ());
-				GC.KeepAlive (ExtendedDispatcher.Dispatcher);
-				ready.Set ();
-				Android.OS.Looper.Loop ();
-			}) { IsBackground = true }.Start ();
-			return ready.Wait (5000);
-		});
+		// Posted work runs on the device's main thread.
+		static readonly Lazy<bool> g_dispatcher = new Lazy<bool> (() => { AppDevice.Platform (); return true; });
 
 		internal static PresenterContext Context (string directory = null)
 		{

@@ -13,17 +13,7 @@ namespace EasyNote.Tests
 {
 	public class PlatformAndroidTests
 	{
-		static readonly Handler g_main;
-
-		static PlatformAndroidTests ()
-		{
-			System.Environment.SetEnvironmentVariable ("ANDROID_DATA", Path.Combine (Path.GetTempPath (), "easynote-tests-" + Guid.NewGuid ().ToString ("N")));
-			Handler main = null;
-			var ready = new ManualResetEventSlim ();
-			new Thread (() => { Looper.PrepareMainLooper (); main = new Handler (); ready.Set (); Looper.Loop (); }) { IsBackground = true }.Start ();
-			ready.Wait ();
-			g_main = main;
-		}
+		static readonly Handler g_main = AppDevice.Main;
 
 		[Fact]
 		public void SettingsAreReadBackAfterARestart ()

@@ -33,6 +33,7 @@ namespace EasyNote.Tests
 				probe.Stop ();
 				ProcessStartInfo start = new ProcessStartInfo ("dotnet", "run --no-build --project \"" + Path.Combine (root, "stubs/PlatformServer") + "\" -- --urls https://127.0.0.1:" + port) {
 					RedirectStandardOutput = true, UseShellExecute = false };
+				start.Environment["HOME"] = AppDevice.UserHome;
 				ManualResetEventSlim started = new ManualResetEventSlim ();
 				m_server = Process.Start (start);
 				m_server.OutputDataReceived += (sender, e) =>

@@ -59,7 +59,9 @@ namespace EasyNote.Tests
 			public Storage ()
 			{
 				int motoPort = FreePort (), relayPort = FreePort ();
-				m_moto = Process.Start (new ProcessStartInfo ("moto_server", "-H 127.0.0.1 -p " + motoPort) { UseShellExecute = false, RedirectStandardError = true });
+				var motoStart = new ProcessStartInfo ("moto_server", "-H 127.0.0.1 -p " + motoPort) { UseShellExecute = false, RedirectStandardError = true };
+				motoStart.Environment["HOME"] = AppDevice.UserHome;
+				m_moto = Process.Start (motoStart);
 				m_moto.BeginErrorReadLine ();
 				string moto = "http://127.0.0.1:" + motoPort;
 				Client = new AmazonS3Client (new BasicAWSCredentials ("stand-in", "stand-in"), new AmazonS3Config { ServiceURL = moto, ForcePathStyle = true });

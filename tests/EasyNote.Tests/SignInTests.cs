@@ -55,17 +55,8 @@ namespace EasyNote.Tests
 
 		public SignInTests (PlatformServerTests.StandIn server)
 		{
-			// Answers arrive on the interface thread: a looper here, where the dispatcher is made.
-			ManualResetEventSlim ready = new ManualResetEventSlim ();
-			new Thread (() => {
-				Android.OS.Looper.Prepare ();
-				PlatformCommonFactorySupplier.Factory = new Renmevik.PlatformCommon.NetAndroid.PlatformCommonFactory (new Android.App.Application ());
-				typeof (ExtendedDispatcher).GetField ("g_dispatcher", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue (null, null);
-				GC.KeepAlive (ExtendedDispatcher.Dispatcher);
-				ready.Set ();
-				Android.OS.Looper.Loop ();
-			}) { IsBackground = true }.Start ();
-			Assert.True (ready.Wait (5000));
+			// Answers arrive on the interface thread, the device's main thread.
+			AppDevice.Platform ();
 		}
 
 		static void Until (LoginViewModel login, string property, Action call)

@@ -167,16 +167,8 @@ namespace EasyNote.Tests
 		[Fact]
 		public void KeywordEditorTreeIsBuiltFromTheKeywordManagerAndRenamesAKeyword ()
 		{
-			// The editor builds its tree on the interface thread: a looper here, where the dispatcher is made.
-			var ready = new ManualResetEventSlim ();
-			new Thread (() => {
-				Android.OS.Looper.Prepare ();
-				PlatformCommonFactorySupplier.Factory = new Renmevik.PlatformCommon.NetAndroid.PlatformCommonFactory (new Android.App.Application ());
-				GC.KeepAlive (ExtendedDispatcher.Dispatcher);
-				ready.Set ();
-				Android.OS.Looper.Loop ();
-			}) { IsBackground = true }.Start ();
-			Assert.True (ready.Wait (5000));
+			// The editor builds its tree on the interface thread, the device's main thread.
+			AppDevice.Platform ();
 			var context = Notebook (out IPresenterItemMatch match, g_keywords);
 			var tree = new KeywordDefineTreeViewModel ();
 			var built = new ManualResetEventSlim ();

@@ -449,6 +449,11 @@ namespace Renmevik.Application.EasyNote.Activities
             {
                 ViewModelToView();
             }
+            else if (BindableObject.IsProperty(sender, e, "UploadErrorMessage"))
+            {
+                // The channel's state (storage full, validity expired, locked) blocks publishing.
+                DisplayError(EasyNoteBaseStrings.IDS_PUBLISH, m_publisherWizardViewModel.UploadErrorMessage);
+            }
             else if (BindableObject.IsProperty(sender, e, "CurrentPage"))
             {
                 // SwitchFragment must run before m_vmCurrentPage is updated, because it reads the
@@ -537,7 +542,12 @@ namespace Renmevik.Application.EasyNote.Activities
 
         private async void OnAuthenticationFragmentSignInClicked(object sender, EventArgs e)
         {
-            await UniversalAuthenticateViaTv(false);
+            // A sign-in left on the relay page brings no login id back: the user stays signed out.
+            if (!await UniversalAuthenticateViaTv(false))
+            {
+                DisplayError(Renmevik.MonoDroidControl.Resources.MonoDroidStrings.IDS_SIGNIN_FAILED,
+                    Renmevik.Control.Presenter.LoginResponseConverter.FormatLoginResponse(Renmevik.DCPSecurity.Base.CreateSecurityTokenOperationStatusEnum.NotLoggedIn, null));
+            }
         }
 
         private void RegisterAuthenticationFragmentEvents()
@@ -634,9 +644,9 @@ namespace Renmevik.Application.EasyNote.Activities
             bool state = !IsInDevelopmentMode;
             int padding = state ? 15 : 0;
             // check https://developer.xamarin.com/api/type/Android.Graphics.Color/
-            var color = state ? Android.Graphics.Color.Transparent : Android.Graphics.Color.DarkRed;
+            var color = state ? Android.Graphics.Color.DarkRed : Android.Graphics.Color.Transparent;
             viewRoot.SetPadding(0, 0, 0, padding);
-            viewRoot.SetBackgroundColor(Android.Graphics.Color.DarkRed);
+            viewRoot.SetBackgroundColor(color);
         }
 
         /// <summary>

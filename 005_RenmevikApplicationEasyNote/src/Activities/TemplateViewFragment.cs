@@ -19,7 +19,6 @@ using Renmevik.Model.Presenter;
 using Renmevik.MonoX;
 using Renmevik.ViewModel;
 using AndroidX.AppCompat.View;
-using AndroidX.Core.View;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Renmevik.Application.EasyNote.Views;

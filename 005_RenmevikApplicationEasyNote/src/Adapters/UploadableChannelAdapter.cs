@@ -37,5 +37,10 @@ namespace Renmevik.Application.EasyNote.Adapters
 
 			return view;
 		}
+
+		public override View GetDropDownView(int position, View convertView, ViewGroup parent)
+		{
+			return GetView(position, convertView, parent);
+		}
 	}
 }

@@ -125,10 +125,11 @@ namespace Renmevik.Application.EasyNote.Fragments
 			/// reads it on resume, scrolls to that scene and resets it to -1. Tab 1 is taken to be
 			/// the notebook list.
 			/// </summary>
-			void m_linearLayout_sceneList_ItemClick (object sender, AdapterView.ItemClickEventArgs e)
+			void m_linearLayout_sceneList_ItemClick (object sender, System.EventArgs e)
 			{
-				EasyNoteApp.Current.ApplicationController.SelectedScene = e.Position;
-				Activity.ActionBar.SelectTab (Activity.ActionBar.GetTabAt (1));
+				EasyNoteApp.Current.ApplicationController.SelectedScene = ((SceneItemView)sender).Position;
+				var actionBar = ((AndroidX.AppCompat.App.AppCompatActivity)Activity).SupportActionBar;
+				actionBar.SelectTab (actionBar.GetTabAt (1));
 			}
 
 			void UpdateDuration ()
@@ -221,6 +222,12 @@ namespace Renmevik.Application.EasyNote.Fragments
 				barView.LayoutParameters = barParams;
 				
 				tableRow.AddView (barView);
+
+				// A keyword's row opens its statistics; category rows have no keyword.
+				if (barGraphEntry.Keyword != null) {
+					tableRow.Click += (sender, e) => EasyNoteApp.Current.ApplicationController.EnterDrillDownStatsMode (
+						new DrillDownStatsParams { StatsBuilder = m_vm.StatsBuilder, Document = m_vm.Document, Keyword = barGraphEntry.Keyword });
+				}
 				
 				return tableRow;
 			}
@@ -236,6 +243,7 @@ namespace Renmevik.Application.EasyNote.Fragments
                     Position = sceneIndex,
 					DocumentViewModel = m_vm
 				};
+				sceneView.Click += m_linearLayout_sceneList_ItemClick;
 				
 				// Even indices get a light grey background and odd ones white, which stripes the
 				// list: index 0 grey, 1 white, 2 grey.

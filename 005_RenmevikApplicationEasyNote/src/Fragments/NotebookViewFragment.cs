@@ -218,7 +218,7 @@ namespace Renmevik.Application.EasyNote.Fragments
 		public override void OnCreate (Bundle savedInstanceState)
 		{
 			base.OnCreate (savedInstanceState);
-			Activity.Title = "Panels";
+			Activity.Title = Renmevik.Application.EasyNote.Base.Resources.EasyNoteBaseStrings.NotebookViewTitle;
 		}
 
 		public override void OnDestroy ()

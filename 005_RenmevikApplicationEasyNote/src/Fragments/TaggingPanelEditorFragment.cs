@@ -332,8 +332,8 @@ namespace Renmevik.Application.EasyNote.Fragments
         void UpdatePanelLockedMenu()
         {
             bool locked = m_vm != null && m_vm.PanelLocked;
-            // This uses m_menuItemLockPanel without a null check, so it must only run after
-            // OnCreateOptionsMenu has set the field.
+            if (m_menuItemLockPanel == null)
+                return;
             m_menuItemLockPanel.SetIcon(locked == true ? Resource.Drawable.outline_lock_24 : Resource.Drawable.outline_lock_open_24);
             m_menuItemLockPanel.SetVisible(EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.AllowLockTaggingPanel);
         }

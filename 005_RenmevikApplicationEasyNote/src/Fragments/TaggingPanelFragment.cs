@@ -142,8 +142,8 @@ namespace Renmevik.Application.EasyNote.Fragments
 
         private void m_vm_SegmentMarkedAsFavorite(object sender, DocumentViewModel.ReadOnlyEventArgs<bool> e)
         {
-            // The parameter selects removeFavorite when true and addFavorite when false.
-            PlaySound(e.Parameter ? EasyNote.Resource.Raw.removeFavorite : EasyNote.Resource.Raw.addFavorite);
+            // The parameter is the event's new favourite state.
+            PlaySound(e.Parameter ? EasyNote.Resource.Raw.addFavorite : EasyNote.Resource.Raw.removeFavorite);
         }
 
         private void m_vm_SegmentDeleted(object sender, EventArgs e)

@@ -129,6 +129,7 @@ namespace Renmevik.Application.EasyNote.Views
                 if (m_collectionLister != null)
                 {
                     m_collectionLister.PropertyChanged -= M_collectionListerViewModel_PropertyChanged;
+                    m_collectionLister.Activate(false);
                 }
 
                 m_collectionLister = collectionLister;
@@ -136,6 +137,8 @@ namespace Renmevik.Application.EasyNote.Views
                 if (m_collectionLister != null)
                 {
                     m_collectionLister.PropertyChanged += M_collectionListerViewModel_PropertyChanged;
+                    // The shown lister retrieves the channel's collections.
+                    m_collectionLister.Activate(true);
                 }
 
                 UpdateCollectionList();

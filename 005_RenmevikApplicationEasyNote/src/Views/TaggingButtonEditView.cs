@@ -33,8 +33,7 @@ namespace Renmevik.Application.EasyNote.Views
             var firstBlank = text.IndexOf(' ');
             if (firstBlank > -1)
             {
-                text.Remove(firstBlank);
-                text.Insert(firstBlank, "\n");
+                text = text.Remove(firstBlank, 1).Insert(firstBlank, "\n");
             }
 
             return text;

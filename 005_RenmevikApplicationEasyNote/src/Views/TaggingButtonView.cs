@@ -78,8 +78,8 @@ namespace Renmevik.Application.EasyNote.Views
             var firstBlank = text.IndexOf(' ');
             if (firstBlank > -1)
             {
-                text.Remove(firstBlank);
-                text.Insert(firstBlank, "\n");
+                text = text.Remove(firstBlank, 1);
+                text = text.Insert(firstBlank, "\n");
             }
 
             return text;
@@ -102,6 +102,8 @@ namespace Renmevik.Application.EasyNote.Views
                     // before SetHighlight, EnableButton or a touch.
                     this.SetBackgroundColor(ColorConverter.ToColor(StyleProvider.GetStandardColor(m_taggingButton.ColorTag), this.ButtonAlpha));
                     m_label = this.GetButtonLabel();
+                    // The label names the hand-drawn button for finding it on the screen.
+                    this.Tag = m_taggingButton.LabelForDisplay;
                 }
             }
         }

@@ -6,12 +6,14 @@ using Android.Views;
 
 namespace AndroidX.AppCompat.App
 {
-	public class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity
+	public partial class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity
 	{
-		public ActionBar SupportActionBar { get; } = new ActionBar ();
+		ActionBar m_supportActionBar;
+
+		public ActionBar SupportActionBar { get { return m_supportActionBar ??= new ActionBar (this); } }
 	}
 
-	public class ActionBar : Java.Lang.Object
+	public partial class ActionBar : Java.Lang.Object
 	{
 		internal bool DisplayHomeAsUp { get; private set; }
 		internal bool DisplayShowHome { get; private set; }
@@ -53,7 +55,7 @@ namespace AndroidX.AppCompat.App
 
 		internal string Title { get; private set; }
 		internal string Message { get; private set; }
-		internal View View { get; private set; }
+		internal Android.Views.View View { get; private set; }
 		internal string[] ButtonTexts { get; } = new string[3];
 		readonly EventHandler<DialogClickEventArgs>[] m_handlers = new EventHandler<DialogClickEventArgs>[3];
 
@@ -89,7 +91,7 @@ namespace AndroidX.AppCompat.App
 				return this;
 			}
 
-			public Builder SetView (View view)
+			public Builder SetView (Android.Views.View view)
 			{
 				m_dialog.View = view;
 				return this;

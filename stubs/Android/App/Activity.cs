@@ -28,7 +28,7 @@ namespace Android.App
 		internal ViewGroup ContentParent { get; private set; }
 
 		/// <summary>The options menu, built when the activity comes to the front.</summary>
-		internal Menu OptionsMenu { get; private set; }
+		internal Menu OptionsMenu { get; set; }
 
 		internal bool NoHistory
 		{

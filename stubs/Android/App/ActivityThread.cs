@@ -62,6 +62,8 @@ namespace Android.App
 			if (intent.Component == null) {
 				lock (SentIntents)
 					SentIntents.Add (intent);
+				if (intent.Action == Intent.ActionView && Microsoft.Maui.Authentication.WebAuthenticatorCallbackActivity.Pending.Task != null)
+					System.Threading.Tasks.Task.Run (() => Instrumentation.AnswerSignIn (intent.Data.ToString ()));
 				return;
 			}
 			Post (() => Launch (intent));

@@ -104,6 +104,16 @@ namespace Android.Content.Res
 			throw new NotFoundException ("String resource ID #0x" + id.ToString ("x"));
 		}
 
+		public string[] GetStringArray (int id)
+		{
+			if (m_names.TryGetValue (id, out var entry) && entry.Type == "array")
+				foreach (var name in ResourceNames ("res/values/"))
+					using (var stream = m_package.Open (name))
+						foreach (var element in XDocument.Load (stream).Root.Elements ("string-array").Where (e => (string)e.Attribute ("name") == entry.Name))
+							return element.Elements ("item").Select (i => i.Value).ToArray ();
+			throw new NotFoundException ("String array resource ID #0x" + id.ToString ("x"));
+		}
+
 		/// <summary>The XML of a layout, menu or xml resource.</summary>
 		internal XElement GetXml (int id)
 		{

@@ -23,5 +23,10 @@ namespace Java.Lang
 		protected virtual void Dispose (bool disposing)
 		{
 		}
+
+		public static implicit operator Object (string value)
+		{
+			return value == null ? null : new String (value);
+		}
 	}
 }

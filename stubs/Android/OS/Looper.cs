@@ -37,6 +37,7 @@ namespace Android.OS
 			if (g_mainLooper != null)
 				throw new InvalidOperationException ("The main Looper has already been prepared.");
 			g_mainLooper = t_looper;
+			System.Threading.SynchronizationContext.SetSynchronizationContext (new Android.App.SyncContext ());
 		}
 
 		public static void Loop ()

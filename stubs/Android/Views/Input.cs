@@ -13,6 +13,11 @@ namespace Android.Views
 
 	public sealed class MotionEvent : Java.Lang.Object
 	{
+		internal MotionEvent (MotionEventActions action)
+		{
+			Action = action;
+		}
+
 		public MotionEventActions Action { get; }
 		public float RawX { get; }
 		public float RawY { get; }

@@ -54,6 +54,8 @@ namespace Android.Views
 
 		public int Id { get; set; }
 
+		public Java.Lang.Object Tag { get; set; }
+
 		public ViewStates Visibility { get; set; }
 
 		public bool Enabled { get; set; }

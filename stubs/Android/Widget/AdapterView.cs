@@ -69,7 +69,9 @@ namespace Android.Widget
 
 		internal void RaiseItemSelected (int position)
 		{
-			ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, GetChildAt (position), position, position));
+			// No position (-1) is "nothing selected", which the item listeners do not hear.
+			if (position >= 0)
+				ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, GetChildAt (position), position, position));
 		}
 
 		protected override void OnLayout (bool changed, int l, int t, int r, int b)
@@ -126,10 +128,15 @@ namespace Android.Widget
 			};
 		}
 
+		/// <summary>A new adapter starts with nothing checked.</summary>
 		public IListAdapter Adapter
 		{
 			get { return RowAdapter; }
-			set { RowAdapter = value; }
+			set
+			{
+				m_checked.Clear ();
+				RowAdapter = value;
+			}
 		}
 
 		public ChoiceMode ChoiceMode { get; set; }

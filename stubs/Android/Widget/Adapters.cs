@@ -80,6 +80,11 @@ namespace Android.Widget
 			return m_items[position];
 		}
 
+		public int GetPosition (T item)
+		{
+			return m_items.IndexOf (item);
+		}
+
 		public void Add (T item)
 		{
 			m_items.Add (item);
