@@ -37,8 +37,9 @@ namespace Renmevik.Common
 				m_timer.Dispose ();
 				m_timer = null;
 			}
-			if (PlatformCommonFactorySupplier.IsInstalled)
-				ExtendedDispatcher.Dispatcher.BeginInvoke (m_action);
+			IExtendedDispatcher dispatcher = PlatformCommonFactorySupplier.IsInstalled ? ExtendedDispatcher.Dispatcher : null;
+			if (dispatcher != null)
+				dispatcher.BeginInvoke (m_action);
 			else
 				m_action ();
 		}

@@ -306,8 +306,8 @@ namespace Renmevik.Application.EasyNote
         }
 
         /// <summary>
-        /// Does nothing when the current activity is already the publish screen, so repeated login
-        /// requests do not stack wizard screens.
+        /// Does nothing when the current activity is already a sign-in screen (the publish screen is
+        /// one), so repeated login requests do not stack wizard screens over it.
         /// </summary>
         public override void LoginDialog()
         {
@@ -315,7 +315,7 @@ namespace Renmevik.Application.EasyNote
             var context = (Context)ViewModelBase.SystemUIHandlerStatic.ActivityContext ?? m_context;
             if (context != null)
             {
-                if (context is PublishActivity)
+                if (context is Renmevik.MonoDroidControl.Activities.FacebookSignInActivity)
                     return;
 
                 // WizardMode is set before the activity starts so that PublishActivity can read

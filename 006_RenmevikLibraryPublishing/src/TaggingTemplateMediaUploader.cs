@@ -179,9 +179,9 @@ namespace Renmevik.Library.Publishing
         {
             EnsureThreadUICulture();
 
-            // Thumbnail may be relative or absolute; relative values are resolved through the
-            // media manager before upload.
-            Uri source = new Uri(this.m_targetDocument.Thumbnail, UriKind.RelativeOrAbsolute);
+            // Thumbnail may be relative or absolute (a rooted path, as the panel factory stores it);
+            // relative values are resolved through the media manager before upload.
+            Uri source = new Uri(this.m_targetDocument.Thumbnail, Path.IsPathRooted(this.m_targetDocument.Thumbnail) ? UriKind.Absolute : UriKind.RelativeOrAbsolute);
             IBackgroundTransferJob job = this.m_backgroundUploadManager.CreateJobInSession(this.m_transferJobSessionId);
 
             if (source.IsAbsoluteUri == false)

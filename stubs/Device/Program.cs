@@ -5,7 +5,7 @@
 // (a view is named by its id, or by its tag where it has no id)
 //   start <Activity>        tap <id>            long-tap <id>        type <id> <text>
 //   row <id> <n>            long-row <id> <n>   menu <item>         dialog positive|negative|neutral
-//   back                    wait <ms>           quit
+//   back                    wait <ms>           quit                drag <id> <dx> <dy>
 using System;
 using System.Linq;
 using System.Net;

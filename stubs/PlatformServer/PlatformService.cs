@@ -46,6 +46,7 @@ namespace PlatformServer
 		List<Account> m_accounts = new List<Account> ();
 		Dictionary<Guid, Session> m_sessions = new Dictionary<Guid, Session> ();
 		List<Collection> m_collections = new List<Collection> ();
+		Dictionary<long, string> m_channels = new Dictionary<long, string> ();
 		Dictionary<long, Tuple<long, string>> m_documents = new Dictionary<long, Tuple<long, string>> ();
 		List<Tuple<long, string>> m_templates = new List<Tuple<long, string>> ();
 
@@ -127,7 +128,7 @@ namespace PlatformServer
 					call.Reply (Channels (account, call.Arg<GetPoolCollectionServiceKindEnum> ("serviceKind")).Length);
 					return;
 				case "GetContentPoolInfoListWithPaging":
-					call.Reply (Page (Channels (account, call.Arg<GetPoolCollectionServiceKindEnum> ("serviceKind")), call).Select (id => new ContentPoolShortInfo { Id = id, Name = m_accounts.FirstOrDefault (a => a.PersonalChannelId == id)?.UserName }).ToArray ());
+					call.Reply (Page (Channels (account, call.Arg<GetPoolCollectionServiceKindEnum> ("serviceKind")), call).Select (id => new ContentPoolShortInfo { Id = id, Name = m_channels[id] }).ToArray ());
 					return;
 				case "CountGetPoolCollectionInfo":
 					call.Reply (Collections (account, call).Length);
@@ -154,9 +155,24 @@ namespace PlatformServer
 				case "GetMySubscriptions":
 					// The owner of a collection is its subscriber with every right.
 					call.Reply (Page (m_collections.Where (c => c.OwnerId == account?.Id).ToArray (), call).Select (c => new ChannelAndCollectionAccessInfo { MemberId = account.Id,
-						ChannelId = c.ChannelId, ChannelName = account.UserName, CollectionId = c.Id, CollectionName = c.Name, StartDate = DateTime.UtcNow, EndDate = DateTime.MaxValue,
+						ChannelId = c.ChannelId, ChannelName = m_channels[c.ChannelId], CollectionId = c.Id, CollectionName = c.Name, StartDate = DateTime.UtcNow, EndDate = DateTime.MaxValue,
 						IsPersonal = c.ChannelId == account.PersonalChannelId, AccessRightsValue = AccessRightsEnum.AllRights, AccessRightsValueAsLong = (long)AccessRightsEnum.AllRights,
 						AdminRightsValueAsLong = (long)AdminRightsEnum.CanAdminChannel }).ToArray ());
+					return;
+				case "CreatePersonalChannel":
+					// A further channel of the account, with its default collection; a name in use is refused.
+					if (account == null)
+						break;
+					CreateChannelRequest channelRequest = call.Arg<CreateChannelRequest> ("channelCreationInfo");
+					CreateChannelResult channel = new CreateChannelResult { OperationStatus = CreateChannelOperationStatusEnum.ChannelNameAlreadyInUse };
+					if (!m_channels.ContainsValue (channelRequest.ChannelName))
+					{
+						channel.ChannelId = m_nextId++;
+						channel.OperationStatus = CreateChannelOperationStatusEnum.Ok;
+						m_channels[channel.ChannelId] = channelRequest.ChannelName;
+						m_collections.Add (new Collection { Id = m_nextId++, ChannelId = channel.ChannelId, Name = channelRequest.DefaultCollectionName ?? channelRequest.ChannelName, OwnerId = account.Id });
+					}
+					call.Reply (channel);
 					return;
 				case "GetSharedUrl":
 					DCPReference content = call.Arg<DCPReference> ("contentReference");
@@ -205,12 +221,15 @@ namespace PlatformServer
 					long statusChannel = call.Arg<long> ("channelId");
 					if (!Channels (account, GetPoolCollectionServiceKindEnum.ChannelContent).Contains (statusChannel))
 						break;
-					// The storage a channel uses is what was published to it; its quota is the setting EASYNOTE_CHANNEL_QUOTA_MB.
+					// The storage a channel uses is what was published to it; its quota is the setting EASYNOTE_CHANNEL_QUOTA_MB,
+					// and the setting EASYNOTE_CHANNEL_EXPIRED (1) makes every channel's validity expired.
 					long usedMB = (m_documents.Values.Where (d => m_collections.Any (c => c.Id == d.Item1 && c.ChannelId == statusChannel)).Sum (d => (long)d.Item2.Length)
 						+ m_templates.Where (t => t.Item1 == statusChannel).Sum (t => (long)t.Item2.Length)) >> 20;
 					long quotaMB = long.Parse (Environment.GetEnvironmentVariable ("EASYNOTE_CHANNEL_QUOTA_MB") ?? "1024");
-					call.Reply (new ChannelStatus { State = usedMB >= quotaMB ? ChannelStatusStateEnum.QuotaHasBeenReached : ChannelStatusStateEnum.ChannelIsOk, MaximalQuotaInMB = quotaMB,
-						CurrentQuotaInMB = usedMB, CanUpload = true, CanCreateCollection = true, ChannelOwnerName = account.UserName, ExpirationDate = DateTime.MaxValue });
+					bool expired = Environment.GetEnvironmentVariable ("EASYNOTE_CHANNEL_EXPIRED") == "1";
+					call.Reply (new ChannelStatus { State = expired ? ChannelStatusStateEnum.ChannelValidityHasExpired : usedMB >= quotaMB ? ChannelStatusStateEnum.QuotaHasBeenReached : ChannelStatusStateEnum.ChannelIsOk,
+						MaximalQuotaInMB = quotaMB, CurrentQuotaInMB = usedMB, CanUpload = true, CanCreateCollection = true, ChannelOwnerName = account.UserName,
+						ExpirationDate = expired ? DateTime.UtcNow.AddDays (-1) : DateTime.MaxValue });
 					return;
 				case "CreateActivation":
 					// Activation is a licence check: the stand-in holds no licence and refuses it.
@@ -299,6 +318,7 @@ namespace PlatformServer
 				Account account = new Account { Id = m_accounts.Count + 1, UserName = request.UserName, Email = request.EmailAddress, Password = request.Password,
 					AutomaticLoginId = Guid.NewGuid ().ToString ("N"), PersonalChannelId = m_nextId++ };
 				m_accounts.Add (account);
+				m_channels[account.PersonalChannelId] = account.UserName;
 				m_collections.Add (new Collection { Id = m_nextId++, ChannelId = account.PersonalChannelId, Name = account.UserName, OwnerId = account.Id });
 				result.SecurityToken = Open (account, cryptor);
 				result.UserName = account.UserName;

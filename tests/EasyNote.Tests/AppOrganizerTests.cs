@@ -89,6 +89,13 @@ namespace EasyNote.Tests
 			string mail = AppDevice.On (() => AppDevice.SentIntents.Last ().ToString ());
 			Assert.Contains ("act=android.intent.action.SEND", mail);
 			Assert.Matches ("STREAM=content://[^ ]*/Tutorial.xml", mail);
+			// The file reads back as the panel.
+			var panel = new TaggingPanel ();
+			string folder = AppDevice.On (() => AppDevice.Top.GetExternalFilesDir (null).AbsolutePath);
+			using (var reader = System.Xml.XmlReader.Create (System.IO.Path.Combine (folder, "EasyTag", "Panels", "Tutorial.xml")))
+				new XMLDeserializer (reader).Read (panel);
+			var tutorial = Renmevik.Application.EasyNote.Base.TaggingPanelFactory.CreateTutorialPanel ().GetPanel (0).OfType<TaggingButton> ();
+			Assert.Equal (tutorial.Select (b => b.LabelForDisplay), panel.GetPanel (0).OfType<TaggingButton> ().Select (b => b.LabelForDisplay));
 		}
 	
 		[Fact]

@@ -35,6 +35,12 @@ namespace EasyNote.Tests
 			return AppDevice.Screen ().Split ('\n').Count (line => line.EndsWith ("TaggingButtonEditView"));
 		}
 
+		// Each stored button's tile position and size, in panel order.
+		static string Places ()
+		{
+			return string.Join (" ", Stored ().TaggingPanel.GetPanel (0).Cast<TaggingButton> ().Select (b => $"{b.Left},{b.Top},{b.Width}x{b.Height}"));
+		}
+
 		[Fact]
 		public void NewPanelFromModelIsStored ()
 		{
@@ -74,6 +80,83 @@ namespace EasyNote.Tests
 			Assert.Equal ("Goal", button.LexiconEntry.Label);
 			Assert.Equal (ColorTag.Red, Enum.Parse<ColorTag> (button.ColorTag));
 			Assert.Equal (TimeSpan.FromSeconds (3).Ticks, button.DurationInTicks);
+		}
+
+		[Fact]
+		public void ButtonsAreMovedResizedAndSwapped ()
+		{
+			// Four buttons of 2x2 tiles (270x480 pixels on the screen): the one at 2,0 is deleted, the
+			// first moved there and shrunk, then the second dropped on it.
+			NewPanel (connected: true);
+			AppDevice.Do ("menu menu_lock_panel");
+			AppDevice.Do ("menu menu_delete");
+			AppDevice.Do ("drag Keyword 540 -960");
+			AppDevice.Do ("drag anchor -270 -480");
+			AppDevice.Do ("drag Keyword 540 0");
+			AppDevice.Do ("back");
+			Assert.Equal ("0,0,1x1 2,0,2x2 2,2,2x2", Places ());
+		}
+
+		[Fact]
+		public void ButtonIsDuplicatedAndLockedPanelRefusesEdits ()
+		{
+			NewPanel (connected: true);
+			AppDevice.Do ("menu menu_lock_panel");
+			AppDevice.Do ("menu menu_duplicate");
+			Assert.Equal (5, ButtonCount ());
+			AppDevice.Do ("menu menu_lock_panel");
+			Assert.EndsWith ("menu: menu_lock_panel", AppDevice.Screen ().TrimEnd ());
+			// On a locked panel a touch opens the button's properties instead of moving it.
+			AppDevice.Do ("drag Keyword 540 0");
+			Assert.StartsWith ("[TaggingButtonPropertiesEditorActivity]", AppDevice.Screen ());
+			AppDevice.Do ("back");
+			AppDevice.Do ("back");
+			Assert.Equal ("0,2,2x2 0,0,2x2 2,2,2x2 2,0,2x2 0,1,2x2", Places ());
+		}
+
+		[Fact]
+		public void ButtonGroupAndFieldAreEdited ()
+		{
+			AppDevice.Start ();
+			AppDevice.On (() => EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.IsStandalone = false);
+			AppDevice.Do ("row organizer_leftMenu 2");
+			AppDevice.Do ("row templateViewGrid 1");
+			AppDevice.Do ("tap panelEditor_tabProperties");
+			AppDevice.Do ("tap Outcome");
+			AppDevice.Do ("type buttonTemplate_name Result");
+			AppDevice.Do ("row buttonTemplate_behavior 2");
+			AppDevice.Do ("row buttonTemplate_color 5");
+			AppDevice.Do ("tap buttonTemplate_commit");
+			AppDevice.Do ("tap Tournament");
+			AppDevice.Do ("type field_name Competition");
+			AppDevice.Do ("type field_label Cup");
+			AppDevice.Do ("tap field_commit");
+			Assert.Contains ("Cup (Competition) ButtonTemplateView", AppDevice.Screen ());
+			AppDevice.Do ("back");
+			var panel = Stored ().TaggingPanel;
+			var group = panel.ButtonTemplates[1];
+			Assert.Equal (("Result", ButtonTemplateBehavior.ToggleKeyword, "Red"), (group.Category, group.Behavior, group.ColorTag));
+			Assert.Equal (("Competition", "Cup"), (panel.GameSheet.Fields[0].Category, panel.GameSheet.Fields[0].Label));
+		}
+
+		[Fact]
+		public void NotebookOfTheEditedPanelTagsTheNewKeyword ()
+		{
+			AppDevice.Start ();
+			AppDevice.Do ("row organizer_leftMenu 2");
+			AppDevice.Do ("row templateViewGrid 1");
+			AppDevice.Do ("drag Phase 0 0");
+			AppDevice.Do ("menu menu_edit");
+			AppDevice.Do ("type taggingButton_keyword Kickoff");
+			AppDevice.Do ("tap taggingButton_commit");
+			AppDevice.Do ("back");
+			AppDevice.Do ("row organizer_leftMenu 1");
+			AppDevice.Do ("row organizer_notebooksGrid 0");
+			AppDevice.Do ("row panelSelector_panels 0");
+			AppDevice.Do ("tap newDocument_commit");
+			AppDevice.Do ("tap recordButton");
+			AppDevice.Do ("tap Phase");
+			Assert.Contains ("lastevent_name TextView \"Kickoff\"", AppDevice.Screen ());
 		}
 
 		[Fact]

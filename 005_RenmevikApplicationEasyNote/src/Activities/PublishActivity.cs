@@ -492,10 +492,10 @@ namespace Renmevik.Application.EasyNote.Activities
             }
 
             if (EasyNoteApp.Current.ApplicationController.ApplicationViewModel.LoginViewModel != null
-                 && EasyNoteApp.Current.ApplicationController.ApplicationViewModel.LoginViewModel.IsUserLoggedIn
                  && m_usernameTextView != null)
             {
-                m_usernameTextView.Text = EasyNoteApp.Current.ApplicationController.ApplicationViewModel.LoginViewModel.UserName;
+                // Emptied once signed out, so the last user's name does not stay.
+                m_usernameTextView.Text = EasyNoteApp.Current.ApplicationController.ApplicationViewModel.LoginViewModel.IsUserLoggedIn ? EasyNoteApp.Current.ApplicationController.ApplicationViewModel.LoginViewModel.UserName : "";
                 m_usernameTextView.Visibility = EasyNoteApp.Current.ApplicationController.WizardMode == PublisherWizardMode.TT ?
                                           ViewStates.Visible : ViewStates.Gone;
             }

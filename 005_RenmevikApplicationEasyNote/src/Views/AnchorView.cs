@@ -31,6 +31,8 @@ namespace Renmevik.Application.EasyNote.Views
         {
             // Alpha 0 makes the background fully transparent, so only the circle shows.
             this.SetBackgroundColor(new Color(255, 255, 255, 0));
+            // Names the corner handle for finding it on the screen.
+            this.Tag = "anchor";
 
             mRectPaint.AntiAlias = true;
             mRectPaint.Dither = true;

@@ -69,6 +69,8 @@ namespace Renmevik.Application.EasyNote.Views
 			if (m_viewModel != null)
 			{
 				m_textView_name.Text = m_viewModel.Label;
+				// The label names the tile for finding it on the screen.
+				this.Tag = m_viewModel.Label;
 				m_imageView_picto.SetImageResource(m_viewModel.ImageResource);
 			}
 		}

@@ -146,11 +146,11 @@ namespace Renmevik.MonoDroidControl.Activities
 		{
 			if (LoginViewModel != null)
 			{
-				if (BindableObject.IsProperty (sender, e, "IsUserLoggedIn"))
+				if (BindableObject.IsProperty (sender, e, "IsUserLoggedIn") && LoginViewModel.IsUserLoggedIn)
 				{
 					BackToMainActivity();
 				}
-				else if (BindableObject.IsProperty (sender, e, "IsAnonymouslyLoggedIn"))
+				else if (BindableObject.IsProperty (sender, e, "IsAnonymouslyLoggedIn") && LoginViewModel.IsAnonymouslyLoggedIn)
 				{
 					BackToMainActivity();
 				}

@@ -255,18 +255,17 @@ namespace Renmevik.MonoDroidControl.Activities
 
 
 		/// <summary>
-		/// Any change to IsUserLoggedIn or IsAnonymouslyLoggedIn leaves the screen, whichever way
-		/// the value changed.
+		/// The screen is left once the user is logged in, or logged in anonymously.
 		/// </summary>
 		protected override void OnLoginViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			if (LoginViewModel != null)
 			{
-				if (BindableObject.IsProperty(sender, e, nameof(ILoginViewModel.IsUserLoggedIn)))
+				if (BindableObject.IsProperty(sender, e, nameof(ILoginViewModel.IsUserLoggedIn)) && LoginViewModel.IsUserLoggedIn)
 				{
 					BackToMainActivity();
 				}
-				else if (BindableObject.IsProperty(sender, e, nameof(ILoginViewModel.IsAnonymouslyLoggedIn)))
+				else if (BindableObject.IsProperty(sender, e, nameof(ILoginViewModel.IsAnonymouslyLoggedIn)) && LoginViewModel.IsAnonymouslyLoggedIn)
 				{
 					BackToMainActivity();
 				}

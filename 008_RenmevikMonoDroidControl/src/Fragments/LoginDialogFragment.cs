@@ -722,10 +722,8 @@ namespace Renmevik.MonoDroidControl.Fragments
 
         void SignIn()
         {
-            // Sign-in is attempted only when both fields are present and non-empty. Otherwise the
-            // click or Enter press does nothing, with no message.
-            if ((null != m_usernameEditText) && (!string.IsNullOrEmpty(m_usernameEditText.Text)) &&
-                (null != m_passwordEditText) && (!string.IsNullOrEmpty(m_passwordEditText.Text)))
+            // An empty field is passed on too: the view model fails it and the failure is shown.
+            if ((null != m_usernameEditText) && (null != m_passwordEditText))
             {
                 // Values are copied into the view model before TryLogin, because TryLogin reads
                 // them from the model, not from the widgets.

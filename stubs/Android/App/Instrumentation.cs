@@ -15,7 +15,7 @@ namespace Android.App
 {
 	static class Instrumentation
 	{
-		/// <summary>Runs one command on the main thread: start, tap, long-tap, type, row, long-row, menu, dialog, back.</summary>
+		/// <summary>Runs one command on the main thread: start, tap, long-tap, drag, type, row, long-row, menu, dialog, back.</summary>
 		internal static void Execute (string line)
 		{
 			var words = line.Split (' ', 3);
@@ -39,6 +39,27 @@ namespace Android.App
 				var pressed = FindView (string.Join (" ", words.Skip (1)));
 				if (pressed.Enabled)
 					Report (pressed.PerformLongClick (), "nothing listens to long taps on " + words[1]);
+				break;
+			case "drag":
+				// The finger goes down on the middle of the view, moves by dx, dy pixels and lifts; the
+				// window is laid out at the display's size first, as it is on a device before a touch.
+				var metrics = top.Resources.DisplayMetrics;
+				top.ContentParent.Layout (0, 0, metrics.WidthPixels, metrics.HeightPixels);
+				var parts = line.Split (' ');
+				string name = string.Join (" ", parts[1..^2]);
+				var dragged = FindView (name);
+				float x = dragged.Width / 2f, y = dragged.Height / 2f;
+				for (var v = dragged; v != null; v = v.Parent as View) {
+					x += v.Left;
+					y += v.Top;
+				}
+				int dx = int.Parse (parts[^2]), dy = int.Parse (parts[^1]);
+				var motions = new[] { new MotionEvent (MotionEventActions.Down, x, y), new MotionEvent (MotionEventActions.Move, x + dx, y + dy), new MotionEvent (MotionEventActions.Up, x + dx, y + dy) };
+				foreach (var motion in motions) {
+					top.DispatchTouchEvent (motion);
+					if (!dragged.DispatchTouchEvent (motion) && motion.Action == MotionEventActions.Down)
+						throw new InvalidOperationException ("nothing listens to touches on " + name);
+				}
 				break;
 			case "type":
 				((TextView)FindView (words[1])).Text = words.Length > 2 ? words[2] : "";

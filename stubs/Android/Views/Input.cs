@@ -18,6 +18,12 @@ namespace Android.Views
 			Action = action;
 		}
 
+		internal MotionEvent (MotionEventActions action, float rawX, float rawY) : this (action)
+		{
+			RawX = rawX;
+			RawY = rawY;
+		}
+
 		public MotionEventActions Action { get; }
 		public float RawX { get; }
 		public float RawY { get; }

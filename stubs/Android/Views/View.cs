@@ -130,6 +130,18 @@ namespace Android.Views
 			return args.Handled;
 		}
 
+		/// <summary>A touch goes to the touch listener set last (the Touch event is one) of an enabled view.</summary>
+		public virtual bool DispatchTouchEvent (MotionEvent e)
+		{
+			if (!Enabled)
+				return false;
+			if (TouchListener != null)
+				return TouchListener.OnTouch (this, e);
+			var args = new TouchEventArgs (true, e);
+			Touch?.Invoke (this, args);
+			return Touch != null && args.Handled;
+		}
+
 		public void SetOnTouchListener (IOnTouchListener listener)
 		{
 			TouchListener = listener;
