@@ -302,6 +302,23 @@ namespace PlatformServer
 		}
 
 		// A new account comes with its personal channel and a first collection in it.
+		Account AddAccount (string userName, string email, string password)
+		{
+			Account account = new Account { Id = m_accounts.Count + 1, UserName = userName, Email = email, Password = password,
+				AutomaticLoginId = Guid.NewGuid ().ToString ("N"), PersonalChannelId = m_nextId++ };
+			m_accounts.Add (account);
+			m_channels[account.PersonalChannelId] = account.UserName;
+			m_collections.Add (new Collection { Id = m_nextId++, ChannelId = account.PersonalChannelId, Name = account.UserName, OwnerId = account.Id });
+			return account;
+		}
+
+		/// <summary>The relay page's sign-up: a new account of that name (also its e-mail), none when the name is taken.</summary>
+		public string SignUp (string userName)
+		{
+			lock (m_lock)
+				return m_accounts.Any (a => a.UserName == userName || a.Email == userName) ? null : AddAccount (userName, userName, null).AutomaticLoginId;
+		}
+
 		void CreateAccount (SoapCall call)
 		{
 			SecurityEncodingFull cryptor = LoginCryptor (call, "securityMagic");
@@ -315,11 +332,7 @@ namespace PlatformServer
 				result.OperationStatus = CreateAccountOperationStatusEnum.EmailAlreadyInUse;
 			else
 			{
-				Account account = new Account { Id = m_accounts.Count + 1, UserName = request.UserName, Email = request.EmailAddress, Password = request.Password,
-					AutomaticLoginId = Guid.NewGuid ().ToString ("N"), PersonalChannelId = m_nextId++ };
-				m_accounts.Add (account);
-				m_channels[account.PersonalChannelId] = account.UserName;
-				m_collections.Add (new Collection { Id = m_nextId++, ChannelId = account.PersonalChannelId, Name = account.UserName, OwnerId = account.Id });
+				Account account = AddAccount (request.UserName, request.EmailAddress, request.Password);
 				result.SecurityToken = Open (account, cryptor);
 				result.UserName = account.UserName;
 				result.AutomaticLoginId = account.AutomaticLoginId;

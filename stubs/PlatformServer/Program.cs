@@ -37,12 +37,13 @@ namespace PlatformServer
 				await context.Response.WriteAsync (call.ReplyText);
 			});
 			// The relay sign-in page: sends the browser back to the app's callback with the account's automatic login id.
-			// Opened without an account (as the app opens it) the page asks for one.
+			// Opened without an account (as the app opens it) the page asks for one; with signup=true it
+			// creates that account first.
 			app.MapGet ("/relay/signin", context =>
 			{
 				if (string.IsNullOrEmpty (context.Request.Query["account"]))
 					return context.Response.WriteAsync ("<form><input name=\"account\"/></form>");
-				string automaticLoginId = service.AutomaticLoginIdOf (context.Request.Query["account"]);
+				string automaticLoginId = context.Request.Query["signup"] == "true" ? service.SignUp (context.Request.Query["account"]) : service.AutomaticLoginIdOf (context.Request.Query["account"]);
 				if (automaticLoginId == null)
 					context.Response.StatusCode = 404;
 				else
