@@ -80,6 +80,7 @@ namespace EasyNote.Tests
 		[Fact]
 		public void RoutedCommandReachesTheNearestBindingsAndItsCanExecuteFollowsTheModel ()
 		{
+			AppDevice.Platform ();
 			var context = new Android.App.Application ();
 			PlatformCommonFactorySupplier.Factory = new Renmevik.PlatformCommon.NetAndroid.PlatformCommonFactory (context);
 			var root = new BindingsView (context);
