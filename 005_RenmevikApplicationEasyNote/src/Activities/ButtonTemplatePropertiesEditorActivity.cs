@@ -17,10 +17,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// (category), behaviour, colour and keyword type. A new group joins the panel on save.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class ButtonTemplatePropertiesEditorActivity : AppCompatActivity, IModule
+    public class ButtonTemplatePropertiesEditorActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         EditText m_category;
         Spinner m_behavior;
         Spinner m_color;
@@ -51,27 +49,6 @@ namespace Renmevik.Application.EasyNote.Activities
             m_delete.Click += delete_Click;
 
             Title = EasyNoteBaseStrings.EditButtonGroupTitle;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         /// <summary>

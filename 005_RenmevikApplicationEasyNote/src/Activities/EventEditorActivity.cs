@@ -15,10 +15,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// them and leaves the editor.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class EventEditorActivity : AppCompatActivity, IModule
+    public class EventEditorActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         EditText m_name;
         EditText m_description;
         EventEditorViewModel m_vm;
@@ -38,27 +36,6 @@ namespace Renmevik.Application.EasyNote.Activities
             commit.Click += commit_Click;
 
             Title = EasyNoteBaseStrings.SegmentEditorTitle;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         void commit_Click(object sender, EventArgs e)

@@ -17,10 +17,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// its name (category), label and type. A new field joins the panel on save.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class FieldPropertiesEditorActivity : AppCompatActivity, IModule
+    public class FieldPropertiesEditorActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         EditText m_category;
         EditText m_label;
         Spinner m_type;
@@ -46,27 +44,6 @@ namespace Renmevik.Application.EasyNote.Activities
             m_delete = FindViewById<Button>(Resource.Id.field_delete);
             m_delete.Text = EasyNoteBaseStrings.FieldPropertiesEditor_DeleteKeyword;
             m_delete.Click += delete_Click;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         /// <summary>

@@ -19,10 +19,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// editors read their own slots.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class LexiconEntryEditorActivity : AppCompatActivity, IModule
+    public class LexiconEntryEditorActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         LinearLayout m_fields;
         Button m_save;
         Button m_delete;
@@ -51,31 +49,19 @@ namespace Renmevik.Application.EasyNote.Activities
             };
         }
 
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
         /// <summary>
         /// The typed values go into the entry of the parameters, from which the view model is made
         /// again on resume (after a value was picked for an entry column).
         /// </summary>
         protected override void OnPause()
         {
-            base.OnPause();
-
+            // The typed values go into the entry before the binding is torn down.
             if (m_moduleController != null)
             {
                 ViewToViewModel();
                 m_vm.UpdateLexiconEntry();
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
             }
+            base.OnPause();
         }
 
         void ViewToViewModel()

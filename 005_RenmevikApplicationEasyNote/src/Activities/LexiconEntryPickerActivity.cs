@@ -19,10 +19,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// tapped entry opens in the entry editor. The player and team pickers read their own slots.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class LexiconEntryPickerActivity : AppCompatActivity, IModule
+    public class LexiconEntryPickerActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         Button m_add;
         ListView m_list;
         protected LexiconEntryListerViewModel m_vm;
@@ -44,27 +42,6 @@ namespace Renmevik.Application.EasyNote.Activities
             m_add.Click += (sender, e) => EditEntry(m_vm.CreateNewTool(), m_vm.CreateNewLexiconEntry(), true);
             m_list = FindViewById<ListView>(Resource.Id.lexiconEntryPicker_list);
             m_list.ItemClick += m_list_ItemClick;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         void m_list_ItemClick(object sender, AdapterView.ItemClickEventArgs e)

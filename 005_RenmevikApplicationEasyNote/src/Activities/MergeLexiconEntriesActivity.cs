@@ -22,10 +22,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// there already; the panel is saved and the screen closes.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class MergeLexiconEntriesActivity : AppCompatActivity, IModule
+    public class MergeLexiconEntriesActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         TextView m_noPanels;
         ListView m_list;
         TaggingTemplateListerViewModel m_vm;
@@ -42,27 +40,6 @@ namespace Renmevik.Application.EasyNote.Activities
             m_list = FindViewById<ListView>(Resource.Id.mergeLexicon_panels);
             m_list.ItemClick += m_list_ItemClick;
             Title = EasyNoteBaseStrings.PickPanelToMergeTitle;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         void m_list_ItemClick(object sender, AdapterView.ItemClickEventArgs e)

@@ -18,10 +18,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// one is copied into a new local panel, which is then opened in the panel editor.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class NewPanelActivity : AppCompatActivity, IModule
+    public class NewPanelActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         GridView m_models;
         NewTemplateViewModel m_vm;
 
@@ -35,27 +33,6 @@ namespace Renmevik.Application.EasyNote.Activities
             m_models.ItemClick += m_models_ItemClick;
 
             Title = EasyNoteBaseStrings.PickModelTitle;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         void m_models_ItemClick(object sender, AdapterView.ItemClickEventArgs e)

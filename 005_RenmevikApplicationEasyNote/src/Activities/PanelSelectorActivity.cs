@@ -18,10 +18,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// the new notebook's properties editor, which takes this screen's place.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class PanelSelectorActivity : AppCompatActivity, IModule
+    public class PanelSelectorActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         GridView m_panels;
         TextView m_noPanels;
         TaggingTemplateListerViewModel m_vm;
@@ -38,27 +36,6 @@ namespace Renmevik.Application.EasyNote.Activities
             m_panels.ItemClick += m_panels_ItemClick;
 
             Title = EasyNoteBaseStrings.PickPanelTitle;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         public override void OnBackPressed()

@@ -19,10 +19,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// keyword, label, colour, duration and, for a lexicon button, the source of its keyword.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class TaggingButtonPropertiesEditorActivity : AppCompatActivity, IModule
+    public class TaggingButtonPropertiesEditorActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         EditText m_keyword;
         EditText m_label;
         Spinner m_color;
@@ -53,27 +51,6 @@ namespace Renmevik.Application.EasyNote.Activities
             Button delete = FindViewById<Button>(Resource.Id.taggingButton_delete);
             delete.Text = EasyNoteBaseStrings.TaggingButtonProperties_DeleteButton;
             delete.Click += delete_Click;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         /// <summary>

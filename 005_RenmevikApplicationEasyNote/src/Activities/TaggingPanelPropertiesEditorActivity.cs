@@ -17,10 +17,8 @@ namespace Renmevik.Application.EasyNote.Activities
     /// is left.
     /// </summary>
     [Android.App.Activity(Theme = "@style/Theme.Easynote.DialogWhenLarge")]
-    public class TaggingPanelPropertiesEditorActivity : AppCompatActivity, IModule
+    public class TaggingPanelPropertiesEditorActivity : ModuleActivity, IModule
     {
-        ModuleController m_moduleController;
-        RenmevikRelativeLayout m_view;
         EditText m_name;
         EditText m_sceneName;
         TaggingEditorViewModel m_vm;
@@ -40,28 +38,6 @@ namespace Renmevik.Application.EasyNote.Activities
             commit.Click += commit_Click;
 
             Title = EasyNoteBaseStrings.PanelEditorPropertiesTitle;
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-
-            m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
-            m_moduleController.CreateViewModelBinding();
-            m_moduleController.ActivateViewModelBinding();
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-
-            // Deactivating the view model commits the valid values.
-            if (m_moduleController != null)
-            {
-                m_moduleController.DestroyViewModelBinding();
-                m_moduleController = null;
-            }
         }
 
         void commit_Click(object sender, EventArgs e)
