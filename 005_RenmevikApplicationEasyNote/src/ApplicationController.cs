@@ -328,6 +328,14 @@ namespace Renmevik.Application.EasyNote
         }
 
         /// <summary>
+        /// The organizer in front shows the signed-in user in its menu; one made later reads it when created.
+        /// </summary>
+        public override void DisplayUsername(string username)
+        {
+            (ViewModelBase.SystemUIHandlerStatic.ActivityContext as OrganizerActivity)?.DisplayUsername();
+        }
+
+        /// <summary>
         /// Returns without action when the organizer is already in front. Otherwise NewTask
         /// together with ClearTask drops the whole task and makes the organizer its only activity.
         /// </summary>

@@ -92,9 +92,9 @@ namespace Renmevik.Model.LocalPresenter
             DeleteDirectory(GetMatchDirectory(matchId));
         }
 
-        public void DeleteTemplate(long templateId)
+        public void DeleteTemplate(string templateDirectory)
         {
-            DeleteDirectory(GetTemplateDirectory(templateId));
+            DeleteDirectory(templateDirectory);
         }
 
         internal static XElement KeywordsToXml(KeywordList keywordList)

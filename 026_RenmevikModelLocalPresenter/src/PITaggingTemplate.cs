@@ -27,6 +27,7 @@ namespace Renmevik.Model.LocalPresenter
         private ITaggingPanel m_taggingPanel;
         private PresenterItemStateEnum m_state;
         private LocalTaggingTemplate m_taggingTemplate;
+        private string m_temporaryDirectory;
 
         public PITaggingTemplate(IPresenterContext presenterContext, LocalStore store, DCPReference contentReference)
         {
@@ -41,7 +42,22 @@ namespace Renmevik.Model.LocalPresenter
 
         internal void AssignId(long id)
         {
+            string files = m_temporaryDirectory;
             m_id = id;
+            m_temporaryDirectory = null;
+            // The files made before the template had its id go with it.
+            if (files != null && Directory.Exists(files))
+            {
+                foreach (string file in Directory.GetFiles(files))
+                {
+                    File.Move(file, Path.Combine(FilesDirectory, Path.GetFileName(file)), true);
+                }
+                Directory.Delete(files, true);
+                if (m_thumbnail != null && m_thumbnail.StartsWith(files))
+                {
+                    m_thumbnail = Path.Combine(FilesDirectory, Path.GetFileName(m_thumbnail));
+                }
+            }
             m_contentReference = new DCPReference(m_contentReference.PoolId, 0, id);
             m_state = PresenterItemStateEnum.Complete;
             RaisePropertyChanged("Id");
@@ -166,9 +182,28 @@ namespace Renmevik.Model.LocalPresenter
         {
             get
             {
-                string directory = m_store.GetTemplateDirectory(m_id);
+                string directory = FilesDirectory;
                 Directory.CreateDirectory(directory);
                 return directory;
+            }
+        }
+
+        /// <summary>
+        /// The template's directory; one not yet saved has a directory of its own until it gets its id.
+        /// </summary>
+        internal string FilesDirectory
+        {
+            get
+            {
+                if (m_id != 0)
+                {
+                    return m_store.GetTemplateDirectory(m_id);
+                }
+                if (m_temporaryDirectory == null)
+                {
+                    m_temporaryDirectory = m_store.GetTemplateDirectory(0) + "-" + Guid.NewGuid().ToString("N");
+                }
+                return m_temporaryDirectory;
             }
         }
 

@@ -112,7 +112,7 @@ namespace Renmevik.Model.LocalPresenter
                 }
                 else if (presenterItem is PITaggingTemplate)
                 {
-                    m_store.DeleteTemplate(presenterItem.Id);
+                    m_store.DeleteTemplate(((PITaggingTemplate)presenterItem).FilesDirectory);
                 }
             }
         }

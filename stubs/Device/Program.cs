@@ -2,7 +2,9 @@
 // Application class, starts the launcher activity (or the one named by "start <Activity>"), pumps
 // the main looper and, each time the app is idle after a step, prints the screen as text. Commands
 // come one a line on standard input:
-// (a view is named by its id, or by its tag where it has no id)
+// (a view is named by its id, else by its tag, else by the text it shows; a tap or long tap on a view
+// that does not listen goes to its nearest parent that does; while a dialog is open over the front
+// activity, steps reach only its views)
 //   start <Activity>        tap <id>            long-tap <id>        type <id> <text>
 //   row <id> <n>            long-row <id> <n>   menu <item>         dialog positive|negative|neutral
 //   back                    wait <ms>           quit                drag <id> <dx> <dy>
@@ -51,6 +53,8 @@ static class Program
 		Looper.MainLooper.Queue.AddIdleHandler (new PrintWhenIdle ());
 		new Thread (ReadCommands) { IsBackground = true }.Start ();
 		Looper.Loop ();
+		// A thread still waiting for a dialog's answer does not keep the device on.
+		System.Environment.Exit (0);
 		return 0;
 	}
 

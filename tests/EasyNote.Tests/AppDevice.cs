@@ -37,8 +37,8 @@ namespace EasyNote.Tests
 			Main = new Handler (Looper.MainLooper);
 		}
 
-		/// <summary>A new process of the app, over a new data folder unless told to keep the last one.</summary>
-		internal static void Start (string activity = null, bool keepData = false)
+		/// <summary>A new process of the app, over a new data folder unless told to keep the last one; a launcher starts with the process, as on the Device.</summary>
+		internal static void Start (string activity = null, bool keepData = false, string launcher = null)
 		{
 			if (!keepData)
 				System.Environment.SetEnvironmentVariable ("ANDROID_DATA", Path.Combine (Path.GetTempPath (), "easynote-app-" + Guid.NewGuid ().ToString ("N")));
@@ -51,6 +51,8 @@ namespace EasyNote.Tests
 			On (() => {
 				var application = new EasyNoteApp (IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
 				application.OnCreate ();
+				if (launcher != null)
+					Instrumentation.Execute ("start " + launcher);
 				return 0;
 			});
 			if (activity != null)

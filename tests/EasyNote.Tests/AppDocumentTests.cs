@@ -109,11 +109,7 @@ namespace EasyNote.Tests
 		public void KeywordRowOfTheSummaryDrillsDownToItsStats ()
 		{
 			OpenNotebook ();
-			AppDevice.On (() => {
-				var table = AppDevice.Top.FindViewById<Android.Widget.TableLayout> (Resource.Id.tableLayout_statsRoot);
-				var rows = Enumerable.Range (0, table.ChildCount).Select (i => (Android.Widget.TableRow)table.GetChildAt (i));
-				return rows.First (r => r.FindViewById<Android.Widget.TextView> (Resource.Id.textView).Text == "Action 2").PerformClick ();
-			});
+			AppDevice.Do ("tap Action 2");
 
 			string screen = AppDevice.Screen ();
 			Assert.Contains ("[DrillDownStatsActivity] Action 2", screen);

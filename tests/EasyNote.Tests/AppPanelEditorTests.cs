@@ -50,6 +50,24 @@ namespace EasyNote.Tests
 			Assert.Equal (4, Stored ().TaggingPanel.GetPanel (0).Count ());
 		}
 
+		// The model's thumbnail goes with the new panel, and from it to a notebook made of that panel.
+		[Fact]
+		public void PanelFromModelAndItsNotebookHaveTheirThumbnails ()
+		{
+			NewPanel ();
+			Assert.True (System.IO.File.Exists (Stored ().Thumbnail));
+			AppDevice.Do ("start OrganizerActivity");
+			AppDevice.Do ("row organizer_notebooksGrid 0");
+			AppDevice.Do ("row panelSelector_panels 1");
+			AppDevice.Do ("type newDocument_name Cup Final");
+			AppDevice.Do ("tap newDocument_commit");
+			Assert.True (AppDevice.On (() => {
+				var controller = EasyNoteApp.Current.ApplicationController;
+				var notebook = (IPresenterItemMatch)controller.ApplicationViewModel.PresenterContext.GlobalCacheManager.PresenterDataGlobalCache.FindOrCreatePresenterItem (controller.TaggingInitParams.DocumentRef);
+				return notebook.Name == "Cup Final" && System.IO.File.Exists (notebook.Thumbnail);
+			}));
+		}
+
 		[Fact]
 		public void ButtonIsAddedDeletedAndRestored ()
 		{

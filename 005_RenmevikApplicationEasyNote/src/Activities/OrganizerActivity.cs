@@ -46,7 +46,7 @@ namespace Renmevik.Application.EasyNote.Activities
             SetContentView(Resource.Layout.organizer_activity);
             m_view = FindViewById<RenmevikRelativeLayout>(Resource.Id.organizerRoot);
             m_leftMenu = FindViewById<ListView>(Resource.Id.organizer_leftMenu);
-            m_leftMenu.Adapter = OrganizerLeftMenuAdapter.CreateMenuAdapter(this);
+            DisplayUsername();
             m_leftMenu.ItemClick += m_leftMenu_ItemClick;
 
             m_notebooksGrid = FindViewById<GridView>(Resource.Id.organizer_notebooksGrid);
@@ -54,6 +54,14 @@ namespace Renmevik.Application.EasyNote.Activities
             m_notebooksGrid.ItemLongClick += m_notebooksGrid_ItemLongClick;
 
             Title = EasyNoteBaseStrings.MenuItemNotebooks;
+        }
+
+        /// <summary>
+        /// The menu's first row is the signed-in user.
+        /// </summary>
+        internal void DisplayUsername()
+        {
+            m_leftMenu.Adapter = OrganizerLeftMenuAdapter.CreateMenuAdapter(this);
         }
 
         protected override void OnResume()

@@ -1,6 +1,7 @@
 // Plays the app's process: its Application, the activity stack with each activity's lifecycle,
-// the shown dialogs, the intents handed to other apps, and the per-process caches (preferences files,
-// connectivity service). All lifecycle work runs on the main looper.
+// the shown dialogs (each over its activity; only the front activity's are on the screen), the intents
+// handed to other apps, and the per-process caches (preferences files, connectivity service). All
+// lifecycle work runs on the main looper.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,6 +36,15 @@ namespace Android.App
 		internal List<Activity> Activities { get; } = new List<Activity> ();
 
 		internal List<Dialog> Dialogs { get; } = new List<Dialog> ();
+
+		/// <summary>The open dialogs of the front activity, the last one on top.</summary>
+		internal List<Dialog> FrontDialogs
+		{
+			get {
+				lock (Dialogs)
+					return Dialogs.Where (d => d.Owner == Top && Top != null).ToList ();
+			}
+		}
 
 		/// <summary>Intents for other apps (browser, share sheet), kept in the order they were sent.</summary>
 		internal List<Intent> SentIntents { get; } = new List<Intent> ();
@@ -116,7 +126,7 @@ namespace Android.App
 			activity.PerformPause ();
 			activity.PerformStop ();
 			Activities.Remove (activity);
-			foreach (var dialog in Dialogs.Where (d => d.Context == activity).ToArray ())
+			foreach (var dialog in Dialogs.Where (d => d.Owner == activity).ToArray ())
 				Dialogs.Remove (dialog);
 			activity.PerformDestroy ();
 		}

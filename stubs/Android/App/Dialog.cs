@@ -1,5 +1,6 @@
 // Stands in for Android.App.Dialog (with its Window) and Android.Content.DialogClickEventArgs: a shown dialog is on
-// the process's list of open dialogs until dismissed; its buttons are pressed from there.
+// the process's list of open dialogs until dismissed, as a window over the activity that showed it (the front one
+// when its context is not an activity); its buttons are pressed from there.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -15,6 +16,9 @@ namespace Android.App
 		}
 
 		public Context Context { get; }
+
+		/// <summary>The activity the dialog is a window over.</summary>
+		internal Activity Owner { get; private set; }
 
 		internal bool Cancelable { get; private set; }
 
@@ -45,6 +49,7 @@ namespace Android.App
 			if (IsShowing)
 				return;
 			IsShowing = true;
+			Owner = Context as Activity ?? ActivityThread.Current.Top;
 			lock (ActivityThread.Current.Dialogs)
 				ActivityThread.Current.Dialogs.Add (this);
 		}

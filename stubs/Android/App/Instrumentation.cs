@@ -1,5 +1,6 @@
 // Stands in for android.app.Instrumentation: drives the front screen as a user would (the Device's
 // commands and the app tests go through it) and reads it back as text, one line per shown view.
+// A dialog open over the front activity is modal: steps reach only its views until it is answered.
 // Also plays the browser for a sign-in page opened through the web authenticator: it follows the
 // page's redirects and hands the app's callback address to the callback activity.
 using System;
@@ -28,17 +29,20 @@ namespace Android.App
 				break;
 			case "tap":
 				// A disabled view takes a touch without a click, as on a device. A tag may hold blanks.
-				var tapped = FindView (string.Join (" ", words.Skip (1)));
+				string tappedName = string.Join (" ", words.Skip (1));
+				var tapped = FindView (tappedName);
 				// The touch passes through the front activity before the view takes the click.
 				foreach (var action in new[] { MotionEventActions.Down, MotionEventActions.Up })
 					top?.DispatchTouchEvent (new MotionEvent (action));
+				// A view that does not listen passes the click to its nearest parent that does.
 				if (tapped.Enabled)
-					Report (tapped.PerformClick (), "nothing listens to taps on " + words[1]);
+					Report (SelfAndParents (tapped).Any (v => v.PerformClick ()), "nothing listens to taps on " + tappedName);
 				break;
 			case "long-tap":
-				var pressed = FindView (string.Join (" ", words.Skip (1)));
+				string pressedName = string.Join (" ", words.Skip (1));
+				var pressed = FindView (pressedName);
 				if (pressed.Enabled)
-					Report (pressed.PerformLongClick (), "nothing listens to long taps on " + words[1]);
+					Report (SelfAndParents (pressed).Any (v => v.PerformLongClick ()), "nothing listens to long taps on " + pressedName);
 				break;
 			case "drag":
 				// The finger goes down on the middle of the view, moves by dx, dy pixels and lifts; the
@@ -75,17 +79,19 @@ namespace Android.App
 				Report (rows.PerformItemLongClick (rows.GetChildAt (row), row, row), "nothing listens to long presses on rows of " + words[1]);
 				break;
 			case "menu":
+				if (thread.FrontDialogs.Count > 0)
+					throw new InvalidOperationException ("a dialog is open over the menu");
 				string wanted = string.Join (" ", words.Skip (1));
 				var item = top?.OptionsMenu?.Items.FirstOrDefault (i => i.Visible && (i.Title == wanted || IdName (i.ItemId) == wanted))
 					?? throw new ArgumentException ("no menu item " + wanted);
 				top.PerformOptionsItemSelected (item);
 				break;
 			case "dialog":
-				var dialog = thread.Dialogs.LastOrDefault () as AndroidX.AppCompat.App.AlertDialog ?? throw new InvalidOperationException ("no dialog is open");
+				var dialog = thread.FrontDialogs.LastOrDefault () as AndroidX.AppCompat.App.AlertDialog ?? throw new InvalidOperationException ("no dialog is open");
 				dialog.Press (Array.IndexOf (new[] { "positive", "negative", "neutral" }, words[1]));
 				break;
 			case "back":
-				var open = thread.Dialogs.LastOrDefault ();
+				var open = thread.FrontDialogs.LastOrDefault ();
 				if (open != null && open.Cancelable)
 					open.Dismiss ();
 				else
@@ -102,7 +108,14 @@ namespace Android.App
 				throw new InvalidOperationException (otherwise);
 		}
 
-		/// <summary>A view of an open dialog or of the front activity, by its id name, else by its tag.</summary>
+		static System.Collections.Generic.IEnumerable<View> SelfAndParents (View view)
+		{
+			for (; view != null; view = view.Parent as View)
+				yield return view;
+		}
+
+		/// <summary>A view of the dialog open over the front activity, else of that activity, by its id name,
+		/// else by its tag, else by the text it shows.</summary>
 		internal static View FindView (string name)
 		{
 			int id;
@@ -112,20 +125,21 @@ namespace Android.App
 				id = 0;
 			}
 			var thread = ActivityThread.Current;
-			var roots = thread.Dialogs.OfType<AndroidX.AppCompat.App.AlertDialog> ().Select (d => d.View).Where (v => v != null).Reverse ().ToList ();
-			if (thread.Top != null)
-				roots.Add (thread.Top.ContentParent);
-			return roots.Select (r => (id != 0 ? r.FindViewById (id) : null) ?? FindByTag (r, name)).FirstOrDefault (v => v != null)
-				?? throw new ArgumentException ("no view " + name + " on the screen");
+			var dialog = thread.FrontDialogs.LastOrDefault ();
+			var root = dialog != null ? (dialog as AndroidX.AppCompat.App.AlertDialog)?.View : thread.Top?.ContentParent;
+			var found = root == null ? null : (id != 0 ? root.FindViewById (id) : null)
+				?? Find (root, v => (v.Tag as Java.Lang.String)?.ToString () == name)
+				?? Find (root, v => v is TextView text && text.Text == name);
+			return found ?? throw new ArgumentException (dialog != null ? "a dialog is open and has no view " + name : "no view " + name + " on the screen");
 		}
 
-		static View FindByTag (View view, string tag)
+		static View Find (View view, Func<View, bool> wanted)
 		{
-			if (view.Visibility != ViewStates.Gone && (view.Tag as Java.Lang.String)?.ToString () == tag)
+			if (view.Visibility != ViewStates.Gone && wanted (view))
 				return view;
 			if (view is ViewGroup group)
 				for (int i = 0; i < group.ChildCount; i++) {
-					var found = FindByTag (group.GetChildAt (i), tag);
+					var found = Find (group.GetChildAt (i), wanted);
 					if (found != null)
 						return found;
 				}
@@ -141,7 +155,7 @@ namespace Android.App
 			}
 		}
 
-		/// <summary>The front activity with its menu, then the open dialogs.</summary>
+		/// <summary>The front activity with its menu, then its open dialogs.</summary>
 		internal static string Screen ()
 		{
 			var thread = ActivityThread.Current;
@@ -156,7 +170,7 @@ namespace Android.App
 				if (items != null && items.Any ())
 					text.AppendLine ("  menu: " + string.Join (", ", items));
 			}
-			foreach (var dialog in thread.Dialogs.OfType<AndroidX.AppCompat.App.AlertDialog> ()) {
+			foreach (var dialog in thread.FrontDialogs.OfType<AndroidX.AppCompat.App.AlertDialog> ()) {
 				text.AppendLine ("  dialog: " + dialog.Title + (dialog.Message != null ? " - " + dialog.Message : ""));
 				if (dialog.View != null)
 					Print (dialog.View, 2, text);
