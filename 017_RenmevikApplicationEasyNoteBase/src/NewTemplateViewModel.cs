@@ -500,7 +500,7 @@ namespace Renmevik.Application.EasyNote.Base
 
                 if (m_uploadDestinationViewModel != null && m_uploadDestinationViewModel.ChannelListerViewModel != null)
                 {
-                    m_uploadDestinationViewModel.ChannelListerViewModel.DisplayContent();
+                    m_uploadDestinationViewModel.ChannelListerViewModel.Activate(true);
                 }
             }
             else

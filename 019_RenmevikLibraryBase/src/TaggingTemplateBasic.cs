@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Renmevik.Library.Base
@@ -8,5 +9,16 @@ namespace Renmevik.Library.Base
     [DataContract]
     public class TaggingTemplateBasic
     {
+        /// <summary>
+        /// The template's channel (pool) and id (kept in MatchId).
+        /// </summary>
+        [DataMember]
+        public DCPReference Reference { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public DateTime CreatedDate { get; set; }
     }
 }

@@ -11,7 +11,8 @@ namespace Renmevik.Model.LocalPresenter
 {
     /// <summary>
     /// A tagging template kept on the device: its details in Template.xml and its panel in
-    /// Panel.xml, in the template's directory of the local store.
+    /// Panel.xml, in the template's directory of the local store. In the web context, a template of
+    /// a channel on the platform.
     /// </summary>
     public class PITaggingTemplate : PresenterCommon.PITaggingTemplate
     {
@@ -64,10 +65,38 @@ namespace Renmevik.Model.LocalPresenter
         }
 
         /// <summary>
-        /// Reads the details and the panel from the template's files; the state becomes Ready.
+        /// The details of a template of a channel, as the platform lists it.
+        /// </summary>
+        internal void Update(TaggingTemplateBasic templateBasic)
+        {
+            m_name = templateBasic.Name;
+            m_createdDate = templateBasic.CreatedDate;
+        }
+
+        /// <summary>
+        /// Reads the details and the panel from the template's files; the state becomes Ready. A
+        /// template of the web context is a channel's: its panel comes from the platform, and
+        /// TaggingPanelSerialized changes when it is there (or has failed to come).
         /// </summary>
         public override void LoadTaggingTemplate()
         {
+            if (m_presenterContext.SessionManager != null)
+            {
+                WebSession.WebServiceClient client = WebSession.WebServiceClient.Create();
+                client.GetTaggingTemplateCompleted += (sender, e) =>
+                {
+                    if (WebSession.ErrorHelper.ValidateDataServiceWCFClientResult(e) == null)
+                    {
+                        TaggingTemplate.CreateFromWebServiceSerializedForm(e.Result);
+                    }
+                    else
+                    {
+                        RaisePropertyChanged("TaggingPanelSerialized");
+                    }
+                };
+                client.GetTaggingTemplateAsync(m_contentReference.ToPathStringForm(), m_presenterContext.SessionManager.SecurityToken);
+                return;
+            }
             string directory = m_store.GetTemplateDirectory(m_id);
             XElement element = XElement.Load(Path.Combine(directory, LocalStore.TemplateFileName));
             m_name = (string)element.Attribute("Name");

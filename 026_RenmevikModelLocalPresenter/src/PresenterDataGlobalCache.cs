@@ -163,9 +163,19 @@ namespace Renmevik.Model.LocalPresenter
             throw new NotSupportedException(NotKeptLocally);
         }
 
+        /// <summary>
+        /// The templates of a channel the platform lists, each the item of its reference.
+        /// </summary>
         public IEnumerable<IPresenterItemTaggingTemplate> UpdateOrCreatePresenterItemTaggingTemplateList(IEnumerable<TaggingTemplateBasic> templateBasicList)
         {
-            throw new NotSupportedException(NotKeptLocally);
+            List<IPresenterItemTaggingTemplate> templates = new List<IPresenterItemTaggingTemplate>();
+            foreach (TaggingTemplateBasic templateBasic in templateBasicList)
+            {
+                PITaggingTemplate template = (PITaggingTemplate)FindOrCreatePresenterItem(templateBasic.Reference);
+                template.Update(templateBasic);
+                templates.Add(template);
+            }
+            return templates;
         }
 
         public IEnumerable<IPresenterItemCollection> UpdateOrCreatePresenterItemCollectionList(IEnumerable<CollectionBasic> collectionBasicList)

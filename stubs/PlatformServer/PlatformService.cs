@@ -40,6 +40,15 @@ namespace PlatformServer
 			public int OwnerId;
 		}
 
+		class Template
+		{
+			public long Id, ChannelId;
+			public string Body;
+			public DateTime Created;
+
+			public DCPReference Reference { get { return new DCPReference (ChannelId, 0, Id); } }
+		}
+
 		RSA m_key;
 		object m_lock = new object ();
 		long m_nextId = 1000;
@@ -48,7 +57,7 @@ namespace PlatformServer
 		List<Collection> m_collections = new List<Collection> ();
 		Dictionary<long, string> m_channels = new Dictionary<long, string> ();
 		Dictionary<long, Tuple<long, string>> m_documents = new Dictionary<long, Tuple<long, string>> ();
-		List<Tuple<long, string>> m_templates = new List<Tuple<long, string>> ();
+		List<Template> m_templates = new List<Template> ();
 
 		public PlatformService (RSA key)
 		{
@@ -197,8 +206,21 @@ namespace PlatformServer
 					long templateChannel = call.Arg<long> ("channelId");
 					if (!Channels (account, GetPoolCollectionServiceKindEnum.ChannelContent).Contains (templateChannel))
 						break;
-					m_templates.Add (Tuple.Create (templateChannel, call.Arg<string> ("taggingTemplate")));
+					m_templates.Add (new Template { Id = m_nextId++, ChannelId = templateChannel, Body = call.Arg<string> ("taggingTemplate"), Created = DateTime.UtcNow });
 					call.ReplyVoid ();
+					return;
+				case "GetTaggingTemplateInfoList":
+					// The body sent holds only the panel: a template has no name here.
+					long listedChannel = call.Arg<long> ("channelId");
+					if (!Channels (account, GetPoolCollectionServiceKindEnum.MemberContent).Contains (listedChannel))
+						break;
+					call.Reply (Page (m_templates.Where (t => t.ChannelId == listedChannel).ToArray (), call).Select (t => new TaggingTemplateBasic { Reference = t.Reference, CreatedDate = t.Created }).ToArray ());
+					return;
+				case "GetTaggingTemplate":
+					Template template = m_templates.FirstOrDefault (t => t.Reference.ToPathStringForm () == call.Arg<string> ("tagginTemplateRef"));
+					if (template == null || !Channels (account, GetPoolCollectionServiceKindEnum.MemberContent).Contains (template.ChannelId))
+						break;
+					call.Reply (template.Body);
 					return;
 				case "CreateMediaUploadSessionContext":
 					Collection uploadCollection = Owned (account, call.Arg<long> ("collectionId"));
@@ -224,7 +246,7 @@ namespace PlatformServer
 					// The storage a channel uses is what was published to it; its quota is the setting EASYNOTE_CHANNEL_QUOTA_MB,
 					// and the setting EASYNOTE_CHANNEL_EXPIRED (1) makes every channel's validity expired.
 					long usedMB = (m_documents.Values.Where (d => m_collections.Any (c => c.Id == d.Item1 && c.ChannelId == statusChannel)).Sum (d => (long)d.Item2.Length)
-						+ m_templates.Where (t => t.Item1 == statusChannel).Sum (t => (long)t.Item2.Length)) >> 20;
+						+ m_templates.Where (t => t.ChannelId == statusChannel).Sum (t => (long)t.Body.Length)) >> 20;
 					long quotaMB = long.Parse (Environment.GetEnvironmentVariable ("EASYNOTE_CHANNEL_QUOTA_MB") ?? "1024");
 					bool expired = Environment.GetEnvironmentVariable ("EASYNOTE_CHANNEL_EXPIRED") == "1";
 					call.Reply (new ChannelStatus { State = expired ? ChannelStatusStateEnum.ChannelValidityHasExpired : usedMB >= quotaMB ? ChannelStatusStateEnum.QuotaHasBeenReached : ChannelStatusStateEnum.ChannelIsOk,
@@ -341,10 +363,10 @@ namespace PlatformServer
 			call.Reply (cryptor.Encode (result.WriteToSerializedString (), false));
 		}
 
-		// The account publishes to its own channels; content of other channels needs a membership the stand-in never grants.
+		// The account publishes to its own channels and is a member of them; content of other channels needs a membership the stand-in never grants.
 		long[] Channels (Account account, GetPoolCollectionServiceKindEnum kind)
 		{
-			if (account == null || (kind != GetPoolCollectionServiceKindEnum.ChannelUserContent && kind != GetPoolCollectionServiceKindEnum.ChannelContent))
+			if (account == null || (kind != GetPoolCollectionServiceKindEnum.ChannelUserContent && kind != GetPoolCollectionServiceKindEnum.ChannelContent && kind != GetPoolCollectionServiceKindEnum.MemberContent))
 				return new long[0];
 			return m_collections.Where (c => c.OwnerId == account.Id).Select (c => c.ChannelId).Distinct ().ToArray ();
 		}

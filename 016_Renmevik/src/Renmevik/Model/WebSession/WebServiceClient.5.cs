@@ -218,6 +218,32 @@ namespace Renmevik.Model.WebSession
 
         public event EventHandler<AsyncCompletedEventArgs<string>> AddTaggingTemplateToChannelCompleted;
 
+        public void GetTaggingTemplateInfoListAsync(long channelId, int startIndex, int endIndex, string securityToken) {
+            var adapter = CreateAdapter();
+            QueryRetry<TaggingTemplateBasic[]> queryRetry = null;
+            queryRetry = new QueryRetry<TaggingTemplateBasic[]>(securityToken,
+                                    () => adapter.GetTaggingTemplateInfoListAsync(channelId, startIndex, endIndex, queryRetry.GetSecurityToken()),
+                                    GetTaggingTemplateInfoListCompleted);
+            adapter.GetTaggingTemplateInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+            queryRetry.Name = "GetTaggingTemplateInfoListAsync";
+            queryRetry.Try();
+        }
+
+        public event EventHandler<AsyncCompletedEventArgs<TaggingTemplateBasic[]>> GetTaggingTemplateInfoListCompleted;
+
+        public void GetTaggingTemplateAsync(string taggingTemplateRef, string securityToken) {
+            var adapter = CreateAdapter();
+            QueryRetry<string> queryRetry = null;
+            queryRetry = new QueryRetry<string>(securityToken,
+                                    () => adapter.GetTaggingTemplateAsync(taggingTemplateRef, queryRetry.GetSecurityToken()),
+                                    GetTaggingTemplateCompleted);
+            adapter.GetTaggingTemplateCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+            queryRetry.Name = "GetTaggingTemplateAsync";
+            queryRetry.Try();
+        }
+
+        public event EventHandler<AsyncCompletedEventArgs<string>> GetTaggingTemplateCompleted;
+
         public void AddDocumentToCollectionAsync(long collectionId, string document, string securityToken) {
             var adapter = CreateAdapter();
             QueryRetry<string> queryRetry = null;

@@ -210,6 +210,22 @@ namespace Renmevik.Model.WebSession
 
 		public event EventHandler<AsyncCompletedEventArgs<string>> AddTaggingTemplateToChannelCompleted;
 
+		public void GetTaggingTemplateInfoListAsync(long channelId, int startIndex, int endIndex, string securityToken)
+		{
+			CallService<GetTaggingTemplateInfoListCompletedEventArgs, TaggingTemplateBasic[]>(h => m_client.GetTaggingTemplateInfoListCompleted += h, e => e.Result,
+				() => GetTaggingTemplateInfoListCompleted, counter => m_client.GetTaggingTemplateInfoListAsync(channelId, startIndex, endIndex, GetSecurityToken(securityToken), counter));
+		}
+
+		public event EventHandler<AsyncCompletedEventArgs<TaggingTemplateBasic[]>> GetTaggingTemplateInfoListCompleted;
+
+		public void GetTaggingTemplateAsync(string taggingTemplateRef, string securityToken)
+		{
+			CallService<GetTaggingTemplateCompletedEventArgs, string>(h => m_client.GetTaggingTemplateCompleted += h, e => e.Result,
+				() => GetTaggingTemplateCompleted, counter => m_client.GetTaggingTemplateAsync(taggingTemplateRef, GetSecurityToken(securityToken), counter));
+		}
+
+		public event EventHandler<AsyncCompletedEventArgs<string>> GetTaggingTemplateCompleted;
+
 		/// <summary>
 		/// The document body goes to the collection once its media are in storage; the reply is the
 		/// document's URL.
