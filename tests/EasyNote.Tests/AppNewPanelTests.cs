@@ -52,5 +52,17 @@ namespace EasyNote.Tests
 			stored.LoadTaggingTemplate ();
 			Assert.Equal ("Corner kick", ((TaggingButton)stored.TaggingPanel.GetPanel (0).First ()).Label);
 		}
+
+		[Fact]
+		public void ChannelWithoutRightsReachesTheErrorEvent ()
+		{
+			AppPublishTests.SignIn ();
+			var context = AppDevice.On (() => EasyNoteApp.Current.ApplicationController.ApplicationViewModel.RemotePresenterContext);
+			var retriever = context.PresenterItemRetrieverFactory.CreatePresenterItemTaggingTemplateListDataRetriever ();
+			var failed = new System.Threading.ManualResetEventSlim ();
+			retriever.PresenterItemTaggingTemplateListDataRetrieverError += error => failed.Set ();
+			retriever.RetrievePresenterItemTaggingTemplateTotalCountAndList (context.SessionManager, 1, null, 0, 10, Renmevik.Library.Base.TaggingTemplateKindEnum.Team, null);
+			Assert.True (failed.Wait (30000));
+		}
 	}
 }
