@@ -21,8 +21,7 @@ namespace EasyNote.Tests
 
 		public void Dispose ()
 		{
-			Environment.SetEnvironmentVariable ("EASYNOTE_SERVER_URL", null);
-			Environment.SetEnvironmentVariable ("EASYNOTE_SIGNIN_ACCOUNT", null);
+			new AppPublishTests (null, null).Dispose ();
 		}
 
 		[Fact]
