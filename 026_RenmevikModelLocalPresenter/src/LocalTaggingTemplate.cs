@@ -1,6 +1,5 @@
 using System;
-using System.IO;
-using System.Xml;
+using System.Xml.Linq;
 
 using Renmevik.Library.Base;
 using Renmevik.Model.Tagging;
@@ -10,6 +9,7 @@ namespace Renmevik.Model.LocalPresenter
     /// <summary>
     /// A tagging template with its panel in serialized form. Made for an item, it reads and writes
     /// the item's panel and thumbnail; a clone keeps its own copies, so a job may rewrite them.
+    /// Its web form is one element with the template's details, holding its panel.
     /// </summary>
     public class LocalTaggingTemplate : Library.ITaggingTemplate
     {
@@ -18,7 +18,8 @@ namespace Renmevik.Model.LocalPresenter
         private TaggingTemplateKindEnum m_kind = TaggingTemplateKindEnum.Standard;
         private string m_thumbnail;
         private string m_mediaRootDir;
-        private string m_serializedForm;
+        private string m_name;
+        private string m_panelSerialized;
 
         public LocalTaggingTemplate(PITaggingTemplate owner)
         {
@@ -59,22 +60,35 @@ namespace Renmevik.Model.LocalPresenter
 
         public string GenerateWebServiceSerializedForm()
         {
-            return m_owner != null ? m_owner.TaggingPanelSerialized : m_serializedForm;
+            string panel = m_owner != null ? m_owner.TaggingPanelSerialized : m_panelSerialized;
+            return new XElement(g_templateElement,
+                new XAttribute("Name", Name ?? ""),
+                new XAttribute("Kind", m_kind),
+                new XAttribute("Thumbnail", Thumbnail ?? ""),
+                new XAttribute("MediaRootDir", MediaRootDir ?? ""),
+                panel != null ? XElement.Parse(panel) : null).ToString(SaveOptions.DisableFormatting);
         }
 
+        /// <summary>
+        /// Reads the panel out of a template's web form, or a panel given alone.
+        /// </summary>
         public void CreateFromWebServiceSerializedForm(string serializedForm)
         {
+            XElement root = XElement.Parse(serializedForm);
+            XElement panelElement = root.Name == g_templateElement ? root.Element(g_panelElement) : root;
             if (m_owner == null)
             {
-                m_serializedForm = serializedForm;
+                m_panelSerialized = panelElement.ToString(SaveOptions.DisableFormatting);
                 return;
             }
             TaggingPanel panel = new TaggingPanel();
-            using (XmlReader reader = XmlReader.Create(new StringReader(serializedForm)))
-            {
-                new XMLDeserializer(reader).Read(panel);
-            }
+            new XMLDeserializer(panelElement.CreateReader()).Read(panel);
             m_owner.TaggingPanel = panel;
+        }
+
+        private string Name
+        {
+            get { return m_owner != null ? m_owner.Name : m_name; }
         }
 
         public Library.ITaggingTemplate Clone()
@@ -84,8 +98,12 @@ namespace Renmevik.Model.LocalPresenter
             clone.m_kind = m_kind;
             clone.m_thumbnail = Thumbnail;
             clone.m_mediaRootDir = MediaRootDir;
-            clone.m_serializedForm = GenerateWebServiceSerializedForm();
+            clone.m_name = Name;
+            clone.m_panelSerialized = m_owner != null ? m_owner.TaggingPanelSerialized : m_panelSerialized;
             return clone;
         }
+
+        private static readonly XName g_templateElement = "TaggingTemplate";
+        private static readonly XName g_panelElement = "TaggingPanel";
     }
 }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Xml;
+using System.Xml.Linq;
 using Renmevik.DCPSecurity.Base;
 using Renmevik.Library.Base;
 using Renmevik.Library.Web;
@@ -210,11 +211,10 @@ namespace PlatformServer
 					call.ReplyVoid ();
 					return;
 				case "GetTaggingTemplateInfoList":
-					// The body sent holds only the panel: a template has no name here.
 					long listedChannel = call.Arg<long> ("channelId");
 					if (!Channels (account, GetPoolCollectionServiceKindEnum.MemberContent).Contains (listedChannel))
 						break;
-					call.Reply (Page (m_templates.Where (t => t.ChannelId == listedChannel).ToArray (), call).Select (t => new TaggingTemplateBasic { Reference = t.Reference, CreatedDate = t.Created }).ToArray ());
+					call.Reply (Page (m_templates.Where (t => t.ChannelId == listedChannel).ToArray (), call).Select (t => new TaggingTemplateBasic { Reference = t.Reference, Name = (string)XElement.Parse (t.Body).Attribute ("Name"), CreatedDate = t.Created }).ToArray ());
 					return;
 				case "GetTaggingTemplate":
 					Template template = m_templates.FirstOrDefault (t => t.Reference.ToPathStringForm () == call.Arg<string> ("tagginTemplateRef"));

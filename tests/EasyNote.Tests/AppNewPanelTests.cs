@@ -30,7 +30,7 @@ namespace EasyNote.Tests
 			AppPublishTests.SignIn ();
 			AppDevice.On (() => {
 				var context = EasyNoteApp.Current.ApplicationController.ApplicationViewModel.PresenterContext;
-				var template = TaggingPanelFactory.CreateTemporaryTaggingTemplate (context, null, TaggingPanelFactory.CreateTutorialPanel (), "Panel", ModelTemplates.None);
+				var template = TaggingPanelFactory.CreateTemporaryTaggingTemplate (context, null, TaggingPanelFactory.CreateTutorialPanel (), "Derby Set", ModelTemplates.None);
 				((TaggingButton)template.TaggingPanel.GetPanel (0).First ()).Label = "Corner kick";
 				TaggingPanelFactory.AddTaggingTemplateToDB (context, template);
 				EasyNoteApp.Current.ApplicationController.EnterSharingMode (template);
@@ -42,6 +42,7 @@ namespace EasyNote.Tests
 			AppDevice.Do ("start NewPanelActivity");
 			// Blank, Duel and Team sport, then the channel's panel.
 			AppDevice.Until (() => AppDevice.Top is NewPanelActivity && Instrumentation.Screen ().Split ('\n').Count (line => line.Contains ("cardDate")) == 4, 60000);
+			Assert.Contains ("cardLabel TextView \"Derby Set\"", Instrumentation.Screen ());
 			AppDevice.Do ("row newPanel_models 3");
 			AppDevice.Until (() => AppDevice.Top is TaggingPanelEditorActivity, 60000);
 
@@ -49,6 +50,7 @@ namespace EasyNote.Tests
 			var stored = (IPresenterItemTaggingTemplate)new Renmevik.Model.LocalPresenter.PresenterContext (Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.Personal), "EasyNote"))
 				.GlobalCacheManager.PresenterDataGlobalCache.FindOrCreatePresenterItem (AppDevice.On (() => EasyNoteApp.Current.ApplicationController.TemplateRef));
 			stored.LoadTaggingTemplate ();
+			Assert.Equal ("Derby Set", stored.Name);
 			Assert.Equal ("Corner kick", ((TaggingButton)stored.TaggingPanel.GetPanel (0).First ()).Label);
 		}
 
