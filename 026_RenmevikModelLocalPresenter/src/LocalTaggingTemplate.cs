@@ -60,7 +60,7 @@ namespace Renmevik.Model.LocalPresenter
 
         public string GenerateWebServiceSerializedForm()
         {
-            string panel = m_owner != null ? m_owner.TaggingPanelSerialized : m_panelSerialized;
+            string panel = PanelSerialized;
             return new XElement(g_templateElement,
                 new XAttribute("Name", Name ?? ""),
                 new XAttribute("Kind", m_kind),
@@ -91,6 +91,11 @@ namespace Renmevik.Model.LocalPresenter
             get { return m_owner != null ? m_owner.Name : m_name; }
         }
 
+        private string PanelSerialized
+        {
+            get { return m_owner != null ? m_owner.TaggingPanelSerialized : m_panelSerialized; }
+        }
+
         public Library.ITaggingTemplate Clone()
         {
             LocalTaggingTemplate clone = new LocalTaggingTemplate(null);
@@ -99,7 +104,7 @@ namespace Renmevik.Model.LocalPresenter
             clone.m_thumbnail = Thumbnail;
             clone.m_mediaRootDir = MediaRootDir;
             clone.m_name = Name;
-            clone.m_panelSerialized = m_owner != null ? m_owner.TaggingPanelSerialized : m_panelSerialized;
+            clone.m_panelSerialized = PanelSerialized;
             return clone;
         }
 

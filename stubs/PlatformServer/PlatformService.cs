@@ -44,7 +44,7 @@ namespace PlatformServer
 		class Template
 		{
 			public long Id, ChannelId;
-			public string Body;
+			public string Body, Name;
 			public DateTime Created;
 
 			public DCPReference Reference { get { return new DCPReference (ChannelId, 0, Id); } }
@@ -207,14 +207,15 @@ namespace PlatformServer
 					long templateChannel = call.Arg<long> ("channelId");
 					if (!Channels (account, GetPoolCollectionServiceKindEnum.ChannelContent).Contains (templateChannel))
 						break;
-					m_templates.Add (new Template { Id = m_nextId++, ChannelId = templateChannel, Body = call.Arg<string> ("taggingTemplate"), Created = DateTime.UtcNow });
+					string body = call.Arg<string> ("taggingTemplate");
+					m_templates.Add (new Template { Id = m_nextId++, ChannelId = templateChannel, Body = body, Name = (string)XElement.Parse (body).Attribute ("Name"), Created = DateTime.UtcNow });
 					call.ReplyVoid ();
 					return;
 				case "GetTaggingTemplateInfoList":
 					long listedChannel = call.Arg<long> ("channelId");
 					if (!Channels (account, GetPoolCollectionServiceKindEnum.MemberContent).Contains (listedChannel))
 						break;
-					call.Reply (Page (m_templates.Where (t => t.ChannelId == listedChannel).ToArray (), call).Select (t => new TaggingTemplateBasic { Reference = t.Reference, Name = (string)XElement.Parse (t.Body).Attribute ("Name"), CreatedDate = t.Created }).ToArray ());
+					call.Reply (Page (m_templates.Where (t => t.ChannelId == listedChannel).ToArray (), call).Select (t => new TaggingTemplateBasic { Reference = t.Reference, Name = t.Name, CreatedDate = t.Created }).ToArray ());
 					return;
 				case "GetTaggingTemplate":
 					Template template = m_templates.FirstOrDefault (t => t.Reference.ToPathStringForm () == call.Arg<string> ("tagginTemplateRef"));
