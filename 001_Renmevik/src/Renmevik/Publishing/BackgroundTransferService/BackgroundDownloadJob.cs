@@ -265,9 +265,9 @@ namespace Renmevik.Publishing.BackgroundTransferService
           // remaining part.
           m_remoteFileSize = m_webRequestState.Response.ContentLength;
 
-          if (m_remoteFileSize != (long)m_jobProgress.BytesTotal) // Might have already been set when queried asynchronously, or may be bogus value (-1) or null value depending on servlet returned
+          if (m_remoteFileSize > 0 && m_remoteFileSize != (long)m_jobProgress.BytesTotal) // Might have already been set when queried asynchronously, or may be bogus value (-1) or null value depending on servlet returned
           {
-            // A length of -1 cast to ulong becomes a huge total, so Percent stays near zero.
+            // Only a positive length replaces the current total.
             m_jobProgress.BytesTotal = (ulong)(m_remoteFileSize);
             NotifyBackgroundWorkModified("Progress");
             LogInfo(string.Format("BackgroundDownloadJob: File size of {0} is {1} Kbytes", Source, m_remoteFileSize / 1000f));
