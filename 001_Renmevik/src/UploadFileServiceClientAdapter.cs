@@ -74,6 +74,7 @@ public class UploadFileServiceClientAdapter
 
             client.StartFileUploadCompleted += (sender, e) =>
             {
+                ((ICommunicationObject)client).Abort();
                 lock (m_mutex)
                 {
                     if (StartFileUploadCompleted != null)
@@ -155,6 +156,7 @@ public class UploadFileServiceClientAdapter
 
             client.UploadFileDataPacketCompleted += (sender, e) =>
             {
+                ((ICommunicationObject)client).Abort();
                 lock (m_mutex)
                 {
                     if (UploadFileDataPacketCompleted != null)
@@ -223,6 +225,7 @@ public class UploadFileServiceClientAdapter
 
             client.EndFileUploadCompleted += (sender, e) =>
             {
+                ((ICommunicationObject)client).Abort();
                 lock (m_mutex)
                 {
                     if (EndFileUploadCompleted != null)
@@ -290,6 +293,7 @@ public class UploadFileServiceClientAdapter
 
             client.AbortFileUploadCompleted += (sender, e) =>
             {
+                ((ICommunicationObject)client).Abort();
                 lock (m_mutex)
                 {
                     if (AbortFileUploadCompleted != null)
