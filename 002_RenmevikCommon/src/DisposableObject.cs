@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 
 namespace Renmevik.Common
 {
@@ -15,19 +16,19 @@ namespace Renmevik.Common
         protected abstract void DisposeDerived();
 
         /// <summary>
-        /// Finalizer. Always throws, since the object must be disposed explicitly and then not finalized
+        /// Finalizer. Always reports, since the object must be disposed explicitly and then not finalized
         /// </summary>
         ~DisposableObject()
         {
-            // The finalizer always throws. Dispose calls SuppressFinalize, so it only runs for
+            // The finalizer always reports a trace message. Dispose calls SuppressFinalize, so it only runs for
             // objects that were never disposed.
             if (m_disposed)
             {
-                throw new InvalidOperationException("~DisposableObject(): Object already disposed:" + GetType());
+                Trace.WriteLine("~DisposableObject(): Object already disposed:" + GetType());
             }
             else
             {
-                throw new InvalidOperationException("~DisposableObject(): Object has never been disposed:" + GetType() + ". Client must explicitly call Dispose() on all DisposableObject objects");
+                Trace.WriteLine("~DisposableObject(): Object has never been disposed:" + GetType() + ". Client must explicitly call Dispose() on all DisposableObject objects");
             }
         }
 
