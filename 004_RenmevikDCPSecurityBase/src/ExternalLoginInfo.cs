@@ -87,13 +87,13 @@ public class ExternalLoginInfo
     }
 
     /// <summary>
-    /// Parsing is case-sensitive here because ignoreCase is false. Unknown text gives null. Numeric
+    /// Parsing is case-insensitive here because ignoreCase is true. Unknown text gives null. Numeric
     /// strings also parse, even ones that match no named member.
     /// </summary>
     public static ExternalLoginProviderEnum? GetEnumFromString(string providerString)
     {
         ExternalLoginProviderEnum providerEnum;
-        if (Enum.TryParse(providerString, false, out providerEnum))
+        if (Enum.TryParse(providerString, true, out providerEnum))
         {
             return providerEnum;
         }
