@@ -108,13 +108,16 @@ namespace Renmevik.Application.EasyNote.Activities
         }
 
         /// <summary>
-        /// Unlike the click handler, this indexes ButtonTemplates without checking m_vm or the
-        /// position. A long press needs a bound view model and a row inside the template list.
+        /// Like the click handler, this ignores positions past the template list and a null m_vm.
+        /// A long press needs a bound view model and a row inside the template list.
         /// </summary>
         void m_contentPresenter_ItemLongClick(object sender, AdapterView.ItemLongClickEventArgs e)
         {
-            IButtonTemplate buttonTemplate = m_vm.ButtonTemplates[e.Position];
-            EditButtonTemplate(buttonTemplate);
+            if (m_vm != null && e.Position < m_vm.ButtonTemplates.Count)
+            {
+                IButtonTemplate buttonTemplate = m_vm.ButtonTemplates[e.Position];
+                EditButtonTemplate(buttonTemplate);
+            }
         }
 
         void EditButtonTemplate(IButtonTemplate buttonTemplate)
