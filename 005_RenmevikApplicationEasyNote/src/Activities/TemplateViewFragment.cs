@@ -229,6 +229,9 @@ namespace Renmevik.Application.EasyNote.Activities
             }
             else
             {
+                // A plain tap must not leave the tapped card checked for a later selection.
+                m_contentPresenter.SetItemChecked(e.Position, false);
+
                 if (m_vm != null)
                 {
                     if (e.Position == 0)
