@@ -263,6 +263,8 @@ namespace Renmevik.Application.EasyNote.Adapters
         /// </summary>
         private Renmevik.MonoX.LruCache<Java.Lang.String, Android.Graphics.Bitmap> cache_ = new Renmevik.MonoX.LruCache<Java.Lang.String, Android.Graphics.Bitmap>(24);
         private List<Android.Graphics.Bitmap> recycledBitmap_ = new List<Android.Graphics.Bitmap>();
+        private Dictionary<View, PresenterItemViewModel> m_imageOwners = new Dictionary<View, PresenterItemViewModel>();
+        private Dictionary<View, System.Action> m_pictoUnsubscribe = new Dictionary<View, System.Action>();
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
@@ -318,6 +320,7 @@ namespace Renmevik.Application.EasyNote.Adapters
                         }
                     }
 
+                    m_imageOwners[image] = piViewModel;
                     int bitmapSide = RowHeight;
                     // Thumbnail size is capped at the Normal or Large template size depending on
                     // screen class, and never exceeds the row height.
@@ -331,7 +334,7 @@ namespace Renmevik.Application.EasyNote.Adapters
 
 					if (piViewModel.HasBitmap)
 					{
-						Task bitmapTask = piViewModel.GetBitmap(bitmapSide, recycleBitmap).ContinueWith(t =>
+						Task bitmapTask = (piViewModel.GetBitmap(bitmapSide, recycleBitmap) ?? Task.FromResult<Android.Graphics.Bitmap>(null)).ContinueWith(t =>
 						{
 							// The bitmap is set on the dispatcher, since views may only be touched
 							// from the UI thread.
@@ -344,7 +347,9 @@ namespace Renmevik.Application.EasyNote.Adapters
 									    var finalBitmap = t.Result;
 
 										cache_.Put(new Java.Lang.String(piViewModel.PresenterItem != null ? piViewModel.PresenterItem.ContentReference.ToString() : "placeholder" ), finalBitmap);
-										image.SetImageBitmap(finalBitmap);
+										PresenterItemViewModel owner;
+										if (m_imageOwners.TryGetValue(image, out owner) && owner == piViewModel)
+											image.SetImageBitmap(finalBitmap);
 									}
 								}
 								catch (System.Exception)
@@ -359,6 +364,13 @@ namespace Renmevik.Application.EasyNote.Adapters
 			if (imagePicto != null)
 			{
 				imagePicto.SetAdjustViewBounds(true);
+
+				System.Action unsubscribe;
+				if (m_pictoUnsubscribe.TryGetValue(imagePicto, out unsubscribe))
+				{
+					m_pictoUnsubscribe.Remove(imagePicto);
+					unsubscribe();
+				}
 
 				// This runs even when the view model is null, so a null item at this point would
 				// throw.
@@ -387,6 +399,7 @@ namespace Renmevik.Application.EasyNote.Adapters
 							}
 						};
 						piTaggingTemplate.PropertyChanged += handler;
+						m_pictoUnsubscribe[imagePicto] = () => piTaggingTemplate.PropertyChanged -= handler;
 					}
 					else if (piTaggingTemplate.TaggingPanel != null)
 					{
