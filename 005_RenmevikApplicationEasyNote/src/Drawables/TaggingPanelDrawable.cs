@@ -82,6 +82,11 @@ namespace Renmevik.Application.EasyNote.Drawables
             if (m_paint == null || (m_bitmap != null && (m_bitmap.Width != cx || m_bitmap.Height != cy)))
             {
                 m_bitmap = CreateGridBitmap(cx, cy);
+                if (m_bitmap == null)
+                {
+                    m_paint = null;
+                    return;
+                }
                 // Create a Shader that draws the bitmap.
                 BitmapShader shader = new BitmapShader(m_bitmap, Shader.TileMode.Repeat, Shader.TileMode.Repeat);
                 // Use the shader to fill the panel.
