@@ -329,7 +329,7 @@ namespace Renmevik.Application.EasyNote.Fragments
 				}
 				else if (BindableObject.IsProperty(sender, e, "Document"))
 				{
-					UpdateDocument();
+					ViewModelToView();
 				}
 				else if (BindableObject.IsProperty(sender, e, "StatsBuilder"))
 				{
