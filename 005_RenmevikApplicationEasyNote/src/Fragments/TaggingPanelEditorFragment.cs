@@ -38,6 +38,8 @@ namespace Renmevik.Application.EasyNote.Fragments
                 m_panelIndex = value;
                 if (m_taggingPanelView != null)
                     m_taggingPanelView.PanelIndex = value;
+                if (IsResumed && m_vm != null)
+                    m_vm.PanelIndex = value;
             }
         }
 
@@ -309,10 +311,12 @@ namespace Renmevik.Application.EasyNote.Fragments
         }
 
         /// <summary>
-        /// This assumes m_vm is non-null; the Add item is only reachable through the menu.
+        /// Does nothing until a view model is assigned; the Add item is only reachable through the menu.
         /// </summary>
         void AddButton()
         {
+            if (m_vm == null)
+                return;
             TaggingTemplateParams parms = new TaggingTemplateParams();
             parms.TaggingTemplate = m_vm.TaggingTemplate;
             parms.PanelIndex = m_vm.PanelIndex;
