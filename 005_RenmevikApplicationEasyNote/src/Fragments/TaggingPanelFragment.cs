@@ -120,8 +120,8 @@ namespace Renmevik.Application.EasyNote.Fragments
                     m_vm.SegmentDeleted -= m_vm_SegmentDeleted;
                     m_vm.SegmentMarkedAsFavorite -= m_vm_SegmentMarkedAsFavorite;
                 }
-                // Assigning null leaves the fragment unsubscribed and UpdateIsRecording then does
-                // nothing.
+                // Assigning null leaves the fragment unsubscribed and UpdateIsRecording then
+                // disables the panel.
                 m_vm = value;
                 if (m_vm != null)
                 {
@@ -224,9 +224,8 @@ namespace Renmevik.Application.EasyNote.Fragments
         /// </summary>
         void UpdateIsRecording()
         {
-            if (m_vm != null)
             {
-                bool recording = m_vm.IsRecording;
+                bool recording = m_vm != null && m_vm.IsRecording;
                 if (m_taggingPanelView != null)
                 {
                     m_taggingPanelView.EnablePanel(recording);
