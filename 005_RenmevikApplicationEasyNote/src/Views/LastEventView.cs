@@ -69,13 +69,19 @@ namespace Renmevik.Application.EasyNote.Views
             {
 				m_button_markAsFavorite.Visibility = ViewStates.Visible;
 				m_button_deleteLastEvent.Visibility = ViewStates.Visible;
-				m_button_editLastEvent.Visibility = ViewStates.Visible;
+				if (EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.AllowEditNotebookEvent)
+				{
+					m_button_editLastEvent.Visibility = ViewStates.Visible;
+				}
             }
             else 
             {
 				m_button_markAsFavorite.Visibility = ViewStates.Invisible;
 				m_button_deleteLastEvent.Visibility = ViewStates.Invisible;
-				m_button_editLastEvent.Visibility = ViewStates.Invisible;
+				if (EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.AllowEditNotebookEvent)
+				{
+					m_button_editLastEvent.Visibility = ViewStates.Invisible;
+				}
             }
         }
 
