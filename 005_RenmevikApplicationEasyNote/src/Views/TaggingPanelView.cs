@@ -311,8 +311,8 @@ namespace Renmevik.Application.EasyNote.Views
 					}
 				}
 
-				// Expects a view model to be set whenever there are object views.
-				if (m_taggingPanelViewModelBase.Panel != null) {
+				// Highlighting is skipped while no view model or panel is set.
+				if (m_taggingPanelViewModelBase != null && m_taggingPanelViewModelBase.Panel != null) {
 					HighlightButtons(m_taggingPanelViewModelBase.Panel.PermanentButtons);
 				}
 			}
