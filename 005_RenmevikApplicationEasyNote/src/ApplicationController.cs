@@ -165,7 +165,7 @@ namespace Renmevik.Application.EasyNote
 
                                 // The flag passed to the link builder depends only on whether the
                                 // server base URL contains the marker string.
-                                PermaLinkBuilder permaLinkBuilder = new PermaLinkBuilder(!WebServiceClientMobileAdapter.ServerBaseUrl.Contains("dcpdev"));
+                                PermaLinkBuilder permaLinkBuilder = new PermaLinkBuilder(WebServiceClientMobileAdapter.ServerBaseUrl.Contains("dcpdev"));
                                 AppTrackingInfoBase appTrackingInfoBase = new AppTrackingInfoBase(StatisticsAppType.Native);
                                 appTrackingInfoBase.Edition = activity.PackageName;
                                 // The package version name is sent with the tracking info so that
@@ -208,7 +208,7 @@ namespace Renmevik.Application.EasyNote
                             {
                             // Direct user to mydf
                             AppCompatActivity activity = (AppCompatActivity)ViewModelBase.SystemUIHandlerStatic.ActivityContext;
-                                PermaLinkBuilder permaLinkBuilder = new PermaLinkBuilder(!WebServiceClientMobileAdapter.ServerBaseUrl.Contains("dcpdev"));
+                                PermaLinkBuilder permaLinkBuilder = new PermaLinkBuilder(WebServiceClientMobileAdapter.ServerBaseUrl.Contains("dcpdev"));
                                 AppTrackingInfoBase appTrackingInfoBase = new AppTrackingInfoBase(StatisticsAppType.Native);
                                 appTrackingInfoBase.Edition = activity.PackageName;
                                 appTrackingInfoBase.AppVersion = activity.PackageManager.GetPackageInfo(activity.PackageName, 0).VersionName;
@@ -245,7 +245,7 @@ namespace Renmevik.Application.EasyNote
                             // Direct user to mydf
                             AppCompatActivity activity = (AppCompatActivity)ViewModelBase.SystemUIHandlerStatic.ActivityContext;
 
-                                PermaLinkBuilder permaLinkBuilder = new PermaLinkBuilder(!WebServiceClientMobileAdapter.ServerBaseUrl.Contains("dcpdev"));
+                                PermaLinkBuilder permaLinkBuilder = new PermaLinkBuilder(WebServiceClientMobileAdapter.ServerBaseUrl.Contains("dcpdev"));
                                 AppTrackingInfoBase appTrackingInfoBase = new AppTrackingInfoBase(StatisticsAppType.Native);
                                 appTrackingInfoBase.Edition = activity.PackageName;
                                 appTrackingInfoBase.AppVersion = activity.PackageManager.GetPackageInfo(activity.PackageName, 0).VersionName;

@@ -76,8 +76,8 @@ namespace Renmevik.Library.Publishing
 		{
 			get
 			{
-				// The flag passed is the inverse of IsDevelopmentUrl.
-				bool development = !DefaultServer.IsDevelopmentUrl(m_sessionManager.Server);
+				// The flag passed matches IsDevelopmentUrl.
+				bool development = DefaultServer.IsDevelopmentUrl(m_sessionManager.Server);
 				return new PermaLinkBuilder(development).BuildPermaLink(m_srcReference);
 			}
 		}

@@ -27,9 +27,9 @@ namespace Renmevik.Model.WebSession
 
         public string BuildContentReferenceWebUrl(DCPReference contentReference)
         {
-            // The development-mode flag handed to the perma link builder is the negation of what
-            // IsDevelopmentUrl reports for the current session server.
-            bool isInDebug = !Session.DefaultServer.IsDevelopmentUrl(m_sessionContext.SessionManager.Server);
+            // The development-mode flag handed to the perma link builder is what IsDevelopmentUrl
+            // reports for the current session server.
+            bool isInDebug = Session.DefaultServer.IsDevelopmentUrl(m_sessionContext.SessionManager.Server);
             var linkBuilder = new PermaLinkBuilder(useDevelopmentMode: isInDebug);
             // The link is built from the reference alone and carries no bookmark for search,
             // navigation or player state.
@@ -85,7 +85,7 @@ namespace Renmevik.Model.WebSession
                     goToThisContentReference = ContentContextDCPReference;
                 }
 
-                bool isInDebug = !Session.DefaultServer.IsDevelopmentUrl(m_sessionContext.SessionManager.Server);
+                bool isInDebug = Session.DefaultServer.IsDevelopmentUrl(m_sessionContext.SessionManager.Server);
                 var linkBuilder = new PermaLinkBuilder(useDevelopmentMode: isInDebug);
 
                 // The bookmark is appended after the perma link is built, so it always follows the
