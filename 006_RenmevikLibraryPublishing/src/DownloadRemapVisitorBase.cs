@@ -80,8 +80,8 @@ namespace Renmevik.Library.Publishing
 			if (string.IsNullOrEmpty(remappedPath)) // Don't remap nothing so we don't loss the link
 				return true;
 		
-			// Only relative results are accepted; a path that is still absolute fails here.
-			if (!Uri.TryCreate(remappedPath, UriKind.Relative, out targetUri))
+			// Relative and absolute results are both accepted; absolute ones are handled below.
+			if (!Uri.TryCreate(remappedPath, UriKind.RelativeOrAbsolute, out targetUri))
 				return false;
 
 			// Setting media paths with absolute path won't get valid relative paths
