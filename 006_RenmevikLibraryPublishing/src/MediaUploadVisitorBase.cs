@@ -133,7 +133,7 @@ namespace Renmevik.Library.Publishing
         /// </summary>
         protected bool IsPathLocal(string path)
         {
-            if (Path.IsPathRooted(path) == false)
+            if (Path.IsPathRooted(path) == false && !path.StartsWith("http:") && !path.StartsWith("https:"))
             {
                 path = m_mediaManager.GetFullPath(path);
             }
