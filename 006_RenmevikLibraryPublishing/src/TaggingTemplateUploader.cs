@@ -58,6 +58,10 @@ namespace Renmevik.Library.Publishing
             {
                 if (value == null) { return; }
                 this.m_backgroundUploadManager = value;
+                if (this.State != BackgroundWorkerState.Working && this.State != BackgroundWorkerState.Canceling)
+                {
+                    this.TryPrepare();
+                }
             }
         }
 
