@@ -307,7 +307,7 @@ namespace Renmevik.MonoDroidControl.Activities
 
 		/// <summary>
 		/// Returns true once an automatic login has been started and false when the user aborted or
-		/// no id came back; the general catch below also returns true.
+		/// no id came back; the general catch below also returns false.
 		/// </summary>
 		protected virtual async Task<bool> UniversalAuthenticateViaTv (bool signUp)
 		{
@@ -343,7 +343,7 @@ namespace Renmevik.MonoDroidControl.Activities
 			{
 				ViewModel.ViewModelBase.SystemUIHandlerStatic.LogError("An error occured while authenticating via Renmevik.tv (Universal)", e);
 				DisplayError (MonoDroidControl.Resources.MonoDroidStrings.IDS_SIGNIN_FAILED, e.Message);
-				return true;
+				return false;
 			}	
 		}
 
