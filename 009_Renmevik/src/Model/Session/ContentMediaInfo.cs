@@ -195,22 +195,22 @@ namespace Renmevik.Model.Session
 		}
 
 		/// <summary>
-		/// Contains on the authority also matches provider variants with suffixes. A null authority
-		/// throws here.
+		/// Contains on the authority also matches provider variants with suffixes. A uri with no
+		/// authority, such as a file uri, is on none of them.
 		/// </summary>
 		internal static bool IsMediaOnGoogleDrive(Android.Net.Uri uri)
 		{
-			return uri.Authority.Contains("com.google.android.apps.docs.storage");
+			return uri.Authority?.Contains("com.google.android.apps.docs.storage") == true;
 		}
 
 		internal static bool IsMediaOnDropBox(Android.Net.Uri uri)
 		{
-			return uri.Authority.Contains("com.dropbox");
+			return uri.Authority?.Contains("com.dropbox") == true;
 		}
 
 		internal static bool IsMediaOnOneDrive(Android.Net.Uri uri)
 		{
-			return uri.Authority.Contains("com.microsoft.skydrive");
+			return uri.Authority?.Contains("com.microsoft.skydrive") == true;
 		}
 
 		/// <summary>
