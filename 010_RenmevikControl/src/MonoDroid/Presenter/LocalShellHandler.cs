@@ -58,28 +58,37 @@ namespace Renmevik.Control.MonoDroid.Presenter
 		}
 		
 		/// <summary>
-		/// Alert text is kept in shared fields read later on the UI thread, so a second alert
-		/// posted before the first runs overwrites the first one's text.
+		/// Alert text is stored in the shared fields on the UI thread just before each alert is
+		/// shown, so every posted alert keeps its own text.
 		/// </summary>
 		public void Alert (string s)
         {
-            m_alertString = s;
-            m_alertTitle = null;
-            m_uiHandler.Post (() => AlertOnUIThread(null));
+            m_uiHandler.Post (() =>
+            {
+                m_alertString = s;
+                m_alertTitle = null;
+                AlertOnUIThread(null);
+            });
         }
 
         public void Alert(string t, string s, Exception ex)
         {
-            m_alertString = s;
-            m_alertTitle = t;
-            m_uiHandler.Post(() => AlertOnUIThread(ex));
+            m_uiHandler.Post(() =>
+            {
+                m_alertString = s;
+                m_alertTitle = t;
+                AlertOnUIThread(ex);
+            });
         }
 
         public void Alert(string s, Exception ex)
         {
-            m_alertString = s;
-            m_alertTitle = null;
-            m_uiHandler.Post(() => AlertOnUIThread(ex));
+            m_uiHandler.Post(() =>
+            {
+                m_alertString = s;
+                m_alertTitle = null;
+                AlertOnUIThread(ex);
+            });
         }
 
 		
