@@ -153,6 +153,8 @@ namespace Renmevik.Model.PresenterCommon
 			// notification, so listeners see the item already detached.
 			m_storyboardItems.RemoveAt(index);
 			m_sections.RemoveAt(index);
+			storyboardItem.StoryboardItemNode.ChildAdded -= storyboardItemNode_ChildAdded;
+			storyboardItem.StoryboardItemNode.ChildRemoved -= storyboardItemNode_ChildRemoved;
 			item.Parent = null;
 			NotifyPresenterItemRemoved(item, index);
 			return true;
@@ -530,8 +532,8 @@ namespace Renmevik.Model.PresenterCommon
 			piStoryboardItemDrawingDocument.AddChild(proxy);
 			item.SetViewDrawingDocument(0, piStoryboardItemDrawingDocument);
 			// AddChild hooks the sector events onto the item node and appends the item to the end
-			// of the list. The ChildAdded index is not used, so the order only matches when the
-			// drawing engine appends the new node at the end.
+			// of the list. The ChildAdded handler then moves it to the index reported by the
+			// drawing engine.
 			AddChild(item);
 
 			// Sectors that already exist under the node get their counterparts here. This runs
@@ -576,7 +578,9 @@ namespace Renmevik.Model.PresenterCommon
             {
 				throw new PresenterModelException("PIDirectStoryboard.m_storyboardNode_ChildAdded: !(node is Model.Drawing.IStoryboardItem)");
 			}
-			CreateStoryboardItem(node as Drawing.IStoryboardItem);
+			var storyboardItemNode = node as Drawing.IStoryboardItem;
+			CreateStoryboardItem(storyboardItemNode);
+			MoveChildPrivate(FindStoryboardItem(storyboardItemNode), index);
 		}
 
 		/// <summary>
