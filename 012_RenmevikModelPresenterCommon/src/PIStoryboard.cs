@@ -169,6 +169,8 @@ namespace Renmevik.Model.PresenterCommon
 			
 			m_storyboardItems.RemoveAt(index);
 			m_sections.RemoveAt(index);
+			storyboardItem.StoryboardItemNode.ChildAdded -= new GroupChildAddedHandler(storyboardItemNode_ChildAdded);
+			storyboardItem.StoryboardItemNode.ChildRemoved -= new GroupChildRemovedHandler(storyboardItemNode_ChildRemoved);
 			item.Parent = null;
 
 			NotifyPresenterItemRemoved(item, index);
@@ -406,6 +408,7 @@ namespace Renmevik.Model.PresenterCommon
 			}
 			if (storyboardNode == null)
 				throw new PresenterModelException("PIStoryboard.CreateFromContainer: storyboardNode == null");
+			m_drawingDocument = storyboardDrawingDocument;
 			m_storyboardNode = storyboardNode;		// keep reference
 
 			// hook up event handlers
@@ -481,6 +484,7 @@ namespace Renmevik.Model.PresenterCommon
 				throw new PresenterModelException("PIStoryboard.m_storyboardNode_ChildAdded: !(node is Model.Drawing.IStoryboardItem)");
 
 			CreateStoryboardItem(node as Model.Drawing.IStoryboardItem);
+			MoveChildPrivate(FindStoryboardItem(node as Model.Drawing.IStoryboardItem), index);
 		}
 		void m_storyboardNode_ChildRemoved(Model.Drawing.IGroup group, INode node, int index)	// Storyboard's Group object
 		{
