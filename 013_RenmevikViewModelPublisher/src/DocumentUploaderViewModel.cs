@@ -253,9 +253,9 @@ namespace Renmevik.ViewModel.Publisher
 
         private void PublishDocument_Execute(object sender, ExecutedRoutedEventArgs e)
         {
-            // The command is handled only for a PresenterCommon.PIMatch. Other parameters stay
-            // unhandled so other bindings can take them.
-            if (e.Parameter is Model.PresenterCommon.PIMatch)
+            // The command is handled only for a LocalPresenter.PIMatch, the one kind SourceDocument
+            // keeps. Other parameters stay unhandled so other bindings can take them.
+            if (e.Parameter is Model.LocalPresenter.PIMatch)
             {
                 SourceDocument = e.Parameter as Model.PresenterCommon.PIMatch;
                 e.Handled = true;
@@ -332,7 +332,7 @@ namespace Renmevik.ViewModel.Publisher
                 BackgroundWorkerState state = (sender as IPublishingJobViewModel).State;
                 // Only a Completed state stores the link. Cancelled or failed uploads leave WebUrl
                 // untouched.
-                if (state == BackgroundWorkerState.Completed)
+                if (state == BackgroundWorkerState.Completed && m_sourceMatch != null)
                 {
 
                     // update source task to have the new url
