@@ -296,6 +296,12 @@ namespace Renmevik.ViewModel.Publisher
 		/// </summary>
         private void AssignTaggingPanelToJob()
         {
+            // cannot modify a task that is already running.
+            if (m_taggingTemplateUploaderJob.State == BackgroundWorkerState.Running)
+            {
+                return;
+            }
+
             // Only a retrieved template is uploaded. A clone is used, so edits during the upload
             // do not change what is sent.
             if (m_taggingTemplate != null && m_taggingTemplate.IsRetrieved)
