@@ -861,7 +861,7 @@ public partial class MobileDeviceServiceClient : System.ServiceModel.ClientBase<
         /// Ends an asynchronous operation to call the related service method.
         /// </summary>
         public int EndCheckContentAccess(System.IAsyncResult result) {
-            object[] _args = new object[1];
+            object[] _args = new object[0];
             int _result = ((int)(base.EndInvoke("CheckContentAccess", _args, result)));
             return _result;
         }
