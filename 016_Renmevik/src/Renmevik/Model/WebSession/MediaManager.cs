@@ -81,7 +81,7 @@ namespace Renmevik.Model.WebSession
             {
                 return Path.Combine(this.MediaRootDirBasePath, relativePath);
             }
-            return null;
+            return relativePath;
         }
 
         public string GetRelativePath(string fullPath)
@@ -130,9 +130,19 @@ namespace Renmevik.Model.WebSession
             {
                 return false;
             }
-            // This is a culture-sensitive, case-sensitive prefix test. "/m" also matches
-            // "/media/x", since no separator boundary is checked.
-            return path.StartsWith(MediaRootDirBasePath);
+            // This is a culture-sensitive, case-sensitive prefix test. The prefix must end at a
+            // separator boundary, so "/m" does not match "/media/x".
+            if (!path.StartsWith(MediaRootDirBasePath))
+            {
+                return false;
+            }
+            int rootLength = MediaRootDirBasePath.Length;
+            char lastRootChar = MediaRootDirBasePath[rootLength - 1];
+            if (path.Length == rootLength || lastRootChar == Path.DirectorySeparatorChar || lastRootChar == Path.AltDirectorySeparatorChar)
+            {
+                return true;
+            }
+            return path[rootLength] == Path.DirectorySeparatorChar || path[rootLength] == Path.AltDirectorySeparatorChar;
         }
 
         public string GetFullDocumentPath(string relativePath)
