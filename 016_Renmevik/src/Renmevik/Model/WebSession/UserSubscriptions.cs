@@ -18,6 +18,11 @@ namespace Renmevik.Model.WebSession
         public UserSubscriptions(ISessionManager sessionmanager)
         {
             m_sessionManager = sessionmanager;
+            INotifyPropertyChanged notifier = sessionmanager as INotifyPropertyChanged;
+            if (notifier != null)
+            {
+                notifier.PropertyChanged += OnSessionManagerPropertyChanged;
+            }
 
             // Each instance owns its own retriever and therefore its own service client.
             m_userSubscriptionsRetriever = new UserSubscriptionsDataRetriever();
