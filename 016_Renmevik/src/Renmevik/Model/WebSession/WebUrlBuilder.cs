@@ -223,7 +223,8 @@ namespace Renmevik.Model.WebSession
                 {
                     var navigationContext = m_sessionContext.NavigationManager.CreateDefaultNavigationContext();
 
-                    return !m_sessionContext.SearchContext.NavigationContext.Equals(navigationContext);
+                    if (!m_sessionContext.SearchContext.NavigationContext.Equals(navigationContext))
+                        return true;
                 }
                 else if (m_sessionContext.SearchContext.NavigationContext.HasNavigation)
                 {
