@@ -282,6 +282,13 @@ namespace Renmevik.Application.EasyNote.Base
 									writer.Write(FormatField(secondBuilder.ToString(), sep));
 								}
 							}
+							else
+							{
+								foreach (string keyFirst in KeywordFirsts)
+								{
+									writer.Write(sep);
+								}
+							}
 
 							// Write colorTag
 							writer.Write(sep);
