@@ -150,9 +150,9 @@ namespace Renmevik.Application.EasyNote.Base
                 {
                     if (template != m_buttonTemplate)
                     {
-                        // The comparison is exact and case-sensitive, and Input is not trimmed, so
-                        // "Goal " does not match "Goal".
-                        result = template.Category != this.Input;
+                        // The comparison is exact and case-sensitive; Input is trimmed as Commit
+                        // does, so "Goal " matches "Goal".
+                        result = template.Category != (this.Input != null ? this.Input.Trim() : null);
                         if (!result)
                             break;
                     }
