@@ -21,9 +21,9 @@ namespace Renmevik.Application.EasyNote.Base.Converters
         time = time.Negate();
       }
       string format = null;
-      // Only the Minutes component is tested, so hours are dropped: 1 h 0 min 30 s prints "30
-      // sec".
-      if (time.Minutes == 0)
+      // Whole minutes are counted over the full span, so hours fold into minutes: 1 h 0 min 30 s
+      // prints "60 min 30 sec".
+      if ((int)time.TotalMinutes == 0)
       {
         // A zero duration also lands here and prints "0 sec".
         format = "{2}{1} sec";
@@ -37,7 +37,7 @@ namespace Renmevik.Application.EasyNote.Base.Converters
         format = "{2}{0} min {1} sec";
       }
       // Argument 2 is the sign, so every format puts it first, e.g. -150 s gives "-2 min 30 sec".
-      return String.Format(format, time.Minutes, time.Seconds, sign);
+      return String.Format(format, (int)time.TotalMinutes, time.Seconds, sign);
     }
 
     public static string TimeToString(TimeSpan time)
