@@ -280,7 +280,7 @@ namespace Renmevik.Application.EasyNote.Base
 
 
             //Find the column that matches that schema reference
-            if (constraintKeywords != null)
+            if (constraintKeywords.Count > 0)
             {
                 var column = m_schema.ColFromName(columnName);
                 if (column != null)

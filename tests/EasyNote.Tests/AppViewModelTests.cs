@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Renmevik.Application.EasyNote.Base;
+using Renmevik.Application.EasyNote.Base.Resources;
 using Renmevik.Common;
 using Renmevik.DCPSecurity.Base;
 using Renmevik.Library.Base;
@@ -200,6 +201,15 @@ namespace EasyNote.Tests
 			lister.Assign (lister.Entries.Single (e => e.Label == "Lions"));
 			Assert.Equal ("Lions", tool.LexiconEntry.Label);
 			Assert.Contains (Reload (directory, template).GetLexicon (SchemaRef.TeamSchema).Entries, e => e.Label == "Lions");
+
+			// A player button for any team playing lists the players while the notebook names no team.
+			var players = template.TaggingPanel.GetLexicon (SchemaRef.PlayerSchema);
+			var ann = new LexiconEntry ();
+			ann.AddValue (EasyNoteBaseStrings.Schema_Player_NameColumn, new LexiconValue ("Ann"));
+			players.AddLexiconEntry (ann);
+			var anyTeamPlaying = new TaggingButton ();
+			anyTeamPlaying.AddConstraint (new DocumentKeywordSchemaRefConstraint (SchemaRef.TeamSchema));
+			Assert.Contains (new LexiconEntryListerViewModel (template, null, anyTeamPlaying, players, null, new KeywordList ()).Entries, e => e.Label == "Ann");
 		}
 	
 
