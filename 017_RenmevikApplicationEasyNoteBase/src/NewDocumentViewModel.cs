@@ -36,6 +36,7 @@ namespace Renmevik.Application.EasyNote.Base
         {
             if (m_presenterContext != null)
             {
+                IsLoadingTaggingTemplate = false;
                 m_presenterContext = null;
             }
 
