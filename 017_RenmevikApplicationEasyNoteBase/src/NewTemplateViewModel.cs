@@ -162,8 +162,8 @@ namespace Renmevik.Application.EasyNote.Base
             if (m_channelIdQueue.Count > 0)
             {
                 long channelInvestigatedId = m_channelIdQueue.Dequeue();
-                // An id of -1 is dequeued without a query, so the chain stops at that entry. The
-                // channels queued after it are never fetched.
+                // An id of -1 is dequeued without a query, and the next queued channel is
+                // processed instead.
                 if (channelInvestigatedId != -1)
                 {
                     m_queryToken = QueryTokenGenerator.GenerateNewQueryToken();
@@ -172,6 +172,11 @@ namespace Renmevik.Application.EasyNote.Base
                     // This asks for the whole team template list of the channel, from offset 0 up
                     // to int.MaxValue items, sorted by ranking.
                     m_taggingTemplateListDataRetriever.RetrievePresenterItemTaggingTemplateTotalCountAndList(m_remotePresenterContext.SessionManager, channelInvestigatedId, searchContext, 0, int.MaxValue, TaggingTemplateKindEnum.Team, m_queryToken);
+                }
+                else
+                {
+                    ProcessNextChannelQuery();
+                    return;
                 }
             }
             RaisePropertyChanged("PresenterItemTaggingTemplateList");
