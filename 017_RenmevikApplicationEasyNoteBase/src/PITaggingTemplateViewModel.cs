@@ -32,6 +32,7 @@ namespace Renmevik.Application.EasyNote.Base
 			// Anything that isn't a tagging template leaves m_template null, so the template
 			// properties then read null.
 			m_template = aggregatingObject as IPresenterItemTaggingTemplate;
+			m_presentContentReference = null;
 			RaisePropertyChanged("PresenterItem");
 			RaisePropertyChanged("TaggingTemplate");
 			RaisePropertyChanged("PresentContentReference");
