@@ -95,7 +95,8 @@ namespace Renmevik.Application.EasyNote.Base
             {
                 // The index is the schema's position in the parallel lists, so the name shown
                 // matches the entry at the same place in Schemas.
-                return this.SchemaNames[CurrentSchemaIndex];
+                int index = CurrentSchemaIndex;
+                return index >= 0 ? this.SchemaNames[index] : string.Empty;
             }
         }
         public int CurrentSchemaIndex
