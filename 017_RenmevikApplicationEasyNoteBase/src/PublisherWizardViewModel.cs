@@ -669,9 +669,9 @@ namespace Renmevik.Application.EasyNote.Base
 				this.RaiseCanExecuteChanged(this.DisplayChannelListCommand);
 			else if (BindableObject.IsProperty(sender, e, "HasContentData"))
 			{
-				// HasNoChannels is only ever set to true here, never reset to false.
-				if (this.m_publisherViewModel.UploadDestinationViewModel.ChannelListerViewModel.HasContentData && this.m_publisherViewModel.UploadDestinationViewModel.ChannelListerViewModel.ContentCount == 0)
-					this.HasNoChannels = true;
+				// HasNoChannels follows the channel count each time content data is available.
+				if (this.m_publisherViewModel.UploadDestinationViewModel.ChannelListerViewModel.HasContentData)
+					this.HasNoChannels = this.m_publisherViewModel.UploadDestinationViewModel.ChannelListerViewModel.ContentCount == 0;
 			}
 			else if (BindableObject.IsProperty(sender, e, "Error"))
 				this.SystemUIHandler.ReportException(m_publisherViewModel.UploadDestinationViewModel.ChannelListerViewModel.Error);
