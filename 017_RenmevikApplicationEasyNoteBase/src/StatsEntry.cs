@@ -108,7 +108,7 @@ namespace Renmevik.Application.EasyNote.Base
 
             foreach (DataEntry entry in m_keywordListCount)
             {
-                match = false;
+                match = true;
                 foreach (IKeywordList keyword in kwl)
                 {
                     match = HasKeyword(entry.KeywordList, keyword);
