@@ -71,7 +71,7 @@ namespace Renmevik.Application.EasyNote.Base
 
             // Initialize keyword validator with required rule
             m_keywordValidator.AddRule(new SyntaxRule("^(?!\\s*$).+", EasyNoteBaseStrings.ValidationError_KeywordEmpty ));
-            this.Keyword = m_taggingButton.LexiconEntry.Label;
+            this.Keyword = (m_taggingButton.LexiconEntry == null) ? null : m_taggingButton.LexiconEntry.Label;
 
             ColorTag colorTagTemp = ColorTag.grey;
             // The initializer value is discarded when TryParse fails, since TryParse then sets it
@@ -236,7 +236,7 @@ namespace Renmevik.Application.EasyNote.Base
         /// </summary>
         public void DeleteTaggingButton()
         {
-            ITaggingPanel taggingPanel = m_taggingButton.Panel;
+            ITaggingPanel taggingPanel = (m_taggingButton == null) ? null : m_taggingButton.Panel;
             if (taggingPanel != null)
             {
                 taggingPanel.RemoveTool(m_panelIndex, m_taggingButton);
