@@ -150,9 +150,8 @@ namespace Renmevik.Application.EasyNote.Base
                     RaisePropertyChanged("Fields");
                     RaisePropertyChanged("Thumbnail");
                     RaisePropertyChanged("TaggingTemplate");
-                    // Panel is assigned here without a null check on the new value, so a null
-                    // TaggingTemplate throws after the property notifications.
-                    Panel = m_taggingTemplate.TaggingPanel;
+                    // Panel follows the new template; a null TaggingTemplate clears it.
+                    Panel = m_taggingTemplate != null ? m_taggingTemplate.TaggingPanel : null;
                     InitLastObject();
                 }
             }
