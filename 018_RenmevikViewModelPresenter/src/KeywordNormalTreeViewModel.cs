@@ -491,7 +491,7 @@ namespace Renmevik.ViewModel.Presenter
 							{
 								// Drops the first value, so A,B,C becomes B,C and then C.
 								keyword = keyword.GetSubKeywordFromEnd(keyword.Count - 1);
-								currentKeywordVM = GetOrAddKeyword(currentKeywordVM, currentKeywordVM.Children, keyword, filterSource);
+								currentKeywordVM = GetOrAddKeyword(currentKeywordVM, currentKeywordVM.Children, keyword.GetHeadSubKeyword(1), filterSource);
 							}
 						}
 					}
