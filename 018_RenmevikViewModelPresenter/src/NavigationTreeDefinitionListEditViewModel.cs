@@ -811,6 +811,7 @@ namespace Renmevik.ViewModel.Presenter
 
             // The edited rows are kept after an error so that the user can try the save again.
             IsUpdatingData = false;
+            IsDirty = true;
         }
 
         private void OnNavigationTreeDefinitionEditVMPropertyChanged(object sender, PropertyChangedEventArgs e)
