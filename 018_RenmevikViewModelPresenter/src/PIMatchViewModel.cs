@@ -14,6 +14,7 @@ namespace Renmevik.ViewModel.Presenter
 
 	{
 		private IPresenterItemMatch m_match;
+		private IPresenterItemCollection m_registeredCollection;
 
 		#region IAggregatedObject interface impl.
 
@@ -256,9 +257,8 @@ namespace Renmevik.ViewModel.Presenter
 			get
 			{
 				bool downloadMatch = false;
-				// m_match is read without a null check, so this throws when no match is
-				// aggregated.
-				IPresenterItemCollection parentCollection = m_match.ParentCollection;
+				// With no match aggregated there is no parent collection, so the answer is false.
+				IPresenterItemCollection parentCollection = m_match != null ? m_match.ParentCollection : null;
 				
                 if (parentCollection != null)
 				{
@@ -385,6 +385,7 @@ namespace Renmevik.ViewModel.Presenter
                 //The offline collection is not created in the aggregating object, but rather in a private part.
                 //Nothing changes in the shared part.
                 //For this reason, we need to keep track of those property changes
+				UnRegisterCollectionPropertyChange();
 				RegisterCollectionPropertyChange();
 				// A new parent can change the collection rights behind download, edit and delete.
 				RaisePropertyChanged("CanDownloadMatch");
@@ -399,21 +400,25 @@ namespace Renmevik.ViewModel.Presenter
 		}
 
         /// <summary>
-        /// Unhooks from the match's current ParentCollection; if the parent changed since
-        /// registration, the old collection keeps its handler.
+        /// Unhooks from the collection that was registered, even if the match's parent
+        /// changed since registration.
         /// </summary>
         protected void UnRegisterCollectionPropertyChange()
         {
             // Get notified when the aggregating object's values change
-            if (m_match != null) if(m_match.ParentCollection != null)
-                m_match.ParentCollection.PropertyChanged -= ParentCollection_PropertyChanged;
+            if (m_registeredCollection != null)
+                m_registeredCollection.PropertyChanged -= ParentCollection_PropertyChanged;
+            m_registeredCollection = null;
         }
 
         protected void RegisterCollectionPropertyChange()
         {
             // Get notified when the aggregating object's values change
             if (m_match != null) if(m_match.ParentCollection != null)
-                m_match.ParentCollection.PropertyChanged += ParentCollection_PropertyChanged;
+            {
+                m_registeredCollection = m_match.ParentCollection;
+                m_registeredCollection.PropertyChanged += ParentCollection_PropertyChanged;
+            }
         }
 
         private void ParentCollection_PropertyChanged(object sender, PropertyChangedEventArgs e)
