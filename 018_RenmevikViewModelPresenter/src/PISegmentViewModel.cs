@@ -50,6 +50,7 @@ namespace Renmevik.ViewModel.Presenter
 			// Sector
 			//
 			m_segment = aggregatingObject as IPresenterItemSegment;
+			m_presentContentReference = null;
 
 			// Every derived property is raised because the whole underlying segment may have
 			// changed.
@@ -81,8 +82,8 @@ namespace Renmevik.ViewModel.Presenter
 				if(m_segment == null)
 					return null;
 				// The segment's reference is copied once with Position 0, so presenting starts at
-				// the segment's beginning. The cache is not cleared by InitAggregate, so a reused
-				// view model keeps the first segment's reference.
+				// the segment's beginning. The cache is cleared by InitAggregate, so a reused
+				// view model follows the current segment's reference.
 				if (m_presentContentReference == null)
 				{
 					m_presentContentReference = new 
