@@ -152,7 +152,7 @@ namespace Renmevik.Model.Presenter
 
 			// The exception is thrown and caught on purpose and has no effect on the result.
 			try { throw new Exception(); }
-			catch (Exception) { }// work around for: B#19020
+			catch (Exception) { }
 
 			return null;
 		}

@@ -523,7 +523,7 @@ namespace Renmevik.Model.PresenterCommon
 			item.CueOut = storyboardItemNode.End - storyboardItemNode.Start;
 
 			IDocument piStoryboardItemDrawingDocument = new Drawing.Document();
-			// DF-875, HACK: Workaround.
+			// HACK: Workaround.
 			// Create a replacement node for item.Document.
 			// (Storyboard needs to have at least one storyboard item child (has to be a sector).)
 			IProxyNode proxy = new ProxyNode(storyboardItemNode);
@@ -603,7 +603,7 @@ namespace Renmevik.Model.PresenterCommon
 				throw new PresenterModelException("PIDirectStoryboard.m_storyboardNode_ChildRemoved: index invalid");
 			}
 			IPresenterItem storyboardItem = m_storyboardItems[index];
-			RemoveChildPrivate(storyboardItem); // DF-435.
+			RemoveChildPrivate(storyboardItem);
 		}
 
 		/// <summary>
@@ -628,7 +628,7 @@ namespace Renmevik.Model.PresenterCommon
 			}
 			// The item is taken by position at oldIndex and not looked up by node, so this relies
 			// on the two lists being in the same order.
-			IPresenterItem storyboardItem = this.m_storyboardItems[oldIndex]; // DF-723.
+			IPresenterItem storyboardItem = this.m_storyboardItems[oldIndex];
 			MoveChildPrivate(storyboardItem, newIndex);
 		}
 
