@@ -79,7 +79,7 @@ public class UploadFileServiceClientAdapter
                 {
                     if (StartFileUploadCompleted != null)
                     {
-                        UploadFileAsyncCompletedEventArgs<FileUploadAck> upfaece;
+                        UploadFileAsyncCompletedEventArgs<FileUploadAck> completedArgs;
 
                         // A transport or WCF fault is passed through unchanged as the event error,
                         // and no decoding is attempted.
@@ -89,23 +89,23 @@ public class UploadFileServiceClientAdapter
                             // expired on the server.
                             if (e.Result != null)
                             {
-                                FileUploadAck ar = new FileUploadAck();
+                                FileUploadAck ack = new FileUploadAck();
                                 // A reply that does not parse makes CreateFromSerializedStringForm
                                 // throw inside this handler, so no event is raised for it.
-                                ar.CreateFromSerializedStringForm(securityEncoding.Decode(e.Result, false));
+                                ack.CreateFromSerializedStringForm(securityEncoding.Decode(e.Result, false));
 
                                 // The reply arrived and decoded, but the server may still report a
                                 // failure through its error code.
-                                if (ar.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NOTHING)
+                                if (ack.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NOTHING)
                                 {
-                                    upfaece = new UploadFileAsyncCompletedEventArgs<FileUploadAck>(ar, e.Cancelled,
+                                    completedArgs = new UploadFileAsyncCompletedEventArgs<FileUploadAck>(ack, e.Cancelled,
                                         e.UserState);
                                 }
                                 else
                                 {
-                                    UploadServiceException ex = new UploadServiceException(ar.ErrorCode,
-                                        ar.ErrorMsg);
-                                    upfaece = new UploadFileAsyncCompletedEventArgs<FileUploadAck>(ex,
+                                    UploadServiceException ex = new UploadServiceException(ack.ErrorCode,
+                                        ack.ErrorMsg);
+                                    completedArgs = new UploadFileAsyncCompletedEventArgs<FileUploadAck>(ex,
                                         e.Cancelled, e.UserState);
                                 }
                             }
@@ -115,16 +115,16 @@ public class UploadFileServiceClientAdapter
                                 UploadServiceException ex = new UploadServiceException(
                                     MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_CONTEXTSESSION_EXPIRED,
                                     "Upload context session has expired");
-                                upfaece = new UploadFileAsyncCompletedEventArgs<FileUploadAck>(ex, e.Cancelled,
+                                completedArgs = new UploadFileAsyncCompletedEventArgs<FileUploadAck>(ex, e.Cancelled,
                                     e.UserState);
                             }
-                            StartFileUploadCompleted(this, upfaece);
+                            StartFileUploadCompleted(this, completedArgs);
                         }
                         else
                         {
-                            upfaece = new UploadFileAsyncCompletedEventArgs<FileUploadAck>(e.Error, e.Cancelled,
+                            completedArgs = new UploadFileAsyncCompletedEventArgs<FileUploadAck>(e.Error, e.Cancelled,
                                 e.UserState);
-                            StartFileUploadCompleted(this, upfaece);
+                            StartFileUploadCompleted(this, completedArgs);
                         }
 
                     }
@@ -161,25 +161,25 @@ public class UploadFileServiceClientAdapter
                 {
                     if (UploadFileDataPacketCompleted != null)
                     {
-                        UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck> upfdpace;
+                        UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck> completedArgs;
                         if (e.Error == null)
                         {
                             if (e.Result != null)
                             {
-                                UploadFileDataPacketAck ar = new UploadFileDataPacketAck();
+                                UploadFileDataPacketAck ack = new UploadFileDataPacketAck();
 
-                                ar.CreateFromSerializedStringForm(securityEncoding.Decode(e.Result, false));
+                                ack.CreateFromSerializedStringForm(securityEncoding.Decode(e.Result, false));
 
-                                if (ar.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NOTHING)
+                                if (ack.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NOTHING)
                                 {
-                                    upfdpace = new UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck>(
-                                        ar, e.Cancelled, e.UserState);
+                                    completedArgs = new UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck>(
+                                        ack, e.Cancelled, e.UserState);
                                 }
                                 else
                                 {
-                                    UploadServiceException ex = new UploadServiceException(ar.ErrorCode,
-                                        ar.ErrorMsg);
-                                    upfdpace = new UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck>(
+                                    UploadServiceException ex = new UploadServiceException(ack.ErrorCode,
+                                        ack.ErrorMsg);
+                                    completedArgs = new UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck>(
                                        ex, e.Cancelled, e.UserState);
                                 }
                             }
@@ -189,16 +189,16 @@ public class UploadFileServiceClientAdapter
                                 UploadServiceException ex = new UploadServiceException(
                                     MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_CONTEXTSESSION_EXPIRED,
                                     "Upload context session has expired");
-                                upfdpace = new UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck>(
+                                completedArgs = new UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck>(
                                     ex, e.Cancelled, e.UserState);
                             }
-                            UploadFileDataPacketCompleted(this, upfdpace);
+                            UploadFileDataPacketCompleted(this, completedArgs);
                         }
                         else
                         {
-                            upfdpace = new UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck>(e.Error,
+                            completedArgs = new UploadFileAsyncCompletedEventArgs<UploadFileDataPacketAck>(e.Error,
                                 e.Cancelled, e.UserState);
-                            UploadFileDataPacketCompleted(this, upfdpace);
+                            UploadFileDataPacketCompleted(this, completedArgs);
                         }
                     }
                 }
@@ -230,26 +230,26 @@ public class UploadFileServiceClientAdapter
                 {
                     if (EndFileUploadCompleted != null)
                     {
-                        UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck> upfeoace;
+                        UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck> completedArgs;
                         if (e.Error == null)
                         {
                             if (e.Result != null)
                             {
-                                FileUploadEndOrAbortAck ar = new FileUploadEndOrAbortAck();
+                                FileUploadEndOrAbortAck ack = new FileUploadEndOrAbortAck();
 
-                                ar.CreateFromSerializedStringForm(securityEncoding.Decode(e.Result, false));
+                                ack.CreateFromSerializedStringForm(securityEncoding.Decode(e.Result, false));
 
-                                if (ar.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NOTHING)
+                                if (ack.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NOTHING)
                                 {
-                                    upfeoace =
-                                        new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ar,
+                                    completedArgs =
+                                        new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ack,
                                             e.Cancelled, e.UserState);
                                 }
                                 else
                                 {
-                                    UploadServiceException ex = new UploadServiceException(ar.ErrorCode,
-                                        ar.ErrorMsg);
-                                    upfeoace =
+                                    UploadServiceException ex = new UploadServiceException(ack.ErrorCode,
+                                        ack.ErrorMsg);
+                                    completedArgs =
                                         new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ex, e.Cancelled,
                                             e.UserState);
                                 }
@@ -260,16 +260,16 @@ public class UploadFileServiceClientAdapter
                                 UploadServiceException ex = new UploadServiceException(
                                     MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_CONTEXTSESSION_EXPIRED,
                                     "Upload context session has expired");
-                                upfeoace = new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ex,
+                                completedArgs = new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ex,
                                     e.Cancelled, e.UserState);
                             }
-                            EndFileUploadCompleted(this, upfeoace);
+                            EndFileUploadCompleted(this, completedArgs);
                         }
                         else
                         {
-                            upfeoace = new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(e.Error,
+                            completedArgs = new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(e.Error,
                                 e.Cancelled, e.UserState);
-                            EndFileUploadCompleted(this, upfeoace);
+                            EndFileUploadCompleted(this, completedArgs);
                         }
                     }
                 }
@@ -298,26 +298,26 @@ public class UploadFileServiceClientAdapter
                 {
                     if (AbortFileUploadCompleted != null)
                     {
-                        UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck> upfeoace;
+                        UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck> completedArgs;
                         if (e.Error == null)
                         {
                             if (e.Result != null)
                             {
-                                FileUploadEndOrAbortAck ar = new FileUploadEndOrAbortAck();
+                                FileUploadEndOrAbortAck ack = new FileUploadEndOrAbortAck();
 
-                                ar.CreateFromSerializedStringForm(securityEncoding.Decode(e.Result, false));
+                                ack.CreateFromSerializedStringForm(securityEncoding.Decode(e.Result, false));
 
-                                if (ar.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NOTHING)
+                                if (ack.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NOTHING)
                                 {
-                                    upfeoace =
-                                        new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ar,
+                                    completedArgs =
+                                        new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ack,
                                             e.Cancelled, e.UserState);
                                 }
                                 else
                                 {
-                                    UploadServiceException ex = new UploadServiceException(ar.ErrorCode,
-                                        ar.ErrorMsg);
-                                    upfeoace =
+                                    UploadServiceException ex = new UploadServiceException(ack.ErrorCode,
+                                        ack.ErrorMsg);
+                                    completedArgs =
                                         new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ex, e.Cancelled,
                                             e.UserState);
                                 }
@@ -328,16 +328,16 @@ public class UploadFileServiceClientAdapter
                                 UploadServiceException ex = new UploadServiceException(
                                     MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_CONTEXTSESSION_EXPIRED,
                                     "Upload context session has expired");
-                                upfeoace = new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ex,
+                                completedArgs = new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(ex,
                                     e.Cancelled, e.UserState);
                             }
-                            AbortFileUploadCompleted(this, upfeoace);
+                            AbortFileUploadCompleted(this, completedArgs);
                         }
                         else
                         {
-                            upfeoace = new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(e.Error,
+                            completedArgs = new UploadFileAsyncCompletedEventArgs<FileUploadEndOrAbortAck>(e.Error,
                                 e.Cancelled, e.UserState);
-                            AbortFileUploadCompleted(this, upfeoace);
+                            AbortFileUploadCompleted(this, completedArgs);
                         }
                     }
                 }

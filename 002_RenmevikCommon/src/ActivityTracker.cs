@@ -125,14 +125,14 @@ namespace Renmevik.Common
 			m_timeOut = value;
 
 		// update the timer if needed
-		TimeSpan c_gran = PRECISION * m_timeOut;
+		TimeSpan granularity = PRECISION * m_timeOut;
 		
 		// The timer is rebuilt only when the tick length changes, so setting the same cutoff twice
 		// keeps the running timer.
-		if (m_dispatcherTimer == null || c_gran != m_granularity)
+		if (m_dispatcherTimer == null || granularity != m_granularity)
 		{
 		DestroyDispatcher();
-			m_granularity = c_gran;
+			m_granularity = granularity;
 			m_dispatcherTimer = new IntervalDispatcherTimer((int)m_granularity.TotalMilliseconds, CheckTimeOutExceeded);
 		}
 	}

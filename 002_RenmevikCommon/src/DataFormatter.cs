@@ -360,31 +360,30 @@ namespace Renmevik.Common
 
         private static int Div(int i, int k)
         {
-            int j = i / k;
-            return j;
+            return i / k;
         }
 
-        private static DataFormatter.HMSFlag GetTimeUnitFlag(string timeFormat, ref int k, string XX, string X, string x)
+        private static DataFormatter.HMSFlag GetTimeUnitFlag(string timeFormat, ref int position, string doubleDigitToken, string singleOrDoubleDigitToken, string omitIfZeroToken)
         {
             DataFormatter.HMSFlag flag = HMSFlag.Never;
 
-            if ((k + XX.Length <= timeFormat.Length)
-                && (timeFormat.Substring(k, XX.Length) == XX))
+            if ((position + doubleDigitToken.Length <= timeFormat.Length)
+                && (timeFormat.Substring(position, doubleDigitToken.Length) == doubleDigitToken))
             {
                 flag = HMSFlag.DoubleDigit;
-                k = k + XX.Length;
+                position = position + doubleDigitToken.Length;
             }
-            else if ((k + X.Length <= timeFormat.Length)
-                && (timeFormat.Substring(k, X.Length) == X))
+            else if ((position + singleOrDoubleDigitToken.Length <= timeFormat.Length)
+                && (timeFormat.Substring(position, singleOrDoubleDigitToken.Length) == singleOrDoubleDigitToken))
             {
                 flag = HMSFlag.SingleOrDoubleDigit;
-                k = k + X.Length;
+                position = position + singleOrDoubleDigitToken.Length;
             }
-            else if ((k + x.Length <= timeFormat.Length)
-                && (timeFormat.Substring(k, x.Length) == x))
+            else if ((position + omitIfZeroToken.Length <= timeFormat.Length)
+                && (timeFormat.Substring(position, omitIfZeroToken.Length) == omitIfZeroToken))
             {
                 flag = HMSFlag.OmitIfZero;
-                k = k + x.Length;
+                position = position + omitIfZeroToken.Length;
             }
             return flag;
         }
@@ -543,8 +542,8 @@ namespace Renmevik.Common
             string txtAgo = string.Empty;
 
             // The comparison is made against UTC now, so dateTime is expected to be in UTC.
-            DateTime dtLocalNow = DateTime.UtcNow;
-            TimeSpan tsDiff = dtLocalNow - dateTime;
+            DateTime utcNow = DateTime.UtcNow;
+            TimeSpan tsDiff = utcNow - dateTime;
             if (tsDiff.TotalSeconds < 0)
             {
                 // The added date is in the future!
@@ -553,7 +552,7 @@ namespace Renmevik.Common
 
             // hacked method to use dateTime.Year even when year is 2000 !
             // no support for sub years dateTimes ( <2000)
-            int nAgoYears = (dtLocalNow.Year - dateTime.Year);
+            int nAgoYears = (utcNow.Year - dateTime.Year);
             // A year count above one comes from the calendar-year difference alone. For example,
             // Dec 31 against Jan 1 two years later already reads "2 years".
             if (nAgoYears > 1)
@@ -629,8 +628,8 @@ namespace Renmevik.Common
         {
             string txtLeft;
 
-            DateTime dtLocalNow = DateTime.UtcNow;
-            TimeSpan tsDiff = dateTime - dtLocalNow;
+            DateTime utcNow = DateTime.UtcNow;
+            TimeSpan tsDiff = dateTime - utcNow;
             if (tsDiff.TotalSeconds < 0)
             {
                 // The date is already past
@@ -639,7 +638,7 @@ namespace Renmevik.Common
 
             // hacked method to use dateTime.Year even when year is 2000 !
             // no support for sub years dateTimes ( <2000)
-            int nLeftYears = dateTime.Year - dtLocalNow.Year;
+            int nLeftYears = dateTime.Year - utcNow.Year;
             // The years are counted by calendar year, as in FormatAddedTime, and the same day,
             // hour and minute ladder follows.
             if (nLeftYears > 1)
@@ -1091,8 +1090,7 @@ namespace Renmevik.Common
                 return string.Empty;
             }
             
-            string linkPattern = LinkPattern;
-            var regex = new Regex(linkPattern);
+            var regex = new Regex(LinkPattern);
             MatchCollection mColl = regex.Matches(text);
             var processedText = text;
 

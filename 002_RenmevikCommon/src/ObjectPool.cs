@@ -9,7 +9,7 @@ namespace Renmevik.Common
 		/// <summary>
 		/// An instance id taken from a static counter that is not synchronized.
 		/// </summary>
-		private int __AAID = g_nextId++;
+		private int m_instanceId = g_nextId++;
 
         bool m_useTrivialImplementation;
 		List<T> m_freeObjects;

@@ -46,8 +46,8 @@ namespace Renmevik.Common
 				int val = 0;
 				// NumberStyles.Any with the invariant provider accepts forms like " 1 " or
 				// "1,000"; only the values 0 and 1 count as booleans.
-				bool idc = int.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
-				if (!idc || (val != 0 && val != 1))
+				bool parsed = int.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
+				if (!parsed || (val != 0 && val != 1))
 				{
 					string s = string.Format("index={0} token='{1}' string='{2}'", m_index, token, m_string);
 					throw new ArgumentOutOfRangeException("StringReader.ReadBool " + s);
@@ -70,8 +70,8 @@ namespace Renmevik.Common
 			{
 				string token = m_tokens[m_index];
 				int val = 0;
-				bool idc = int.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
-				if (!idc)
+				bool parsed = int.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
+				if (!parsed)
 				{
 					string s = string.Format("index={0} token='{1}' string='{2}'", m_index, token, m_string);
 					throw new ArgumentOutOfRangeException("StringReader.ReadInt " + s);
@@ -90,8 +90,8 @@ namespace Renmevik.Common
 			{
 				string token = m_tokens[m_index];
 				long val = 0;
-				bool idc = long.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
-				if (!idc)
+				bool parsed = long.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
+				if (!parsed)
 				{
 					string s = string.Format("index={0} token='{1}' string='{2}'", m_index, token, m_string);
 					throw new ArgumentOutOfRangeException("StringReader.ReadLong " + s);
@@ -112,8 +112,8 @@ namespace Renmevik.Common
 				float val = 0;
 				// The token is parsed at float precision and then widened to double, so it matches
 				// what WriteFloat wrote; for example "0.1" comes back as 0.100000001490116.
-				bool idc = float.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
-				if (!idc)
+				bool parsed = float.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
+				if (!parsed)
 				{
 					string s = string.Format("index={0} token='{1}' string='{2}'", m_index, token, m_string);
 					throw new ArgumentOutOfRangeException("StringReader.ReadFloat " + s);
@@ -132,8 +132,8 @@ namespace Renmevik.Common
 			{
 				string token = m_tokens[m_index];
 				double val = 0;
-				bool idc = double.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
-				if (!idc)
+				bool parsed = double.TryParse(token, NumberStyles.Any, StringWriter.FormatProvider, out val);
+				if (!parsed)
 				{
 					string s = string.Format("index={0} token='{1}' string='{2}'", m_index, token, m_string);
 					throw new ArgumentOutOfRangeException("StringReader.ReadDouble " + s);
@@ -154,8 +154,7 @@ namespace Renmevik.Common
 				m_index += 1;
 				// ReadString undoes the percent escaping that WriteString applies, which is how a
 				// separator inside a string round trips.
-				string val = Uri.UnescapeDataString(token);
-				return val;
+				return Uri.UnescapeDataString(token);
 			}
 			// Running past the end returns an empty string instead of throwing, unlike the numeric
 			// reads.

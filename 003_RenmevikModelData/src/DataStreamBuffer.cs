@@ -14,7 +14,7 @@ namespace Renmevik.Model.Data
         // Buffer offset and raw data
         long m_offset = 0;
 		protected SortedList<long, T> m_buffer = new SortedList<long, T>();
-        private object cs = new object();
+        private object m_lock = new object();
 
         private bool m_isDirty;
 
@@ -34,7 +34,7 @@ namespace Renmevik.Model.Data
 		// XML serialization
 		public void Write(XmlWriter writer)
         {
-            lock (cs)
+            lock (m_lock)
             {
 				writer.WriteStartElement(DATASTREAM_BUFFER_ELEMENT_NAME);
                 // The freeze time is stored in buffer time, so it stays valid after loading
@@ -58,7 +58,7 @@ namespace Renmevik.Model.Data
 
 		public void Read(XmlReader reader)
         {
-            lock (cs)
+            lock (m_lock)
             {
 		        // deserialization	        
 				var val = reader.GetAttribute (BUFFER_FREEZE_ATTRIBUTE_NAME);
@@ -100,7 +100,7 @@ namespace Renmevik.Model.Data
 		// csv serialization
 		public void Write(ICsvWriter writer)
 		{
-            lock (cs)
+            lock (m_lock)
             {
                 foreach (KeyValuePair<long, T> kv in m_buffer)
                 {
@@ -116,7 +116,7 @@ namespace Renmevik.Model.Data
 
         internal void SetOffset(long offset)
         {
-            lock (cs)
+            lock (m_lock)
             {
                 if (offset != m_offset)
                     m_isDirty = true;
@@ -126,7 +126,7 @@ namespace Renmevik.Model.Data
 
         internal void ModifyOffset(long deltaOffset)
         {
-            lock (cs)
+            lock (m_lock)
             {
                 if (deltaOffset != 0)
                     m_isDirty = true;
@@ -140,7 +140,7 @@ namespace Renmevik.Model.Data
         /// </summary>
         internal void ShiftSampleTimes(long offset)
         {
-            lock (cs)
+            lock (m_lock)
             {
                 var newBuffer = new SortedList<long, T>();
                 foreach (KeyValuePair<long, T> kv in m_buffer)
@@ -155,7 +155,7 @@ namespace Renmevik.Model.Data
 
         internal void FreezeAfter(long bufferFreezeAfter)
         {
-            lock (cs)
+            lock (m_lock)
             {
                 // Freeze time is given in buffer time, which matches caller time only while the
                 // offset is zero.
@@ -173,7 +173,7 @@ namespace Renmevik.Model.Data
         /// </summary>
         public T GetValue(long timestamp, InterpolationMode mode, out bool hasValue)
         {
-            lock (cs)
+            lock (m_lock)
             {
                 hasValue = true;
                 if (m_buffer.Count == 0)
@@ -270,7 +270,7 @@ namespace Renmevik.Model.Data
 
         public long GetTimeStampOrPrevious(long timestamp)
         {
-            lock (cs)
+            lock (m_lock)
             {
                 int index = GetIndexOrPreviousFor(timestamp);
                 if (index == -1)
@@ -282,7 +282,7 @@ namespace Renmevik.Model.Data
 
         public void AddValue(long bufferTimestamp, T value)
         {
-            lock (cs)
+            lock (m_lock)
             {
                 // Buffer time only equals caller time while the offset is zero.
                 if (m_offset != 0)
@@ -300,7 +300,7 @@ namespace Renmevik.Model.Data
         {
             get
             {
-                lock (cs)
+                lock (m_lock)
                 {
                     return m_buffer.Count;
                 }
@@ -314,7 +314,7 @@ namespace Renmevik.Model.Data
         {
             get
             {
-                lock (cs)
+                lock (m_lock)
                 {
                     if (index < 0 || m_buffer.Count <= index)
                         throw new IndexOutOfRangeException();
@@ -374,7 +374,7 @@ namespace Renmevik.Model.Data
         public bool GetRawSamples(long minTime, long maxTime, int additionalSampleCountBeforeTimeRange, int
             additionalSampleCountAfterTimeRange, ValueBuffer<T> rawDataBuffer)
 		{
-            lock (cs)
+            lock (m_lock)
             {
                 // The long extremes mean an open bound and are kept unshifted so subtracting the
                 // offset cannot overflow.

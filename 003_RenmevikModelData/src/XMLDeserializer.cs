@@ -164,26 +164,22 @@ namespace Renmevik.Model.Data
 
 		public string ReadString()
 		{
-			string s = this.m_reader.ReadElementContentAsString ();
-			return s;
+			return this.m_reader.ReadElementContentAsString ();
 		}
 
 		public int ReadInt()
 		{
-			int i = this.m_reader.ReadElementContentAsInt ();
-			return i;
+			return this.m_reader.ReadElementContentAsInt ();
 		}
 
 		public long ReadLong()
 		{
-			long l = this.m_reader.ReadElementContentAsLong ();
-			return l;
+			return this.m_reader.ReadElementContentAsLong ();
 		}
 
 		public double ReadDouble()
 		{
-			double d = this.m_reader.ReadElementContentAsDouble ();
-			return d;
+			return this.m_reader.ReadElementContentAsDouble ();
 		}
 
 		public bool ReadBoolean()

@@ -296,11 +296,11 @@ namespace Renmevik.Publishing.BackgroundTransferService
         /// Builds a client with a 10-minute timeout and up to 20 retries per request. The
         /// concurrency limit comes from NumConcurrentRequests.
         /// </summary>
-        private TransferUtility CreateTransferUtility(AmazonS3TransferCredentials act)
+        private TransferUtility CreateTransferUtility(AmazonS3TransferCredentials credentials)
         {
             AmazonS3Config config = new AmazonS3Config 
             { 
-                RegionEndpoint = act.RegionEndPoint,
+                RegionEndpoint = credentials.RegionEndPoint,
                 Timeout = TimeSpan.FromMinutes(10),
                 MaxErrorRetry = 20,
             };
@@ -308,15 +308,15 @@ namespace Renmevik.Publishing.BackgroundTransferService
             Amazon.Runtime.AWSCredentials awsCredentials = null;
             // A session token selects temporary STS credentials. Without one, the key pair is used
             // directly.
-            if (act.AWSSessionToken != null)
+            if (credentials.AWSSessionToken != null)
             {
                 // From STS we got a security toekn to use
-                awsCredentials = new Amazon.Runtime.SessionAWSCredentials(act.AWSAccessKeyId, act.AWSSecretAccessKey, act.AWSSessionToken);
+                awsCredentials = new Amazon.Runtime.SessionAWSCredentials(credentials.AWSAccessKeyId, credentials.AWSSecretAccessKey, credentials.AWSSessionToken);
             }
             else
             {
                 // We got fixed credentials (for development purpose only)
-                awsCredentials = new Amazon.Runtime.BasicAWSCredentials(act.AWSAccessKeyId, act.AWSSecretAccessKey);
+                awsCredentials = new Amazon.Runtime.BasicAWSCredentials(credentials.AWSAccessKeyId, credentials.AWSSecretAccessKey);
             }
 
             IAmazonS3 s3 = new AmazonS3Client(awsCredentials, config);

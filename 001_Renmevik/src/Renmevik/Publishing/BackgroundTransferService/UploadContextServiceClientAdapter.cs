@@ -68,17 +68,17 @@ namespace Renmevik.Publishing.BackgroundTransferService
           if (e.Error == null)
           {
             UploadFileAsyncCompletedEventArgs<UploadContextAck> postResult;
-            UploadContextAck aa = new UploadContextAck();
+            UploadContextAck ack = new UploadContextAck();
             // The reply is decoded with the same encoding object whose symmetric key went with the
             // request.
-            aa.CreateFromSerializedStringForm(m_securityEncoding.Decode(e.Result, false));
-            if (aa.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NONE)
+            ack.CreateFromSerializedStringForm(m_securityEncoding.Decode(e.Result, false));
+            if (ack.ErrorCode == MediaServerUploadServiceCoreErrors.ErrorCodes.ERR_NONE)
             {
-              postResult = new UploadFileAsyncCompletedEventArgs<UploadContextAck>(aa, e.Cancelled, e.UserState);
+              postResult = new UploadFileAsyncCompletedEventArgs<UploadContextAck>(ack, e.Cancelled, e.UserState);
             }
             else
             {
-              UploadServiceException exc = new UploadServiceException(aa.ErrorCode, aa.ErrorMsg);
+              UploadServiceException exc = new UploadServiceException(ack.ErrorCode, ack.ErrorMsg);
               postResult = new UploadFileAsyncCompletedEventArgs<UploadContextAck>(exc, e.Cancelled, e.UserState);
             }
 
