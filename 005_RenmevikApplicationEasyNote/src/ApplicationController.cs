@@ -61,13 +61,13 @@ namespace Renmevik.Application.EasyNote
         private const string ActivationProductPublicKeyEasyNote = "";
 
         /// <summary>
-        /// The activity context is cast and kept for the life of the controller. It is used later
+        /// The activity context is kept for the life of the controller. It is used later
         /// by Resume, OpenURL, AttachCSV and ShareAsEmail.
         /// </summary>
         public ApplicationController(ISystemUIHandler systemUIHandler, ClientAppInfo clientAppInfo, Context activityContext)
             : base(clientAppInfo, systemUIHandler, null, null, activityContext)
         {
-            m_context = (Context)activityContext;
+            m_context = activityContext;
             WasRecording = false;
             // -1 means no scene has been selected yet.
             SelectedScene = -1;

@@ -83,7 +83,7 @@ namespace Renmevik.Application.EasyNote.Activities
             // A fresh controller is made on every resume because OnPause destroys the binding and
             // drops the controller. It is built from m_view, so OnCreate must run first.
             m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
+            m_moduleController.ApplicationViewModel = EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
             m_moduleController.CreateViewModelBinding();
             m_moduleController.ActivateViewModelBinding();
         }

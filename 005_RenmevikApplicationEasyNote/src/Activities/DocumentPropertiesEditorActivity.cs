@@ -84,7 +84,7 @@ namespace Renmevik.Application.EasyNote.Activities
             base.OnResume();
 
             m_moduleController = new ModuleController(null, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
+            m_moduleController.ApplicationViewModel = EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
             m_moduleController.BindCommands();
             NewDocumentPropertiesEditorActivity.AddFieldViews(m_values, m_lexiconProvider);
             m_fields.Adapter = DocumentKeywordAdapter.CreateAdapter(this, m_lexiconProvider.TaggingTemplate.TaggingPanel.GameSheet.Fields);

@@ -52,7 +52,7 @@ namespace Renmevik.Application.EasyNote.Activities
         {
             // The view model is made before the fragments resume, so they show its document.
             m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
+            m_moduleController.ApplicationViewModel = EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
             m_moduleController.CreateViewModelBinding();
             m_moduleController.ActivateViewModelBinding();
 

@@ -19,7 +19,7 @@ namespace Renmevik.Application.EasyNote.Activities
             base.OnResume();
 
             m_moduleController = new ModuleController((IModule)this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
+            m_moduleController.ApplicationViewModel = EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
             m_moduleController.CreateViewModelBinding();
             m_moduleController.ActivateViewModelBinding();
         }

@@ -48,7 +48,7 @@ namespace Renmevik.Application.EasyNote.Activities
             base.OnResume();
 
             m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
+            m_moduleController.ApplicationViewModel = EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
             m_moduleController.CreateViewModelBinding();
             m_moduleController.ActivateViewModelBinding();
             // Back from a lexicon picker the kept view model is still active: show the entry picked.

@@ -127,18 +127,18 @@ namespace Renmevik.Application.EasyNote.Activities
                 m_color.SetSelection(colors.GetPosition(m_vm.ColorTag));
             m_color.ItemSelected += color_ItemSelected;
 
-            int duration = m_vm.DurationInTickValues.IndexOf(m_vm.DurationInTicks);
+            int durationIndex = m_vm.DurationInTickValues.IndexOf(m_vm.DurationInTicks);
             m_duration.ItemSelected -= duration_ItemSelected;
-            m_duration.Adapter = new StringAdapter(this, m_vm.DurationInTickNames) { Selection = duration };
-            if (duration >= 0)
-                m_duration.SetSelection(duration);
+            m_duration.Adapter = new StringAdapter(this, m_vm.DurationInTickNames) { Selection = durationIndex };
+            if (durationIndex >= 0)
+                m_duration.SetSelection(durationIndex);
             m_duration.ItemSelected += duration_ItemSelected;
 
-            int source = m_vm.Constraints.IndexOf(m_vm.KeywordPickListConstraint);
+            int sourceIndex = m_vm.Constraints.IndexOf(m_vm.KeywordPickListConstraint);
             m_source.ItemSelected -= source_ItemSelected;
-            m_source.Adapter = new KeywordAdapter(this, new List<string>(m_vm.KeywordPickList), source);
-            if (source >= 0)
-                m_source.SetSelection(source);
+            m_source.Adapter = new KeywordAdapter(this, new List<string>(m_vm.KeywordPickList), sourceIndex);
+            if (sourceIndex >= 0)
+                m_source.SetSelection(sourceIndex);
             m_source.ItemSelected += source_ItemSelected;
             m_source.Visibility = m_vm.IsKeywordButton ? ViewStates.Gone : ViewStates.Visible;
             FindViewById<TextView>(Resource.Id.taggingButton_sourceLabel).Visibility = m_source.Visibility;

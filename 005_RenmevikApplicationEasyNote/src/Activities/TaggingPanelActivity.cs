@@ -43,7 +43,7 @@ namespace Renmevik.Application.EasyNote.Activities
         protected override void OnResume()
         {
             m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
+            m_moduleController.ApplicationViewModel = EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
             m_moduleController.CreateViewModelBinding();
             m_moduleController.ActivateViewModelBinding();
 

@@ -69,7 +69,7 @@ namespace Renmevik.Application.EasyNote.Activities
             base.OnResume();
 
             m_moduleController = new ModuleController(this, m_view.CommandBindings);
-            m_moduleController.ApplicationViewModel = (IApplicationViewModel)EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
+            m_moduleController.ApplicationViewModel = EasyNoteApp.Current.ApplicationController.ApplicationViewModel;
             m_moduleController.CreateViewModelBinding();
             m_moduleController.ActivateViewModelBinding();
             m_propertiesPage.ModuleController = m_lexiconPage.ModuleController = m_moduleController;

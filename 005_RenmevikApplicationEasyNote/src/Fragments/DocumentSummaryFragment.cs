@@ -174,7 +174,7 @@ namespace Renmevik.Application.EasyNote.Fragments
 			{
 				// One table row holds three cells: label, count, and a bar that stretches because
 				// column 2 is marked stretchable in UpdateDocument.
-				TableRow tableRow = new TableRow ((Context)Activity);
+				TableRow tableRow = new TableRow (Activity);
 			
 				// Bold entries get 24 px of top padding, which separates one category group from
 				// the next.
@@ -182,7 +182,7 @@ namespace Renmevik.Application.EasyNote.Fragments
 					tableRow.SetPadding (0, 24, 0, 0);				
 				}
 				
-				View linearLayout = LayoutInflater.FromContext ((Context)Activity).Inflate (Resource.Layout.EasyNoteBarGraphKeyValue, null);
+				View linearLayout = LayoutInflater.FromContext (Activity).Inflate (Resource.Layout.EasyNoteBarGraphKeyValue, null);
 				
 				var label = linearLayout.FindViewById<TextView> (Resource.Id.textView);
 				label.Text = barGraphEntry.Label;
@@ -213,7 +213,7 @@ namespace Renmevik.Application.EasyNote.Fragments
 				
 				TableRow.LayoutParams barParams = new TableRow.LayoutParams (ViewGroup.LayoutParams.MatchParent, 40);
 				
-				BarChartView barView = new BarChartView ((Context)Activity);
+				BarChartView barView = new BarChartView (Activity);
 				
 				barView.BarGraph = barGraphEntry;
 				barParams.LeftMargin = 8;
@@ -238,7 +238,7 @@ namespace Renmevik.Application.EasyNote.Fragments
 				float startAngle = 0;
 				float sweepAngle = 0;
 				
-				SceneItemView sceneView = new SceneItemView ((Context)Activity) {
+				SceneItemView sceneView = new SceneItemView (Activity) {
 					SceneViewModel = new Adapters.SceneViewModel (scene) { StartAngle = startAngle, SweepAngle = sweepAngle },
                     Position = sceneIndex,
 					DocumentViewModel = m_vm
@@ -280,17 +280,17 @@ namespace Renmevik.Application.EasyNote.Fragments
 
 						// Document stats are passed as both the measured set and the reference
 						// total, so each bar is scaled against the whole document.
-						var createBarGraph = m_vm.StatsBuilder.CreateBarGraph (m_vm.StatsBuilder.DocumentStats, m_vm.StatsBuilder.DocumentStats);
+						var barGraph = m_vm.StatsBuilder.CreateBarGraph (m_vm.StatsBuilder.DocumentStats, m_vm.StatsBuilder.DocumentStats);
 			
-						if (createBarGraph != null) {
-							foreach (var kvp in createBarGraph) {
+						if (barGraph != null) {
+							foreach (var kvp in barGraph) {
 								foreach (var barGraphEntry in kvp.Value) {
 									m_tableLayout_statsRoot.AddView (CreateBarView (barGraphEntry));
 								}
 							}
 						}
 			
-						m_tableLayout_statsRoot.Visibility = (createBarGraph != null) ? ViewStates.Visible : ViewStates.Gone;
+						m_tableLayout_statsRoot.Visibility = (barGraph != null) ? ViewStates.Visible : ViewStates.Gone;
 
 						// A document with only one scene hides the scene list, since it would
 						// repeat the document totals.

@@ -351,20 +351,19 @@ namespace Renmevik.Application.EasyNote.Fragments
         
         void UpdateOptionMenu()
         {
-            // Despite the name, this is true for any selected object while the panel is not
-            // protected.
-            bool lastObjectIsButton = m_vm != null && m_vm.LastObject != null && m_vm.Protected == false;
+            // True for any selected object while the panel is not protected.
+            bool canEditLastObject = m_vm != null && m_vm.LastObject != null && m_vm.Protected == false;
             bool panelLocked = m_vm != null && m_vm.PanelLocked;
             bool protect = m_vm != null && m_vm.Protected;
 
             if (m_menuItemEditButton !=null)
-                m_menuItemEditButton.SetVisible(lastObjectIsButton && (panelLocked == false || EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.IsStandalone));
+                m_menuItemEditButton.SetVisible(canEditLastObject && (panelLocked == false || EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.IsStandalone));
 
             if (m_menuItemDeleteButton != null)
-                m_menuItemDeleteButton.SetVisible(lastObjectIsButton && panelLocked == false && EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.AllowDeleteTaggingButton);
+                m_menuItemDeleteButton.SetVisible(canEditLastObject && panelLocked == false && EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.AllowDeleteTaggingButton);
 
             if (m_menuItemDuplicateButton != null)
-                m_menuItemDuplicateButton.SetVisible(lastObjectIsButton && panelLocked == false && EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.AllowDuplicateTaggingButton);
+                m_menuItemDuplicateButton.SetVisible(canEditLastObject && panelLocked == false && EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.AllowDuplicateTaggingButton);
 
             if (m_menuItemAddButton != null)
                 m_menuItemAddButton.SetVisible(panelLocked == false && protect == false && EasyNoteApp.Current.ApplicationController.ApplicationViewModel.ApplicationConfiguration.AllowAddTaggingButton);

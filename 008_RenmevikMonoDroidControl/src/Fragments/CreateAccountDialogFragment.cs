@@ -220,8 +220,8 @@ namespace Renmevik.MonoDroidControl.Fragments
 
             // Provider icons are 30dp when the email form is shown and 60dp when external sign-up
             // stands alone. For example, at density 2 that is 60px or 120px.
-            var isdp = authentication.HasRenmevikSignIn ? 30 : 60;
-            var pixelSize = PixelConversion.DPToPixel(isdp, Activity);
+            var iconSizeDp = authentication.HasRenmevikSignIn ? 30 : 60;
+            var pixelSize = PixelConversion.DPToPixel(iconSizeDp, Activity);
             var externalSignUpLayout = rootView.FindViewById<LinearLayout>(Resource.Id.ExternalSignUpLayout);
             // These margins change only when the email form is hidden. The 50dp above, and below
             // when there is no organisation option, centres the external buttons in the freed
@@ -244,11 +244,11 @@ namespace Renmevik.MonoDroidControl.Fragments
                 var show = authentication.HasSocialIdentityProvider(AuthenticationIdentityProviderEnum.Facebook);
                 m_facebookSignUpButton.Visibility = show ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
 
-                var m_facebookSignUpButtonLayoutParameters = m_facebookSignUpButton.LayoutParameters;
+                var fbLayout = m_facebookSignUpButton.LayoutParameters;
                 // Width and height get the same value, so each provider button is a square of the
                 // size chosen above.
-                m_facebookSignUpButtonLayoutParameters.Width = m_facebookSignUpButtonLayoutParameters.Height = pixelSize;
-                m_facebookSignUpButton.LayoutParameters = m_facebookSignUpButtonLayoutParameters;
+                fbLayout.Width = fbLayout.Height = pixelSize;
+                m_facebookSignUpButton.LayoutParameters = fbLayout;
             }
 
             m_microsoftSignUpButton = rootView.FindViewById<Button>(Resource.Id.MicrosoftSignUpButton);

@@ -226,8 +226,8 @@ namespace Renmevik.MonoDroidControl.Fragments
 
             // The provider icons are 30dp when email sign-in is shown and 60dp when they are the
             // only main option. For example, at density 2.0 that is 60px or 120px square.
-            int iconImageWEight = authenticationConfiguration.HasRenmevikSignIn ? 30 : 60;
-            int iconImageInPixels = PixelConversion.DPToPixel(iconImageWEight, Activity);
+            int iconSizeDp = authenticationConfiguration.HasRenmevikSignIn ? 30 : 60;
+            int iconImageInPixels = PixelConversion.DPToPixel(iconSizeDp, Activity);
 
             var externalSigInSection = view.FindViewById<LinearLayout>(Resource.Id.ExternalSignInLayout);
             // Margins are adjusted only when email sign-in is absent, so the external block is
@@ -288,8 +288,8 @@ namespace Renmevik.MonoDroidControl.Fragments
             {
                 // The "or" separator above the organisation option appears only when something
                 // precedes it, either email sign-in or a social provider.
-                bool hasOrgButton = authenticationConfiguration.HasAnySocialIdentityProvider || authenticationConfiguration.HasRenmevikSignIn;
-                orgSigInaSeparator.Visibility = hasOrgButton ? ViewStates.Visible : ViewStates.Invisible;
+                bool hasOptionAboveOrg = authenticationConfiguration.HasAnySocialIdentityProvider || authenticationConfiguration.HasRenmevikSignIn;
+                orgSigInaSeparator.Visibility = hasOptionAboveOrg ? ViewStates.Visible : ViewStates.Invisible;
             }
 
             var organisationSigInSection = view.FindViewById<LinearLayout>(Resource.Id.OrganisationSignSection);
@@ -387,8 +387,8 @@ namespace Renmevik.MonoDroidControl.Fragments
             // instance set by the host before the fragment resumes is kept.
             if (null == LoginViewModel)
             {
-                ISignInActivityCallback activity = (ISignInActivityCallback)Activity.Application;
-                LoginViewModel = activity.LoginViewModel;
+                ISignInActivityCallback callbacks = (ISignInActivityCallback)Activity.Application;
+                LoginViewModel = callbacks.LoginViewModel;
             }
 
             // Click and key handlers are attached here and detached in OnPause, one for one.
@@ -447,14 +447,14 @@ namespace Renmevik.MonoDroidControl.Fragments
             if ((null != Dialog) && (null != Dialog.Window))
             {
                 //Screen scaling
-                float screenScale = Activity.Resources.DisplayMetrics.Density;
+                float density = Activity.Resources.DisplayMetrics.Density;
                 // The dialog window is fixed at 320 by 540 dp, converted with the screen density.
                 // For example, at density 1.5 that is 480 by 810 pixels.
-                int screenWidth = PixelConversion.DPToPixel(320, screenScale);
-                int screenHeight = PixelConversion.DPToPixel(540, screenScale);
+                int dialogWidth = PixelConversion.DPToPixel(320, density);
+                int dialogHeight = PixelConversion.DPToPixel(540, density);
                 //This works for Tablets and adapts to devices with different resolutions...
 
-                Dialog.Window.SetLayout(screenWidth, screenHeight);
+                Dialog.Window.SetLayout(dialogWidth, dialogHeight);
             }
 
             //If we are interrupted while an AlertDialog is being displayed, re-display it when we resume
