@@ -172,12 +172,12 @@ namespace Renmevik.Library.Publishing
 		/// <returns>A value if iff job already exists.</returns>
 		protected virtual bool IsJobScheduledFor(string source)
 		{
-			var job = m_downloadManager.GetJobsInSession(m_sessionId);
+			var jobSession = m_downloadManager.GetJobsInSession(m_sessionId);
 
-			foreach (IBackgroundTransferJob session in job)
+			foreach (IBackgroundTransferJob job in jobSession)
 			{
 				// Exact, case-sensitive string comparison.
-				if (session.Source == source)
+				if (job.Source == source)
 					return true;
 			}
 

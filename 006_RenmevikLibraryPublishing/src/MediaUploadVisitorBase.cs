@@ -102,8 +102,8 @@ namespace Renmevik.Library.Publishing
             }
 
 
-            IJobSession stockJob = m_transferManager.GetJobsInSession(m_sessionId);
-            foreach (IBackgroundTransferJob job in stockJob)
+            IJobSession jobSession = m_transferManager.GetJobsInSession(m_sessionId);
+            foreach (IBackgroundTransferJob job in jobSession)
             {
                 if (job.Source == source)
                     return true;

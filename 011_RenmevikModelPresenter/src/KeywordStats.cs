@@ -382,22 +382,22 @@ namespace Renmevik.Model.Presenter
         public static KeywordStats CreateCommonSectorsKeywordStats(KeywordStats kws1, KeywordStats kws2)
         {
             // for performance improvement, compare sector number of keyword maps
-            KeywordStats firstStatsMap = kws1;
-            KeywordStats secondStatsMap = kws2;
+            KeywordStats smallerStats = kws1;
+            KeywordStats largerStats = kws2;
 
             // determine keywords stats map with the smaller amount of sectors
-            if (firstStatsMap.SectorCount > secondStatsMap.SectorCount)
+            if (smallerStats.SectorCount > largerStats.SectorCount)
             {
-                firstStatsMap = kws2;
-                secondStatsMap = kws1;
+                smallerStats = kws2;
+                largerStats = kws1;
             }
 
             // add sector objects that are contained in both maps
             KeywordStats result = new KeywordStats();
-            foreach (KeyValuePair<IPresenterItemSector, int> s in firstStatsMap.FlatSectorMap)
+            foreach (KeyValuePair<IPresenterItemSector, int> s in smallerStats.FlatSectorMap)
             {
                 IPresenterItemSector sector = s.Key;
-                if (secondStatsMap.ContainsSector(sector))
+                if (largerStats.ContainsSector(sector))
                 {
                     result.AddSector(sector);
                 }
@@ -442,13 +442,13 @@ namespace Renmevik.Model.Presenter
         /// </summary>
         public static void CreateCategoryIdAndValue(string filterValueId, out string categoryId, out string valueId)
         {
-            int s = filterValueId.LastIndexOf(KeywordCategoryStatsEntry.SEPARATOR);
+            int separatorIndex = filterValueId.LastIndexOf(KeywordCategoryStatsEntry.SEPARATOR);
             categoryId = string.Empty;
             valueId = filterValueId;
-            if (s >= 0)
+            if (separatorIndex >= 0)
             {
-                categoryId = filterValueId.Substring(0, s);
-                valueId = filterValueId.Substring(s + KeywordCategoryStatsEntry.SEPARATOR.Length);
+                categoryId = filterValueId.Substring(0, separatorIndex);
+                valueId = filterValueId.Substring(separatorIndex + KeywordCategoryStatsEntry.SEPARATOR.Length);
             }
         }
 

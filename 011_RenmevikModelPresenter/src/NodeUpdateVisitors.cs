@@ -76,7 +76,7 @@ namespace Renmevik.Model.Presenter
 	internal class PIKeywordUpdateVisitor : GroupVisitor, IVisitor<IKeywordNode>
 	{
 		private IPresenterItem m_presenterItem;
-		private List<string> m_ddKeywordStrings;
+		private List<string> m_visitedKeywordStrings;
 
 		/// <summary>
 		/// Make the visitor visit the keyword nodes before calling Finish, since Finish removes
@@ -85,7 +85,7 @@ namespace Renmevik.Model.Presenter
 		public PIKeywordUpdateVisitor(IPresenterItem presenterItem)
 		{
 			m_presenterItem = presenterItem;  
-			m_ddKeywordStrings = new List<string>();
+			m_visitedKeywordStrings = new List<string>();
 		}
 
 		public void Finish()
@@ -95,7 +95,7 @@ namespace Renmevik.Model.Presenter
 			{
 				Keyword keyword = m_presenterItem.KeywordList[i];
 				string keywordString = KeywordNode.KeywordStringFromStringList(keyword);
-				if (!m_ddKeywordStrings.Contains(keywordString))
+				if (!m_visitedKeywordStrings.Contains(keywordString))
 				{
 					m_presenterItem.KeywordList.RemoveAt(i);
 				}
@@ -105,7 +105,7 @@ namespace Renmevik.Model.Presenter
 		public void Visit(IKeywordNode keywordNode)
 		{
 			// Every visited string is recorded, even one already on the item, so Finish keeps it.
-			m_ddKeywordStrings.Add(keywordNode.KeywordString);
+			m_visitedKeywordStrings.Add(keywordNode.KeywordString);
 			bool foundIt = false;
 			foreach(Keyword keyword in m_presenterItem.KeywordList)
 			{

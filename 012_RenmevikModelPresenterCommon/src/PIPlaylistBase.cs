@@ -925,12 +925,12 @@ namespace Renmevik.Model.PresenterCommon
             m_segmentInfosRetrieved = true;
 
             // hash ids first
-            var idxs = new Dictionary<long, KeywordListWithId>();
+            var keywordListsById = new Dictionary<long, KeywordListWithId>();
             for (int i = 0; i < segmentKeywordListWithIds.Length; i++)
             {
                 var kil = segmentKeywordListWithIds[i];
-                if (!idxs.ContainsKey(kil.Id))
-                    idxs.Add(kil.Id, kil);
+                if (!keywordListsById.ContainsKey(kil.Id))
+                    keywordListsById.Add(kil.Id, kil);
                 else
                 {
                     try
@@ -949,7 +949,7 @@ namespace Renmevik.Model.PresenterCommon
                 if (piSegment != null)
                 {
                     KeywordListWithId kil;
-                    if (idxs.TryGetValue(piSegment.Id, out kil))
+                    if (keywordListsById.TryGetValue(piSegment.Id, out kil))
                         piSegment.KeywordList = kil.KeywordList;
                     else
                     {

@@ -48,9 +48,9 @@ namespace Renmevik.Model.PresenterCommon
             // reference.
             this.m_contentReference = new DCPReference(parentContentReference);
             DCPReference reference = this.m_contentReference;
-            long num = g_nextId;
-            g_nextId = num + 1L;
-            reference.SceneId = num;
+            long nextId = g_nextId;
+            g_nextId = nextId + 1L;
+            reference.SceneId = nextId;
             this.m_storyboardItemNode = storyboardItemNode;
             this.m_storyboardSectors = new System.Collections.ObjectModel.ObservableCollection<IStoryboardSector>();
             this.m_readOnlyStoryboardSectors = new System.Collections.ObjectModel.ReadOnlyObservableCollection<IStoryboardSector>(this.m_storyboardSectors);
@@ -74,8 +74,7 @@ namespace Renmevik.Model.PresenterCommon
         /// </summary>
         public int GetSectorInsertionIndexFromPosition(long position)
         {
-            int outval = GetSectorInsertionIndexFromPosition(this.m_sectors, position);
-            return outval;
+            return GetSectorInsertionIndexFromPosition(this.m_sectors, position);
         }
 
         /// <summary>
@@ -87,17 +86,17 @@ namespace Renmevik.Model.PresenterCommon
         /// </summary>
         public int GetSectorInsertionIndexFromPosition(IList<IPresenterItemSector> sectorList, long position)
         {
-            int num = 0;
+            int insertionIndex = 0;
             for (int i = sectorList.Count - 1; i >= 0; i--)
             {
                 IPresenterItemSector item = sectorList[i];
                 if (item.CueIn <= position)
                 {
-                    num = i + 1;
+                    insertionIndex = i + 1;
                     break;
                 }
             }
-            return num;
+            return insertionIndex;
         }
 
         public int GetChildCount()
@@ -151,16 +150,16 @@ namespace Renmevik.Model.PresenterCommon
                 throw new PresenterModelException("PIStoryboardItem.RemoveChild: piStoryboardSector expected");
             }
             // Because the two lists are kept aligned, this index is valid for m_sectors as well.
-            int num = this.m_storyboardSectors.IndexOf(piStoryboardSector);
-            if (num < 0)
+            int index = this.m_storyboardSectors.IndexOf(piStoryboardSector);
+            if (index < 0)
             {
                 throw new PresenterModelException("PIStoryboardItem.RemoveChild: item not in list");
             }
-            this.m_storyboardSectors.RemoveAt(num);
-            this.m_sectors.RemoveAt(num);
+            this.m_storyboardSectors.RemoveAt(index);
+            this.m_sectors.RemoveAt(index);
             item.Parent = null;
             // The old index is passed on, since the item is no longer in the list to look it up.
-            this.NotifyPresenterItemRemoved(item, num);
+            this.NotifyPresenterItemRemoved(item, index);
             return true;
         }
 

@@ -32,9 +32,9 @@ namespace Renmevik.Model.PresenterCommon
             // reference.
             this.m_contentReference = new DCPReference(parentContentReference);
             DCPReference reference = this.m_contentReference;
-            long num = g_nextId;
-            g_nextId = num + 1L;
-            reference.SegmentId = num;
+            long nextId = g_nextId;
+            g_nextId = nextId + 1L;
+            reference.SegmentId = nextId;
             this.m_sectorNode = sectorNode;
             // Throws InvalidCastException if sectorNode is not an ILibraryItemNode. If the owner
             // is not an IPresenterItem, the wrapped item is null and the forwarding members below

@@ -502,8 +502,8 @@ namespace Renmevik.Model.PresenterCommon
             {
                 return local;
             }
-            var relativePath = m_presenterContext.MediaManager.GetFullPath(local);
-            return relativePath;
+            var fullPath = m_presenterContext.MediaManager.GetFullPath(local);
+            return fullPath;
         }
 
         /// <summary>
@@ -542,8 +542,8 @@ namespace Renmevik.Model.PresenterCommon
             }
             // A relative uri has no LocalPath, so its original text is resolved by the media
             // manager.
-            var relativePath = m_presenterContext.MediaManager.GetFullPath(local.OriginalString);
-            return relativePath;
+            var fullPath = m_presenterContext.MediaManager.GetFullPath(local.OriginalString);
+            return fullPath;
         }
     }
 }

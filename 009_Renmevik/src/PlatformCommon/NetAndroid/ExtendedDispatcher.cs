@@ -209,10 +209,10 @@ namespace Renmevik.PlatformCommon.NetAndroid
 		private void InternalTick()
 		{
 			//Execute the action on the delegate at the correct time
-			EventHandler localThick = Tick;
+			EventHandler localTick = Tick;
 			
-			if (localThick != null) {
-				localThick (this, null);
+			if (localTick != null) {
+				localTick (this, null);
 			}
 			
 			// The flag is checked after the handlers run, so a handler that calls Stop ends the

@@ -224,8 +224,8 @@ namespace Renmevik.Control.MonoDroid.Presenter
 
             // GetExternalFilesDir can return null when external storage is unavailable;
             // AbsolutePath would then throw.
-            var cacheDirectory = m_activityContext.ApplicationContext.GetExternalFilesDir(null);
-            var reportDirectory = System.IO.Path.Combine(cacheDirectory.AbsolutePath, "RenmevikLog");
+            var externalFilesDir = m_activityContext.ApplicationContext.GetExternalFilesDir(null);
+            var reportDirectory = System.IO.Path.Combine(externalFilesDir.AbsolutePath, "RenmevikLog");
             if (!System.IO.Directory.Exists(reportDirectory))
             {
                 System.IO.Directory.CreateDirectory(reportDirectory);
@@ -329,12 +329,12 @@ namespace Renmevik.Control.MonoDroid.Presenter
 
         string GetInnerStackTrace(Exception ex)
         {
-            var message = string.Empty;
+            var stackTrace = string.Empty;
             if (ex != null)
             {
-                message += ex.StackTrace + System.Environment.NewLine + GetInnerStackTrace(ex.InnerException);
+                stackTrace += ex.StackTrace + System.Environment.NewLine + GetInnerStackTrace(ex.InnerException);
             }
-            return message;
+            return stackTrace;
         }
 
         /// <summary>

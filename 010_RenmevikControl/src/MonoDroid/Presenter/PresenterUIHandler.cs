@@ -204,12 +204,12 @@ namespace Renmevik.Control.MonoDroid.Presenter
         // Returns the full chain of exception messages.
         string GetInnerMessage(Exception ex)
         {
-            string getExceptionMessage = string.Empty;
+            string message = string.Empty;
             if (ex != null)
             {
-                getExceptionMessage += ex.Message + Environment.NewLine + GetInnerMessage(ex.InnerException);
+                message += ex.Message + Environment.NewLine + GetInnerMessage(ex.InnerException);
             }
-            return getExceptionMessage;
+            return message;
         }
 
         // Returns the full chain of exception stack traces.
