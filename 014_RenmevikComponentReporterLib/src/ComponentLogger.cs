@@ -27,7 +27,7 @@ namespace Renmevik.Component.ReporterLib
         /// accordingly. Defaults to <see cref="LoggingLevel.NoLogging"/> which is utmost restrictive.</param>
         public ComponentLogger(LoggingLevel loggingLevel = LoggingLevel.NoLogging)
         {
-            m_internalLogginglevel = loggingLevel;
+            m_internalLoggingLevel = loggingLevel;
         }
 
         #endregion
@@ -39,8 +39,8 @@ namespace Renmevik.Component.ReporterLib
         /// </summary>
         public virtual LoggingLevel InternalLoggingLevel
         {
-            get { return m_internalLogginglevel; }
-            set { m_internalLogginglevel = value; }
+            get { return m_internalLoggingLevel; }
+            set { m_internalLoggingLevel = value; }
         }
 
         ///<summary> 
@@ -148,7 +148,7 @@ namespace Renmevik.Component.ReporterLib
             StackFrame stackFrame = InterestingStackFrame(skipFramesCount);
 
             // Dispatch the message
-            Log(CreateLogginEventArgs(message, LoggingLevel.Error, stackFrame));
+            Log(CreateLoggingEventArgs(message, LoggingLevel.Error, stackFrame));
         }
 
         ///<summary> 
@@ -164,7 +164,7 @@ namespace Renmevik.Component.ReporterLib
             StackFrame stackFrame = InterestingStackFrame(skipFramesCount);
 
             // Dispatch the message
-            Log(CreateLogginEventArgs(message, LoggingLevel.Warning, stackFrame));
+            Log(CreateLoggingEventArgs(message, LoggingLevel.Warning, stackFrame));
         }
 
         ///<summary> 
@@ -180,7 +180,7 @@ namespace Renmevik.Component.ReporterLib
             StackFrame stackFrame = InterestingStackFrame(skipFramesCount);
 
             // Dispatch the message
-            Log(CreateLogginEventArgs(message, LoggingLevel.Verbose, stackFrame));
+            Log(CreateLoggingEventArgs(message, LoggingLevel.Verbose, stackFrame));
         }
 
         ///<summary> 
@@ -196,7 +196,7 @@ namespace Renmevik.Component.ReporterLib
             StackFrame stackFrame = InterestingStackFrame(skipFramesCount);
 
             // Dispatch the message
-            Log(CreateLogginEventArgs(message, LoggingLevel.Information, stackFrame));
+            Log(CreateLoggingEventArgs(message, LoggingLevel.Information, stackFrame));
         }
 
         #endregion
@@ -261,7 +261,7 @@ namespace Renmevik.Component.ReporterLib
             return traceProvider;
         }
 
-        private LoggingEventArgs CreateLogginEventArgs(string message, LoggingLevel level,
+        private LoggingEventArgs CreateLoggingEventArgs(string message, LoggingLevel level,
                                                        StackFrame stackFrame)
         {
             return new LoggingEventArgs(message, level, stackFrame);
@@ -274,7 +274,7 @@ namespace Renmevik.Component.ReporterLib
         /// <summary>
         /// Determines the amount of details which would be logged.
         /// </summary>
-        private LoggingLevel m_internalLogginglevel;
+        private LoggingLevel m_internalLoggingLevel;
 
         #endregion
     }

@@ -434,11 +434,11 @@ namespace Renmevik.Component.ReporterLib
             else
             {
                 // Create a dictionnary and add
-                Dictionary<string, string> dico = new Dictionary<string, string>();
-                dico.Add(key, value);
+                Dictionary<string, string> helpData = new Dictionary<string, string>();
+                helpData.Add(key, value);
 
                 // Add the new data
-                ex.Data[HELPDATA_INDEX] = dico;
+                ex.Data[HELPDATA_INDEX] = helpData;
             }
         }
         #endregion
@@ -491,16 +491,16 @@ namespace Renmevik.Component.ReporterLib
             string ret = null;
 
             // Read the help data
-            Dictionary<string, string> dico = ReadHelpData(ex);
+            Dictionary<string, string> helpData = ReadHelpData(ex);
 
             // Convert to string
-            if (dico != null)
+            if (helpData != null)
             {
                 StringBuilder sb = new StringBuilder();
 
                 // Go through all the data
-                int count = dico.Count;
-                foreach (KeyValuePair<string, string> helpEntry in dico)
+                int count = helpData.Count;
+                foreach (KeyValuePair<string, string> helpEntry in helpData)
                 {
                     // Add the key/value
                     sb.Append(helpEntry.Key).Append(": ").Append(helpEntry.Value);

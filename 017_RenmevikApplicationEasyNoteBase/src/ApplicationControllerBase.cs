@@ -180,7 +180,7 @@ namespace Renmevik.Application.EasyNote.Base
 
 
 			// Collect KeywordFirst
-			HashSet<string> KeywordFirsts = new HashSet<string>();
+			HashSet<string> keywordCategories = new HashSet<string>();
 			if (document.SceneList != null)
 			{
 				foreach (IPresenterItemScene scene in document.SceneList)
@@ -193,7 +193,7 @@ namespace Renmevik.Application.EasyNote.Base
 							{
 								foreach (Keyword keyword in segment.KeywordList)
 								{
-									KeywordFirsts.Add(keyword.First);
+									keywordCategories.Add(keyword.First);
 								}
 							}
 						}
@@ -214,7 +214,7 @@ namespace Renmevik.Application.EasyNote.Base
 
 			// The header and every row walk the same HashSet, so keyword columns line up as long
 			// as the set is not changed between the two loops.
-			foreach (string keyFirst in KeywordFirsts)
+			foreach (string keyFirst in keywordCategories)
 			{
 				writer.Write(sep);
 				writer.Write(FormatField(keyFirst, sep));
@@ -229,14 +229,14 @@ namespace Renmevik.Application.EasyNote.Base
 			{
 				// FromFileTime(0) serves as a "not yet set" marker. It is replaced by the first
 				// scene's creation time.
-				DateTime dtBase = DateTime.FromFileTime(0);
+				DateTime firstSceneCreatedDate = DateTime.FromFileTime(0);
 
 				foreach (IPresenterItemScene scene in document.SceneList)
 				{
-					if (dtBase == DateTime.FromFileTime(0))
+					if (firstSceneCreatedDate == DateTime.FromFileTime(0))
 					{
-						// First time. dtBase is too old
-						dtBase = scene.CreatedDate;
+						// First time. firstSceneCreatedDate is too old
+						firstSceneCreatedDate = scene.CreatedDate;
 					}
 
 					if (scene.SegmentList != null)
@@ -244,13 +244,13 @@ namespace Renmevik.Application.EasyNote.Base
 						// Offset of this scene from the first scene. Adding it makes positions
 						// relative to the first scene; for example, a scene created 90 s after the
 						// first with a cue-in of 5 s is written at 95 s.
-						long roundingCorrection = (scene.CreatedDate - dtBase).Ticks;
+						long sceneOffsetTicks = (scene.CreatedDate - firstSceneCreatedDate).Ticks;
 						foreach (IPresenterItemSegment segment in scene.SegmentList)
 						{
 							writer.Write(FormatField(segment.Name, sep));
 							writer.Write(sep);
 
-							WriteTime(writer, sep, segment.CueIn + roundingCorrection);
+							WriteTime(writer, sep, segment.CueIn + sceneOffsetTicks);
 							writer.Write(sep);
 							// Duration is cue-out minus cue-in, with no scene offset.
 							WriteTime(writer, sep, segment.CueOut - segment.CueIn);
@@ -259,7 +259,7 @@ namespace Renmevik.Application.EasyNote.Base
 
 							if (segment.KeywordList != null)
 							{
-								foreach (string keyFirst in KeywordFirsts)
+								foreach (string keyFirst in keywordCategories)
 								{
 									StringBuilder secondBuilder = new StringBuilder();
 									foreach (Keyword keyword in segment.KeywordList)
@@ -284,7 +284,7 @@ namespace Renmevik.Application.EasyNote.Base
 							}
 							else
 							{
-								foreach (string keyFirst in KeywordFirsts)
+								foreach (string keyFirst in keywordCategories)
 								{
 									writer.Write(sep);
 								}

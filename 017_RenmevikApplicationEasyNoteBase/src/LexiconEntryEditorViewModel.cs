@@ -54,32 +54,32 @@ namespace Renmevik.Application.EasyNote.Base
 			foreach (SchemaColumnDefinition col in schema.Columns) {
 
 				LexiconEntry value = null;
-				SchemaRef tmpSchemaRef = SchemaRef.KeywordSchema;
+				SchemaRef fieldSchemaRef = SchemaRef.KeywordSchema;
 				string caption = null;
 
 				if (col.ColumnType is SchemaColumnType) {
 
-					LexiconValue outval;
-					if (m_lexiconEntry != null && m_lexiconEntry.Values.Count > 0 && m_lexiconEntry.Values.TryGetValue (col.Name, out outval)) {
+					LexiconValue lexiconValue;
+					if (m_lexiconEntry != null && m_lexiconEntry.Values.Count > 0 && m_lexiconEntry.Values.TryGetValue (col.Name, out lexiconValue)) {
 						// Clones the nested entry so editing the field does not change the entry
 						// held by the lexicon until Commit.
-						value = (outval.Value as LexiconEntry).Clone ();
+						value = (lexiconValue.Value as LexiconEntry).Clone ();
 					}
 
-					tmpSchemaRef = (col.ColumnType as SchemaColumnType).SchemaRef;
+					fieldSchemaRef = (col.ColumnType as SchemaColumnType).SchemaRef;
 
 				} else {
 					// if it is not SchemaRef it is LocalList
 					value = new LexiconEntry ();
-					LexiconValue outval;
-					if (m_lexiconEntry != null && m_lexiconEntry.Values.Count > 0 && m_lexiconEntry.Values.TryGetValue (col.Name, out outval)) {
+					LexiconValue lexiconValue;
+					if (m_lexiconEntry != null && m_lexiconEntry.Values.Count > 0 && m_lexiconEntry.Values.TryGetValue (col.Name, out lexiconValue)) {
 						// A non-reference column keeps its value as a string under the key "Value"
 						// of a fresh entry; a column with no stored value gets an empty entry.
-						value.AddValue ("Value", new LexiconValue (outval.Value as string));
+						value.AddValue ("Value", new LexiconValue (lexiconValue.Value as string));
 					}
 				}
 
-				m_fields.Add (new Field { Category = col.Name, SchemaRef = tmpSchemaRef, LexiconEntry = value, Label = caption });
+				m_fields.Add (new Field { Category = col.Name, SchemaRef = fieldSchemaRef, LexiconEntry = value, Label = caption });
 			}
 		}
 
@@ -183,8 +183,8 @@ namespace Renmevik.Application.EasyNote.Base
 				if (m_isNew) {
 					// A new entry already present in the lexicon is not added a second time, but
 					// it is still registered and marked as no longer new.
-					int lei = m_lexicon.GetLexiconEntryIndex (m_lexiconEntry);
-					if (lei == -1)
+					int entryIndex = m_lexicon.GetLexiconEntryIndex (m_lexiconEntry);
+					if (entryIndex == -1)
 						m_lexicon.AddLexiconEntry (m_lexiconEntry.Clone ());
 					m_isNew = false;
 				} else {

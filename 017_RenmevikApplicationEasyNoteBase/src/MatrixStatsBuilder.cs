@@ -109,7 +109,7 @@ namespace Renmevik.Application.EasyNote.Base
                 List<int> totalRowList = new List<int>();
                 // The total row starts with one zero per column, so the column loop below can
                 // index it by colIdx.
-                foreach (IKeywordList kwRowList in cols)
+                foreach (IKeywordList kwColList in cols)
                 {
                     totalRowList.Add(0);
                 }

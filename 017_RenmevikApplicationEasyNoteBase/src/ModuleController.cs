@@ -14,11 +14,11 @@ namespace Renmevik.Application.EasyNote.Base
         #region Constructor
 
         /// ------------------------------------------------------
-        public ModuleController(IModule moduleController, CommandBindingCollection commandBindingCollection)
+        public ModuleController(IModule module, CommandBindingCollection commandBindingCollection)
         {
             // Only weak references are kept; Module and CommandBindingCollection return null once
             // their targets are collected.
-            m_moduleWeakRef               = new WeakReference<IModule>(moduleController);
+            m_moduleWeakRef               = new WeakReference<IModule>(module);
             m_commandBindingCollectionWeakRef = new WeakReference<CommandBindingCollection>(commandBindingCollection);
         }
 

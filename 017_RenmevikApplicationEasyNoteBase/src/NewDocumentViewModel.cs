@@ -170,8 +170,7 @@ namespace Renmevik.Application.EasyNote.Base
         {
             get 
             {
-                string name = DataFormatter.FormatNameBasedOnDateTime(DateTimeOffset.UtcNow.UtcDateTime);
-                return name;
+                return DataFormatter.FormatNameBasedOnDateTime(DateTimeOffset.UtcNow.UtcDateTime);
             }
         }
 

@@ -161,17 +161,17 @@ namespace Renmevik.Application.EasyNote.Base
 
             if (m_channelIdQueue.Count > 0)
             {
-                long channelInvestigatedId = m_channelIdQueue.Dequeue();
+                long channelId = m_channelIdQueue.Dequeue();
                 // An id of -1 is dequeued without a query, and the next queued channel is
                 // processed instead.
-                if (channelInvestigatedId != -1)
+                if (channelId != -1)
                 {
                     m_queryToken = QueryTokenGenerator.GenerateNewQueryToken();
 
                     SearchContext searchContext = new SearchContext(new SortingContext(SortingContext.SortOrderEnum.Ranking, false));
                     // This asks for the whole team template list of the channel, from offset 0 up
                     // to int.MaxValue items, sorted by ranking.
-                    m_taggingTemplateListDataRetriever.RetrievePresenterItemTaggingTemplateTotalCountAndList(m_remotePresenterContext.SessionManager, channelInvestigatedId, searchContext, 0, int.MaxValue, TaggingTemplateKindEnum.Team, m_queryToken);
+                    m_taggingTemplateListDataRetriever.RetrievePresenterItemTaggingTemplateTotalCountAndList(m_remotePresenterContext.SessionManager, channelId, searchContext, 0, int.MaxValue, TaggingTemplateKindEnum.Team, m_queryToken);
                 }
                 else
                 {

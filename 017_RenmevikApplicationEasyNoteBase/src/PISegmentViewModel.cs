@@ -69,7 +69,7 @@ namespace Renmevik.Application.EasyNote.Base
 		{
 			get
 			{
-				StringBuilder sbt = new StringBuilder();
+				StringBuilder keywordText = new StringBuilder();
 				if (this.Segment != null)
 				{
 					foreach (IKeywordList kw in this.Segment.KeywordList)
@@ -79,13 +79,13 @@ namespace Renmevik.Application.EasyNote.Base
 						// between entries.
 						if (kw.Second != this.Segment.Name && !kw.Equals(m_favoriteKeyword))
 						{
-							if (sbt.Length > 0)
-								sbt.Append(", ");
-							sbt.Append(kw.Second);
+							if (keywordText.Length > 0)
+								keywordText.Append(", ");
+							keywordText.Append(kw.Second);
 						}
 					}
 				}
-				return sbt.ToString();
+				return keywordText.ToString();
 			}
 		}
 

@@ -483,12 +483,12 @@ namespace Renmevik.Application.EasyNote.Base
 
 		private void HideChannelOrCollectionList_Execute(object sender, ExecutedRoutedEventArgs e)
 		{
-			this.HideChannelOrCollectionlList();
+			this.HideChannelOrCollectionList();
 			e.Handled = true;
 		}
 		private void HideChannelOrCollectionList_CanExecute(object sender, CanExecuteRoutedEventArgs e) { e.CanExecute = this.CanHideChannelOrCollectionList; }
 
-		private void HideChannelOrCollectionlList()
+		private void HideChannelOrCollectionList()
 		{
 			// Both filters are cleared so the lists open unfiltered next time.
 			this.ClearChannelFilter();

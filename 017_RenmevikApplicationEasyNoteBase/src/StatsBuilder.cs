@@ -97,7 +97,7 @@ namespace Renmevik.Application.EasyNote.Base
             bool contains = false;
             foreach (IKeywordList kw in kwl)
             {
-              contains = StatsEntry.HasKeyword ((IKeywordListList) segment.KeywordList, kw);
+              contains = StatsEntry.HasKeyword (segment.KeywordList, kw);
               if (!contains)
                 break;
             }
@@ -129,7 +129,7 @@ namespace Renmevik.Application.EasyNote.Base
             bool contains = false;
             foreach (IKeywordList kw in kwl)
             {
-              contains = StatsEntry.HasKeyword ((IKeywordListList) segment.KeywordList, kw);
+              contains = StatsEntry.HasKeyword (segment.KeywordList, kw);
               if (!contains)
                 break;
             }
@@ -163,7 +163,7 @@ namespace Renmevik.Application.EasyNote.Base
           bool contains = false;
           foreach (IKeywordList kw in kwl)
           {
-            contains = StatsEntry.HasKeyword ((IKeywordListList) segment.KeywordList, kw);
+            contains = StatsEntry.HasKeyword (segment.KeywordList, kw);
             if (!contains)
               break;
           }
@@ -193,7 +193,7 @@ namespace Renmevik.Application.EasyNote.Base
           bool contains = false;
           foreach (IKeywordList kw in kwl)
           {
-            contains = StatsEntry.HasKeyword ((IKeywordListList) segment.KeywordList, kw);
+            contains = StatsEntry.HasKeyword (segment.KeywordList, kw);
             if (!contains)
               break;
           }

@@ -24,19 +24,17 @@ namespace Renmevik.Application.EasyNote.Base
 
         public static Renmevik.Control.Presenter.Color GetStandardColor(Renmevik.Model.Presenter.ColorTag colorTag)
         {
-            return (
-                (Renmevik.Control.Presenter.Style)Style
-            ).GetStyleStandardColor(colorTag);
+            return Style.GetStyleStandardColor(colorTag);
         }
 
         public static Renmevik.Control.Presenter.Color GetLightColor(Renmevik.Model.Presenter.ColorTag colorTag)
         {
-            return ((Renmevik.Control.Presenter.Style)Style).GetStyleLightColor(colorTag);
+            return Style.GetStyleLightColor(colorTag);
         }
 
         public static Renmevik.Control.Presenter.Color GetDarkColor(Renmevik.Model.Presenter.ColorTag colorTag)
         {
-            return ((Renmevik.Control.Presenter.Style)Style).GetStyleDarkColor(colorTag);
+            return Style.GetStyleDarkColor(colorTag);
         }
 
         /// <summary>
@@ -45,17 +43,17 @@ namespace Renmevik.Application.EasyNote.Base
         /// </summary>
         public static Renmevik.Control.Presenter.Color GetStandardColor(string colorTag)
         {
-            return ((Renmevik.Control.Presenter.Style)Style).GetStyleStandardColor(colorTag);
+            return Style.GetStyleStandardColor(colorTag);
         }
 
         public static Renmevik.Control.Presenter.Color GetLightColor(string colorTag)
         {
-            return ((Renmevik.Control.Presenter.Style)Style).GetStyleLightColor(colorTag);
+            return Style.GetStyleLightColor(colorTag);
         }
 
         public static Renmevik.Control.Presenter.Color GetDarkColor(string colorTag)
         {
-            return ((Renmevik.Control.Presenter.Style)Style).GetStyleDarkColor(colorTag);
+            return Style.GetStyleDarkColor(colorTag);
         }
     }
 }

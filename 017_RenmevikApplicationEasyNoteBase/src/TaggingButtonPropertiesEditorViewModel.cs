@@ -385,7 +385,7 @@ namespace Renmevik.Application.EasyNote.Base
         {
             // Values are in seconds: 1 to 30 one by one, then coarser steps up to 180, which is
             // the same cap the setters apply.
-            long[] localDurationInTickValues = new long[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 45, 60, 90, 120, 180 };
+            long[] durationsInSeconds = new long[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 45, 60, 90, 120, 180 };
 
             // Preroll 0
             TimeSpan t = -TimeSpan.FromSeconds(0);
@@ -400,9 +400,9 @@ namespace Renmevik.Application.EasyNote.Base
 
             // Duration and preroll share these values and names, so from here on the two lists run
             // in parallel, offset by their single leading entry.
-            foreach (long longTime in localDurationInTickValues)
+            foreach (long seconds in durationsInSeconds)
             {
-                TimeSpan time = TimeSpan.FromSeconds(longTime);
+                TimeSpan time = TimeSpan.FromSeconds(seconds);
                 string name = SportTimeConverter.TimeToStringNatural(time);
                 m_durationInTickValues.Add(time.Ticks);
                 m_prerollInTickValues.Add(time.Ticks);

@@ -315,10 +315,10 @@ namespace Renmevik.Application.EasyNote.Base
 
         public ITaggingTool CreateNewTool()
         {
-            string newField = string.Format(EasyNoteBaseStrings.NewDocumentKeywordName, (m_taggingTemplate.TaggingPanel.GameSheet.Fields.Count + 1));
+            string category = string.Format(EasyNoteBaseStrings.NewDocumentKeywordName, (m_taggingTemplate.TaggingPanel.GameSheet.Fields.Count + 1));
             Field field = new Field()
             {
-                Category = newField,
+                Category = category,
                 SchemaRef = m_taggingTemplate.TaggingPanel.Schemas[0].SchemaRef,
                 LexiconEntry = null
             };

@@ -276,8 +276,8 @@ namespace Renmevik.Application.EasyNote.Base
 				// The row index is flipped so that i % nColumn == 0 lands in the lowest cell.
 				// Example with nColumn = 4: i = 0 gives row 3 (Top 6), and i = 3 gives row 0 (Top
 				// 0).
-				int column = (nColumn - 1) - (i % nColumn);
-				b.Top = column * (2);
+				int row = (nColumn - 1) - (i % nColumn);
+				b.Top = row * (2);
 				b.Width = 2;
 				b.Height = 2;
 				b.ColorTag = ColorTag.Gray.ToString();
@@ -469,8 +469,8 @@ namespace Renmevik.Application.EasyNote.Base
 				b.Left = i / nRow * (2);
 				// An even i goes to the lower cell (Top 2) and an odd i to the upper cell (Top 0).
 				// So serve made (i = 0) sits under serve missed (i = 1) in the first column.
-				int column = (nRow - 1) - (i % nRow);
-				b.Top = column * (2);
+				int row = (nRow - 1) - (i % nRow);
+				b.Top = row * (2);
 				b.Width = 2;
 				b.Height = 2;
 				b.ColorTag = sColorTag;
@@ -553,8 +553,8 @@ namespace Renmevik.Application.EasyNote.Base
 				// This uses the same column-major layout as the tennis grid. Buttons 0 and 1 share
 				// the first column, and buttons 4 to 9 stay gray and keep the empty keyword.
 				b.Left = i / nRow * (2);
-				int column = (nRow - 1) - (i % nRow);
-				b.Top = column * (2);
+				int row = (nRow - 1) - (i % nRow);
+				b.Top = row * (2);
 				b.Width = 2;
 				b.Height = 2;
 				b.ColorTag = sColorTag;
@@ -652,8 +652,8 @@ namespace Renmevik.Application.EasyNote.Base
 				// This uses the same column-major layout. Hajime (i = 0) goes below Matte (i = 1)
 				// in the first column, and the three score buttons take the next cells.
 				b.Left = i / nRow * (2);
-				int column = (nRow - 1) - (i % nRow);
-				b.Top = column * (2);
+				int row = (nRow - 1) - (i % nRow);
+				b.Top = row * (2);
 				b.Width = 2;
 				b.Height = 2;
 				b.ColorTag = sColorTag;
@@ -1139,25 +1139,25 @@ namespace Renmevik.Application.EasyNote.Base
 
 			using (XmlWriter xmlWriter = XmlWriter.Create(sb, ws))
 			{
-				var tps = new XMLSerializer(xmlWriter);
-				tps.Write(panel);
+				var serializer = new XMLSerializer(xmlWriter);
+				serializer.Write(panel);
 			}
 			string str = sb.ToString();
 
-			using (var tempsr = new System.IO.StringReader(sb.ToString()))
+			using (var reader = new System.IO.StringReader(sb.ToString()))
 			{
-				using (var xmlReader = System.Xml.XmlReader.Create(tempsr))
+				using (var xmlReader = System.Xml.XmlReader.Create(reader))
 				{
-					var dr = new XMLDeserializer(xmlReader);
-					var p2 = new TaggingPanel();
-					dr.Read(p2);
+					var deserializer = new XMLDeserializer(xmlReader);
+					var roundTripPanel = new TaggingPanel();
+					deserializer.Read(roundTripPanel);
 
 					var sb2 = new System.Text.StringBuilder();
 
 					using (XmlWriter xmlWriter2 = XmlWriter.Create(sb2, ws))
 					{
-						var tps2 = new XMLSerializer(xmlWriter2);
-						tps2.Write(p2);
+						var roundTripSerializer = new XMLSerializer(xmlWriter2);
+						roundTripSerializer.Write(roundTripPanel);
 					}
 
 					string str2 = sb2.ToString();
@@ -1207,9 +1207,9 @@ namespace Renmevik.Application.EasyNote.Base
                 model.TaggingPanel.Clone(), panelName, ModelTemplates.None);
 
 			// Copy the thumbnail
-			string tt = Renmevik.Common.DataFormatter.CreateUniversalSortableNameFromDateTime(documentNamedTemplate.CreatedDate);
+			string thumbnailBaseName = Renmevik.Common.DataFormatter.CreateUniversalSortableNameFromDateTime(documentNamedTemplate.CreatedDate);
 			string ext = Path.GetExtension(model.Thumbnail);
-			string location = Path.Combine(documentNamedTemplate.MediaRootDir, tt + ext);
+			string location = Path.Combine(documentNamedTemplate.MediaRootDir, thumbnailBaseName + ext);
 
             // If the model has no thumbnail, or the file is gone, the copy is left without one. A
             // failed copy is ignored too.

@@ -524,7 +524,7 @@ namespace Renmevik.Application.EasyNote.Base
                     segment.RemoveKeyword(k);
                     if (updateStats)
                     {
-                        StatsBuilder.RemoveKeyword(segment, k as IKeywordList);
+                        StatsBuilder.RemoveKeyword(segment, k);
                     }
                     return true;
                 }
@@ -738,7 +738,7 @@ namespace Renmevik.Application.EasyNote.Base
                         InsertSegment(-1, m_recordingScene, newEvent, true);
                         if (KeywordsAdded != null)
                         {
-                            KeywordsAdded(this, new KeywordListEventArgs((IKeywordListList)newEvent.KeywordList));
+                            KeywordsAdded(this, new KeywordListEventArgs(newEvent.KeywordList));
                         }
 
                         LastEventButton = button;

@@ -788,7 +788,7 @@ namespace Renmevik.ViewModel.Presenter
 
 		private void KeywordManagerDeleteUnassignedKeywords()
 		{
-			bool breakOnFirstKMKeyword = false;
+			bool alsoRequired = false;
 #if DEBUG
 			using(new DebugTimer())
 #endif
@@ -796,13 +796,13 @@ namespace Renmevik.ViewModel.Presenter
 				switch (m_keywordManagerType)
 				{
 					case KeywordManagerType.Document:
-						m_keywordManagerHolder.DocumentKeywordManagerDeleteUnassignedKeywords(breakOnFirstKMKeyword);
+						m_keywordManagerHolder.DocumentKeywordManagerDeleteUnassignedKeywords(alsoRequired);
 						break;
 					case KeywordManagerType.Segment:
-						m_keywordManagerHolder.SegmentKeywordManagerDeleteUnassignedKeywords(breakOnFirstKMKeyword);
+						m_keywordManagerHolder.SegmentKeywordManagerDeleteUnassignedKeywords(alsoRequired);
 						break;
 					default:
-						m_keywordManagerHolder.DocumentKeywordManagerDeleteUnassignedKeywords(breakOnFirstKMKeyword);
+						m_keywordManagerHolder.DocumentKeywordManagerDeleteUnassignedKeywords(alsoRequired);
 						break;
 				}
 			}
@@ -961,26 +961,22 @@ namespace Renmevik.ViewModel.Presenter
 
 		private bool ConfirmDeleteSelectedKeyword()
 		{
-			bool confirmDeleteSelectedKeyword = SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmDeleteSelectedKeyword);
-			return confirmDeleteSelectedKeyword;
+			return SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmDeleteSelectedKeyword);
 		}
 
 		private bool ConfirmDeleteIfUsedInNavigation()
 		{
-			bool confirmDeleteSelectedKeyword = SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmDeleteIfUsedInNavigation);
-			return confirmDeleteSelectedKeyword;
+			return SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmDeleteIfUsedInNavigation);
 		}
 
 		private bool ConfirmModifyIfUsedInNavigation()
 		{
-			bool confirmDeleteSelectedKeyword = SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmModifyIfUsedInNavigation);
-			return confirmDeleteSelectedKeyword;
+			return SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmModifyIfUsedInNavigation);
 		}
 
 		private bool ConfirmDeleteUnassignedKeywords()
 		{
-			bool confirmDeleteUnassignedKeywords = SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmDeleteUnassignedKeywords);
-			return confirmDeleteUnassignedKeywords;
+			return SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmDeleteUnassignedKeywords);
 		}
 		#endregion
 

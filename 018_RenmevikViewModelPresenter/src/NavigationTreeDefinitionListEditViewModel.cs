@@ -727,8 +727,8 @@ namespace Renmevik.ViewModel.Presenter
             // pending changes.
             if (IsActivated == false && IsDirty == true)
             {
-                bool isOk = SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmSaveNavigationTreeDefinitionList);
-                if (isOk)
+                bool mustSave = SystemUIHandler.LocalShellHandler.Confirm(PresenterCommonViewModelStrings.IDS_ConfirmSaveNavigationTreeDefinitionList);
+                if (mustSave)
                 {
                     SaveNavigationTreeDefinitionList();
                 }

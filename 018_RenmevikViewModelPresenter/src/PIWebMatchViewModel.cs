@@ -16,7 +16,7 @@ namespace Renmevik.ViewModel.Presenter
         /// Static and separate from the local class, so the web and local current matches are
         /// tracked independently.
         /// </summary>
-        private static PIMatchViewModel s_isCurrentPIMatch;
+        private static PIMatchViewModel s_currentPIMatch;
         public static event CurrentMatchChangedHandler CurrentMatchChanged;
 
         #endregion
@@ -37,16 +37,16 @@ namespace Renmevik.ViewModel.Presenter
         {
             get
             {
-                return s_isCurrentPIMatch;
+                return s_currentPIMatch;
             }
             private set
             {
                 // Same-instance assignments return early, so CurrentMatchChanged fires only on a
                 // real change.
-                if (s_isCurrentPIMatch == value)
+                if (s_currentPIMatch == value)
                     return;
 
-                s_isCurrentPIMatch = value;
+                s_currentPIMatch = value;
 
                 if (CurrentMatchChanged != null)
                     CurrentMatchChanged();
@@ -124,7 +124,7 @@ namespace Renmevik.ViewModel.Presenter
         /// <summary>
         /// Separate from the web class's static, so local and web can each have a current match.
         /// </summary>
-        private static PIMatchViewModel s_isCurrentPIMatch;
+        private static PIMatchViewModel s_currentPIMatch;
         public static event CurrentMatchChangedHandler CurrentMatchChanged;
 
         #endregion
@@ -145,14 +145,14 @@ namespace Renmevik.ViewModel.Presenter
         {
             get
             {
-                return s_isCurrentPIMatch;
+                return s_currentPIMatch;
             }
             private set
             {
-                if (s_isCurrentPIMatch == value)
+                if (s_currentPIMatch == value)
                     return;
 
-                s_isCurrentPIMatch = value;
+                s_currentPIMatch = value;
 
                 if (CurrentMatchChanged != null)
                     CurrentMatchChanged();

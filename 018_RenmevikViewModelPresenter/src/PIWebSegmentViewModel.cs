@@ -10,7 +10,7 @@ namespace Renmevik.ViewModel.Presenter
         
         #region CurrentSegment Property
 
-        private static PISegmentViewModel s_isCurrentPISegment;
+        private static PISegmentViewModel s_currentPISegment;
         public static event CurrentSegmentChangedHandler CurrentSegmentChanged;
 
         #endregion
@@ -37,16 +37,16 @@ namespace Renmevik.ViewModel.Presenter
         {
             get
             {
-                return s_isCurrentPISegment;
+                return s_currentPISegment;
             }
             private set
             {
                 // Skipping same-instance assignments keeps CurrentSegmentChanged from firing on
                 // repeats.
-                if (s_isCurrentPISegment == value)
+                if (s_currentPISegment == value)
                     return;
 
-                s_isCurrentPISegment = value;
+                s_currentPISegment = value;
 
                 if (CurrentSegmentChanged != null)
                     CurrentSegmentChanged();
@@ -94,7 +94,7 @@ namespace Renmevik.ViewModel.Presenter
 
         #region CurrentSegment Property
 
-        private static PISegmentViewModel s_isCurrentPISegment;
+        private static PISegmentViewModel s_currentPISegment;
         public static event CurrentSegmentChangedHandler CurrentSegmentChanged;
 
         #endregion
@@ -120,14 +120,14 @@ namespace Renmevik.ViewModel.Presenter
         {
             get
             {
-                return s_isCurrentPISegment;
+                return s_currentPISegment;
             }
             private set
             {
-                if (s_isCurrentPISegment == value)
+                if (s_currentPISegment == value)
                     return;
 
-                s_isCurrentPISegment = value;
+                s_currentPISegment = value;
 
                 if (CurrentSegmentChanged != null)
                     CurrentSegmentChanged();

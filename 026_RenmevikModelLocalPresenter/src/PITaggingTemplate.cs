@@ -43,18 +43,18 @@ namespace Renmevik.Model.LocalPresenter
 
         internal void AssignId(long id)
         {
-            string files = m_temporaryDirectory;
+            string temporaryDirectory = m_temporaryDirectory;
             m_id = id;
             m_temporaryDirectory = null;
             // The files made before the template had its id go with it.
-            if (files != null && Directory.Exists(files))
+            if (temporaryDirectory != null && Directory.Exists(temporaryDirectory))
             {
-                foreach (string file in Directory.GetFiles(files))
+                foreach (string file in Directory.GetFiles(temporaryDirectory))
                 {
                     File.Move(file, Path.Combine(FilesDirectory, Path.GetFileName(file)), true);
                 }
-                Directory.Delete(files, true);
-                if (m_thumbnail != null && m_thumbnail.StartsWith(files))
+                Directory.Delete(temporaryDirectory, true);
+                if (m_thumbnail != null && m_thumbnail.StartsWith(temporaryDirectory))
                 {
                     m_thumbnail = Path.Combine(FilesDirectory, Path.GetFileName(m_thumbnail));
                 }

@@ -53,11 +53,11 @@ namespace Renmevik.ViewModel.Session
 		/// The automatic login id the relay returned, or null when it returned none. A cancelled
 		/// session throws TaskCanceledException.
 		/// </summary>
-		private async Task<string> AuthenticateAsync (string query, object clientdata)
+		private async Task<string> AuthenticateAsync (string query, object activityContext)
 		{
 			string server = m_isProduction ? WebServiceClient.ServerBaseUrl : DefaultServer.DevelopmentUrl;
 			Uri target = new Uri (server.TrimEnd ('/') + RELAY_PAGE + "?" + query + "&redirect_uri=" + Uri.EscapeDataString (CallbackUrl));
-			IDictionary<string, string> properties = await BrowserSession.RunAuthenticationSession (target, new Uri (CallbackUrl), clientdata);
+			IDictionary<string, string> properties = await BrowserSession.RunAuthenticationSession (target, new Uri (CallbackUrl), activityContext);
 			string automaticLoginId;
 			return properties != null && properties.TryGetValue (AUTOMATIC_LOGIN_ID_PARAM, out automaticLoginId) ? automaticLoginId : null;
 		}

@@ -106,8 +106,8 @@ namespace Renmevik.Model.WebSession
       {
         if (!this.IsLongUrlAvailable)
           throw new InvalidOperationException("Please retrieve context before trying to retrieve context access rights");
-        bool? isUrlAcontext = this.IsUrlAContext;
-        if (!isUrlAcontext.HasValue || !isUrlAcontext.Value)
+        bool? isUrlAContext = this.IsUrlAContext;
+        if (!isUrlAContext.HasValue || !isUrlAContext.Value)
           throw new InvalidOperationException("The provided URL does not represent an application context");
         if (!this.AreAccessRightsRetrieved)
         {
@@ -167,8 +167,8 @@ namespace Renmevik.Model.WebSession
     {
         // Returns false when the service reports an error or a null result; the context itself may
         // still be null if the long URL holds none.
-        bool flag = await this.RetrieveLongUrlAsync();
-        if (!flag)
+        bool isLongUrlRetrieved = await this.RetrieveLongUrlAsync();
+        if (!isLongUrlRetrieved)
            return null;
         return this.ApplicationContext;
     }
@@ -185,7 +185,7 @@ namespace Renmevik.Model.WebSession
       }
       // Awaits the service without catching, so a service error surfaces as the exception of the
       // returned task.
-      ContentAccessFlags result = await ApplicationContextRetriever.RetrieveAccesRightsAsync(this.m_sessionManager, this.DCPReference);
+      ContentAccessFlags result = await ApplicationContextRetriever.RetrieveAccessRightsAsync(this.m_sessionManager, this.DCPReference);
         this.ContextAccessRights = result;
         tcs.TrySetResult(result);
         return result;
@@ -205,14 +205,14 @@ namespace Renmevik.Model.WebSession
         tcs.SetException(new Exception("Unnecessary to upgrade token. Link is not of limited access"));
         return false;
       }
-      bool token = await ApplicationContextRetriever.UpgradeSecurityTokenFor(this.m_sessionManager, LimitedAccessRequest);
-      tcs.TrySetResult(token);
-      return token;
+      bool isUpgraded = await ApplicationContextRetriever.UpgradeSecurityTokenFor(this.m_sessionManager, LimitedAccessRequest);
+      tcs.TrySetResult(isUpgraded);
+      return isUpgraded;
     }
 
     public static Task<ContentAccessFlags> RetrieveContextAccesRightsAsync(ISessionManager sessionManager, DCPReference dcpReference)
     {
-      return ApplicationContextRetriever.RetrieveAccesRightsAsync(sessionManager, dcpReference);
+      return ApplicationContextRetriever.RetrieveAccessRightsAsync(sessionManager, dcpReference);
     }
 
     public static Task<ContentAccessFlags> RetrieveContextAccesRightsAsync(ISessionManager sessionManager, IApplicationContext context)
@@ -221,7 +221,7 @@ namespace Renmevik.Model.WebSession
       // A collection id of 0, or a missing one, falls back to a channel-only reference.
       long contentCollectionId = context.ContentContext != null && context.ContentContext.ContentCollectionId.HasValue ? context.ContentContext.ContentCollectionId.Value : 0L;
       DCPReference reference = contentCollectionId != 0L ? new DCPReference(channelId, contentCollectionId) : new DCPReference(channelId);
-      return ApplicationContextRetriever.RetrieveAccesRightsAsync(sessionManager, reference);
+      return ApplicationContextRetriever.RetrieveAccessRightsAsync(sessionManager, reference);
     }
 
     /// <summary>
@@ -261,7 +261,7 @@ namespace Renmevik.Model.WebSession
       return tcs.Task;
     }
 
-    private static Task<ContentAccessFlags> RetrieveAccesRightsAsync(ISessionManager sessionManager, DCPReference contentReference)
+    private static Task<ContentAccessFlags> RetrieveAccessRightsAsync(ISessionManager sessionManager, DCPReference contentReference)
     {
       TaskCompletionSource<ContentAccessFlags> tcs = new TaskCompletionSource<ContentAccessFlags>();
       WebServiceClient service = WebServiceClient.Create();

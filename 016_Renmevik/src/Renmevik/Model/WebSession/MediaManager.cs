@@ -23,9 +23,7 @@ namespace Renmevik.Model.WebSession
             if (!mediaRootDirPath.EndsWith(pathEndString))
                 mediaRootDirPath += Path.DirectorySeparatorChar;
             var baseUri = new Uri(mediaRootDirPath);
-            var retUri = new Uri(baseUri, relativeUri);
-
-            return retUri;
+            return new Uri(baseUri, relativeUri);
         }
 
         public long GetFileSizeInBytes(Uri mediaURL)

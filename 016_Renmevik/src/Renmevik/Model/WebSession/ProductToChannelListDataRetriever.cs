@@ -93,10 +93,10 @@ namespace Renmevik.Model.WebSession
         {
             // Service faults, connection errors and cancellation are all folded into one
             // exception. Its message is appended to a fixed prefix, with the inner exception kept.
-            Exception result = e.GetWCFClientResultException();
-            if (result != null)
+            Exception error = e.GetWCFClientResultException();
+            if (error != null)
             {
-                NotifyChannelListRetrieverError(new DataRetrieverException("An error occured while attempting to retrieve the channel list. " + result.Message, result));
+                NotifyChannelListRetrieverError(new DataRetrieverException("An error occured while attempting to retrieve the channel list. " + error.Message, error));
                 return;
             }
             // A successful call with a null array is still treated as an error, so listeners of

@@ -96,10 +96,10 @@ namespace Renmevik.Model.WebSession
         {
             // Faults and cancellation are reported as a DataRetrieverException that wraps the
             // converted exception.
-            Exception result = e.GetWCFClientResultException();
-            if (result != null)
+            Exception error = e.GetWCFClientResultException();
+            if (error != null)
             {
-                NotifyUserSubscriptionsRetrieverError(new DataRetrieverException("An error occured while attempting to retrieve the user subscriptions. " + result.Message, result));
+                NotifyUserSubscriptionsRetrieverError(new DataRetrieverException("An error occured while attempting to retrieve the user subscriptions. " + error.Message, error));
                 return;
             }
             // A null result is reported as failure so that UserSubscriptionsRetrieved always

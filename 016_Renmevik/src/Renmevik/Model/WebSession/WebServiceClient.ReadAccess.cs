@@ -30,8 +30,8 @@ namespace Renmevik.Model.WebSession
 			// Each synchronous call opens its own adapter and sends the given token as it is. This
 			// path does not retry or refresh the token, so server faults reach the caller
 			// directly.
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetCollectionInfo(channelId, collectionId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetCollectionInfo(channelId, collectionId, securityToken);
 		}
 
 		/// <summary>
@@ -43,19 +43,19 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetCollectionInfo"/>
 		public void GetCollectionInfoAsync(long channelId, long collectionId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<CollectionBasic> queryRetry = null;
 			// Declaring queryRetry first and assigning it on the next statement lets the lambda
 			// capture the variable itself. The lambda is only invoked later from Try, so by then
 			// queryRetry refers to the constructed instance. Because GetSecurityToken is read
 			// inside the lambda on every attempt, a retry sends whatever token QueryRetry holds at
 			// that moment, not the token this method received.
-			queryRetry = new QueryRetry<CollectionBasic>(securityToken, () => webServiceClient.GetCollectionInfoAsync(channelId, collectionId, queryRetry.GetSecurityToken()), GetCollectionInfoCompleted);
+			queryRetry = new QueryRetry<CollectionBasic>(securityToken, () => adapter.GetCollectionInfoAsync(channelId, collectionId, queryRetry.GetSecurityToken()), GetCollectionInfoCompleted);
 			// The completion handler goes on the adapter created above, which only this query
 			// uses. Other calls have their own adapter, so their completions never reach this
 			// QueryRetry. It must be attached before Try starts the first attempt, or a fast reply
 			// could be missed.
-			webServiceClient.GetCollectionInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			adapter.GetCollectionInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetCollectionInfoAsync";
 			// Try is the last step because the lambda, the completion handler and Name must all be
 			// in place before the first request is sent.
@@ -79,8 +79,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public DCPSecurity.Base.UserInfo[ ] GetCollectionSeatedMemberList(long channelId, long collectionId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetCollectionSeatedMemberList(channelId, collectionId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetCollectionSeatedMemberList(channelId, collectionId, securityToken);
 		}
 
 		/// <summary>
@@ -92,15 +92,15 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetCollectionSeatedMemberList"/>
 		public void GetCollectionSeatedMemberListAsync(long channelId, long collectionId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<DCPSecurity.Base.UserInfo[]> queryRetry = null;
 			// Same pattern as GetCollectionInfoAsync: the lambda reads queryRetry and its current
 			// token on each attempt, and the event's handler list is taken as it stands at this
 			// call.
-			queryRetry = new QueryRetry<DCPSecurity.Base.UserInfo[]>(securityToken, () => webServiceClient.GetCollectionSeatedMemberListAsync(channelId, collectionId, queryRetry.GetSecurityToken()), GetCollectionSeatedMemberListCompleted);
+			queryRetry = new QueryRetry<DCPSecurity.Base.UserInfo[]>(securityToken, () => adapter.GetCollectionSeatedMemberListAsync(channelId, collectionId, queryRetry.GetSecurityToken()), GetCollectionSeatedMemberListCompleted);
 			// Attached to this query's own adapter and before Try, so the reply can be neither
 			// missed nor mixed up with another query's reply.
-			webServiceClient.GetCollectionSeatedMemberListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			adapter.GetCollectionSeatedMemberListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetCollectionSeatedMemberList";
 			queryRetry.Try();
 		}
@@ -124,8 +124,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public Library.Web.FilteringKeywordLists GetFilterList(long channelId, long collectionId, NavigationPath navigationPath, string securityToken, bool documentIsTarget)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetFilterList(channelId, collectionId, navigationPath, securityToken, documentIsTarget);
+			var adapter = CreateAdapter();
+			return adapter.GetFilterList(channelId, collectionId, navigationPath, securityToken, documentIsTarget);
 		}
 
 		/// <summary>
@@ -139,12 +139,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetFilterList"/>
 		public void GetFilterListAsync(long channelId, long collectionId, NavigationPath navigationPath, string securityToken, bool documentIsTarget)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<Library.Web.FilteringKeywordLists> queryRetry = null;
 			// navigationPath and documentIsTarget are captured by the lambda, so every retry sends
 			// the same values. Only the token can change between attempts.
-			queryRetry = new QueryRetry<Library.Web.FilteringKeywordLists>(securityToken, () => webServiceClient.GetFilterListAsync(channelId, collectionId, navigationPath, queryRetry.GetSecurityToken(), documentIsTarget), GetFilterListCompleted);
-			webServiceClient.GetFilterListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<Library.Web.FilteringKeywordLists>(securityToken, () => adapter.GetFilterListAsync(channelId, collectionId, navigationPath, queryRetry.GetSecurityToken(), documentIsTarget), GetFilterListCompleted);
+			adapter.GetFilterListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetFilterList";
 			queryRetry.Try();
 		}
@@ -166,8 +166,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public int GetHighQualityVideoFileCount(long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetHighQualityVideoFileCount(collectionId, matchId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetHighQualityVideoFileCount(collectionId, matchId, securityToken);
 		}
 
 		/// <summary>
@@ -179,13 +179,13 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetHighQualityVideoFileCount"/>
 		public void GetHighQualityVideoFileCountAsync(long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<int> queryRetry = null;
 			// The result type is int, so the completion args carry a value type. No result arrives
 			// as null here; callers must check the error or cancellation state of the args
 			// instead.
-			queryRetry = new QueryRetry<int>(securityToken, () => webServiceClient.GetHighQualityVideoFileCountAsync(collectionId, matchId, queryRetry.GetSecurityToken()), GetHighQualityVideoFileCountCompleted);
-			webServiceClient.GetHighQualityVideoFileCountCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<int>(securityToken, () => adapter.GetHighQualityVideoFileCountAsync(collectionId, matchId, queryRetry.GetSecurityToken()), GetHighQualityVideoFileCountCompleted);
+			adapter.GetHighQualityVideoFileCountCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetHighQualityVideoFileCount";
 			queryRetry.Try();
 		}
@@ -207,8 +207,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public Library.Base.DownloadFileInfo[ ] GetHighQualityVideoFileList(long channelId, long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetHighQualityVideoFileList(channelId, collectionId, matchId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetHighQualityVideoFileList(channelId, collectionId, matchId, securityToken);
 		}
 
 		/// <summary>
@@ -221,10 +221,10 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetHighQualityVideoFileList"/>
 		public void GetHighQualityVideoFileListAsync(long channelId, long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<Library.Base.DownloadFileInfo[]> queryRetry = null;
-			queryRetry = new QueryRetry<Library.Base.DownloadFileInfo[]>(securityToken, () => webServiceClient.GetHighQualityVideoFileListAsync(channelId, collectionId, matchId, queryRetry.GetSecurityToken()), GetHighQualityVideoFileListCompleted);
-			webServiceClient.GetHighQualityVideoFileListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<Library.Base.DownloadFileInfo[]>(securityToken, () => adapter.GetHighQualityVideoFileListAsync(channelId, collectionId, matchId, queryRetry.GetSecurityToken()), GetHighQualityVideoFileListCompleted);
+			adapter.GetHighQualityVideoFileListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetHighQualityVideoFileList";
 			queryRetry.Try();
 		}
@@ -245,8 +245,8 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="DCPSecurity.SecurityTokenList"/>
 		public ChannelBasic[ ] GetManageableChannelList(string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetManageableChannelList(securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetManageableChannelList(securityToken);
 		}
 
 		/// <summary>
@@ -273,14 +273,14 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetManageableChannelList"/>
 		public void GetManageableChannelListAsync(string securityToken, object userState)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<ChannelBasic[ ]> queryRetry = null;
 			// userState is captured with the other arguments and passed on every attempt, so a
 			// retried query reports the same state object to the handler.
-			queryRetry = new QueryRetry<ChannelBasic[ ]>(securityToken, () => webServiceClient.GetManageableChannelListAsync(queryRetry.GetSecurityToken(), userState), GetManageableChannelListCompleted);
+			queryRetry = new QueryRetry<ChannelBasic[ ]>(securityToken, () => adapter.GetManageableChannelListAsync(queryRetry.GetSecurityToken(), userState), GetManageableChannelListCompleted);
 			// Attached before Try on this query's own adapter, as in the other asynchronous
 			// queries.
-			webServiceClient.GetManageableChannelListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			adapter.GetManageableChannelListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetManageableChannelList";
 			queryRetry.Try();
 		}
@@ -302,8 +302,8 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="DCPSecurity.SecurityTokenList"/>
 		public CollectionBasic[ ] GetManageableCollectionList(long channelId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetManageableCollectionList(channelId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetManageableCollectionList(channelId, securityToken);
 		}
 
 		/// <summary>
@@ -332,12 +332,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetManageableCollectionList(long, string)"/>
 		public void GetManageableCollectionListAsync(long channelId, string securityToken, object userState)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<CollectionBasic[ ]> queryRetry = null;
 			// channelId and userState are captured and resent unchanged on each retry; only the
 			// token is read again through queryRetry.
-			queryRetry = new QueryRetry<CollectionBasic[ ]>(securityToken, () => webServiceClient.GetManageableCollectionListAsync(channelId, queryRetry.GetSecurityToken(), userState), GetManageableCollectionListCompleted);
-			webServiceClient.GetManageableCollectionListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<CollectionBasic[ ]>(securityToken, () => adapter.GetManageableCollectionListAsync(channelId, queryRetry.GetSecurityToken(), userState), GetManageableCollectionListCompleted);
+			adapter.GetManageableCollectionListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetManageableCollectionList";
 			queryRetry.Try();
 		}
@@ -360,8 +360,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public MatchExtended GetMatchExtendedInfo(long channelId, long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetMatchExtendedInfo(channelId, collectionId, matchId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetMatchExtendedInfo(channelId, collectionId, matchId, securityToken);
 		}
 
 		/// <summary>
@@ -374,10 +374,10 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetMatchExtendedInfo"/>
 		public void GetMatchExtendedInfoAsync(long channelId, long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<MatchExtended> queryRetry = null;
-			queryRetry = new QueryRetry<MatchExtended>(securityToken, () => webServiceClient.GetMatchExtendedInfoAsync(channelId, collectionId, matchId, queryRetry.GetSecurityToken()), GetMatchExtendedInfoCompleted);
-			webServiceClient.GetMatchExtendedInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<MatchExtended>(securityToken, () => adapter.GetMatchExtendedInfoAsync(channelId, collectionId, matchId, queryRetry.GetSecurityToken()), GetMatchExtendedInfoCompleted);
+			adapter.GetMatchExtendedInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetMatchExtendedInfoAsync";
 			queryRetry.Try();
 		}
@@ -400,8 +400,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public MatchBasic GetMatchInfo(long channelId, long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetMatchInfo(channelId, collectionId, matchId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetMatchInfo(channelId, collectionId, matchId, securityToken);
 		}
 
 		/// <summary>
@@ -414,10 +414,10 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetMatchInfo"/>
 		public void GetMatchInfoAsync(long channelId, long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<MatchBasic> queryRetry = null;
-			queryRetry = new QueryRetry<MatchBasic>(securityToken, () => webServiceClient.GetMatchInfoAsync(channelId, collectionId, matchId, queryRetry.GetSecurityToken()), GetMatchInfoCompleted);
-			webServiceClient.GetMatchInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<MatchBasic>(securityToken, () => adapter.GetMatchInfoAsync(channelId, collectionId, matchId, queryRetry.GetSecurityToken()), GetMatchInfoCompleted);
+			adapter.GetMatchInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetMatchInfoAsync";
 			queryRetry.Try();
 		}
@@ -440,8 +440,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public long GetMatchInfoCount(long channelId, long collectionId, SearchContext searchcontext, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetMatchInfoCount(channelId, collectionId, searchcontext, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetMatchInfoCount(channelId, collectionId, searchcontext, securityToken);
 		}
 
 		/// <summary>
@@ -470,12 +470,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetMatchInfoCount"/>
 		public void GetMatchInfoCountAsync(long channelId, long collectionId, SearchContext searchcontext, string securityToken, object userState)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<long> queryRetry = null;
 			// The count is a long, so the completion args always hold a number. A failed or
 			// cancelled query must be told apart by the args' error state, not by the value.
-			queryRetry = new QueryRetry<long>(securityToken, () => webServiceClient.GetMatchInfoCountAsync(channelId, collectionId, searchcontext, queryRetry.GetSecurityToken(), userState), GetMatchInfoCountCompleted);
-			webServiceClient.GetMatchInfoCountCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<long>(securityToken, () => adapter.GetMatchInfoCountAsync(channelId, collectionId, searchcontext, queryRetry.GetSecurityToken(), userState), GetMatchInfoCountCompleted);
+			adapter.GetMatchInfoCountCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetMatchInfoCountAsync";
 			queryRetry.Try();
 		}
@@ -503,8 +503,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public MatchBasic[ ] GetMatchInfoList(long channelId, long collectionId, SearchContext searchcontext, long startIndex, long endIndex, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetMatchInfoList(channelId, collectionId, searchcontext, startIndex, endIndex, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetMatchInfoList(channelId, collectionId, searchcontext, startIndex, endIndex, securityToken);
 		}
 
 		/// <summary>
@@ -539,13 +539,13 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetMatchInfoList"/>
 		public void GetMatchInfoListAsync(long channelId, long collectionId, SearchContext searchcontext, long startIndex, long endIndex, string securityToken, object userState, Document.KindEnum? documentKind)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<MatchBasic[ ]> queryRetry = null;
 			// startIndex and endIndex are passed through without a local check. Any range limit,
 			// such as endIndex being at least startIndex, is left to the server. The same bounds
 			// are resent on each retry.
-			queryRetry = new QueryRetry<MatchBasic[ ]>(securityToken, () => webServiceClient.GetMatchInfoListAsync(channelId, collectionId, searchcontext, startIndex, endIndex, queryRetry.GetSecurityToken(), userState, documentKind), GetMatchInfoListCompleted);
-			webServiceClient.GetMatchInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<MatchBasic[ ]>(securityToken, () => adapter.GetMatchInfoListAsync(channelId, collectionId, searchcontext, startIndex, endIndex, queryRetry.GetSecurityToken(), userState, documentKind), GetMatchInfoListCompleted);
+			adapter.GetMatchInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetMatchInfoListAsync";
 			queryRetry.Try();
 		}
@@ -566,8 +566,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public MatchBasic[] GetMatchInfoListFromId(long[] matchIdList, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetMatchInfoListFromId(matchIdList, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetMatchInfoListFromId(matchIdList, securityToken);
 		}
 
 		/// <summary>
@@ -592,12 +592,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetMatchInfoListFromId"/>
 		public void GetMatchInfoListFromIdAsync(long[] matchIdList, string securityToken, object userState)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<MatchBasic[ ]> queryRetry = null;
 			// matchIdList is captured by reference, so a retry sends the array's contents as they
 			// are at the time of that attempt.
-			queryRetry = new QueryRetry<MatchBasic[ ]>(securityToken, () => webServiceClient.GetMatchInfoListFromIdAsync(matchIdList, queryRetry.GetSecurityToken(), userState), GetMatchInfoListFromIdCompleted);
-			webServiceClient.GetMatchInfoListFromIdCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<MatchBasic[ ]>(securityToken, () => adapter.GetMatchInfoListFromIdAsync(matchIdList, queryRetry.GetSecurityToken(), userState), GetMatchInfoListFromIdCompleted);
+			adapter.GetMatchInfoListFromIdCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetMatchInfoListFromIdAsync";
 			queryRetry.Try();
 		}
@@ -625,8 +625,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public Library.Web.MatchBasicListPage GetMatchInfoListPage(long channelId, long collectionId, SearchContext searchcontext, long startIndex, long endIndex, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetMatchInfoListPage(channelId, collectionId, searchcontext, startIndex, endIndex, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetMatchInfoListPage(channelId, collectionId, searchcontext, startIndex, endIndex, securityToken);
 		}
 
 		/// <summary>
@@ -661,12 +661,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetMatchInfoListPage"/>
 		public void GetMatchInfoListPageAsync(long channelId, long collectionId, SearchContext searchcontext, long startIndex, long endIndex, string securityToken, object userState, Document.KindEnum? documentKind)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<Library.Web.MatchBasicListPage> queryRetry = null;
 			// The page query uses the same argument order as GetMatchInfoListAsync, with the token
 			// in the sixth position taken fresh from queryRetry on each attempt.
-			queryRetry = new QueryRetry<Library.Web.MatchBasicListPage>(securityToken, () => webServiceClient.GetMatchInfoListPageAsync(channelId, collectionId, searchcontext, startIndex, endIndex, queryRetry.GetSecurityToken(), userState, documentKind), GetMatchInfoListPageCompleted);
-			webServiceClient.GetMatchInfoListPageCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<Library.Web.MatchBasicListPage>(securityToken, () => adapter.GetMatchInfoListPageAsync(channelId, collectionId, searchcontext, startIndex, endIndex, queryRetry.GetSecurityToken(), userState, documentKind), GetMatchInfoListPageCompleted);
+			adapter.GetMatchInfoListPageCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetMatchInfoListPageAsync";
 			queryRetry.Try();
 		}
@@ -689,8 +689,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public NavigationGroup[ ] GetNavigationGroupList(long channelId, NavigationContext navigationContext, string securityToken, bool documentIsTarget)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetNavigationGroupList(channelId, navigationContext, securityToken, documentIsTarget);
+			var adapter = CreateAdapter();
+			return adapter.GetNavigationGroupList(channelId, navigationContext, securityToken, documentIsTarget);
 		}
 
 		/// <summary>
@@ -719,12 +719,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetNavigationGroupList"/>
 		public void GetNavigationGroupListAsync(long channelId, NavigationContext navigationContext, string securityToken, bool documentIsTarget, object userState)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<NavigationGroup[ ]> queryRetry = null;
 			// Here the token sits before documentIsTarget and userState, and the captured values
 			// are resent unchanged on each retry.
-			queryRetry = new QueryRetry<NavigationGroup[ ]>(securityToken, () => webServiceClient.GetNavigationGroupListAsync(channelId, navigationContext, queryRetry.GetSecurityToken(), documentIsTarget, userState), GetNavigationGroupListCompleted);
-			webServiceClient.GetNavigationGroupListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<NavigationGroup[ ]>(securityToken, () => adapter.GetNavigationGroupListAsync(channelId, navigationContext, queryRetry.GetSecurityToken(), documentIsTarget, userState), GetNavigationGroupListCompleted);
+			adapter.GetNavigationGroupListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetNavigationGroupListAsync";
 			queryRetry.Try();
 		}
@@ -745,8 +745,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public byte[ ] GetNavigationTreeDefinitionList(long channelId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetNavigationTreeDefinitionList(channelId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetNavigationTreeDefinitionList(channelId, securityToken);
 		}
 
 		/// <summary>
@@ -757,12 +757,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetNavigationTreeDefinitionList"/>
 		public void GetNavigationTreeDefinitionListAsync(long channelId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<byte[ ]> queryRetry = null;
 			// The result is a raw byte array that is handed to the completion event as it is. No
 			// decoding happens in this method.
-			queryRetry = new QueryRetry<byte[ ]>(securityToken, () => webServiceClient.GetNavigationTreeDefinitionListAsync(channelId, queryRetry.GetSecurityToken()), GetNavigationTreeDefinitionListCompleted);
-			webServiceClient.GetNavigationTreeDefinitionListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<byte[ ]>(securityToken, () => adapter.GetNavigationTreeDefinitionListAsync(channelId, queryRetry.GetSecurityToken()), GetNavigationTreeDefinitionListCompleted);
+			adapter.GetNavigationTreeDefinitionListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetNavigationTreeDefinitionListAsync";
 			queryRetry.Try();
 		}
@@ -784,8 +784,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public long[ ] GetPromoMatchesListInCollection(long channelId, long collectionId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetPromoMatchesListInCollection(channelId, collectionId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetPromoMatchesListInCollection(channelId, collectionId, securityToken);
 		}
 
 		/// <summary>
@@ -797,12 +797,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetPromoMatchesListInCollection"/>
 		public void GetPromoMatchesListInCollectionAsync(long channelId, long collectionId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<long[ ]> queryRetry = null;
 			// Same retry wiring as the other queries; the handler is attached to this query's own
 			// adapter before Try.
-			queryRetry = new QueryRetry<long[ ]>(securityToken, () => webServiceClient.GetPromoMatchesListInCollectionAsync(channelId, collectionId, queryRetry.GetSecurityToken()), GetPromoMatchesListInCollectionCompleted);
-			webServiceClient.GetPromoMatchesListInCollectionCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<long[ ]>(securityToken, () => adapter.GetPromoMatchesListInCollectionAsync(channelId, collectionId, queryRetry.GetSecurityToken()), GetPromoMatchesListInCollectionCompleted);
+			adapter.GetPromoMatchesListInCollectionCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetPromoMatchesListInCollection";
 			queryRetry.Try();
 		}
@@ -823,8 +823,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public SceneExtended GetSceneExtendedInfo(long sceneId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetSceneExtendedInfo(sceneId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetSceneExtendedInfo(sceneId, securityToken);
 		}
 
 		/// <summary>
@@ -835,12 +835,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetSceneExtendedInfo"/>
 		public void GetSceneExtendedInfoAsync(long sceneId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<SceneExtended> queryRetry = null;
 			// Only sceneId and the token are sent; the token is read again from queryRetry on each
 			// attempt.
-			queryRetry = new QueryRetry<SceneExtended>(securityToken, () => webServiceClient.GetSceneExtendedInfoAsync(sceneId, queryRetry.GetSecurityToken()), GetSceneExtendedInfoCompleted);
-			webServiceClient.GetSceneExtendedInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<SceneExtended>(securityToken, () => adapter.GetSceneExtendedInfoAsync(sceneId, queryRetry.GetSecurityToken()), GetSceneExtendedInfoCompleted);
+			adapter.GetSceneExtendedInfoCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetSceneExtendedInfoAsync";
 			queryRetry.Try();
 		}
@@ -862,8 +862,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public SceneBasic[ ] GetSceneInfoList(long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetSceneInfoList(collectionId, matchId, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetSceneInfoList(collectionId, matchId, securityToken);
 		}
 
 		/// <summary>
@@ -875,12 +875,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetSceneInfoList"/>
 		public void GetSceneInfoListAsync(long collectionId, long matchId, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<SceneBasic[ ]> queryRetry = null;
 			// The handler list of GetSceneInfoListCompleted is taken as it stands at this call;
 			// subscribers must be added first.
-			queryRetry = new QueryRetry<SceneBasic[ ]>(securityToken, () => webServiceClient.GetSceneInfoListAsync(collectionId, matchId, queryRetry.GetSecurityToken()), GetSceneInfoListCompleted);
-			webServiceClient.GetSceneInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<SceneBasic[ ]>(securityToken, () => adapter.GetSceneInfoListAsync(collectionId, matchId, queryRetry.GetSecurityToken()), GetSceneInfoListCompleted);
+			adapter.GetSceneInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetSceneInfoListAsync";
 			queryRetry.Try();
 		}
@@ -901,8 +901,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public SceneBasic[ ] GetScenesInfoList(long[ ] sceneIds, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetScenesInfoList(sceneIds, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetScenesInfoList(sceneIds, securityToken);
 		}
 
 		/// <summary>
@@ -913,12 +913,12 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetScenesInfoList"/>
 		public void GetScenesInfoListAsync(long[ ] sceneIds, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<SceneBasic[ ]> queryRetry = null;
 			// sceneIds is captured by reference, so a retry sends the array's contents at the time
 			// of that attempt.
-			queryRetry = new QueryRetry<SceneBasic[ ]>(securityToken, () => webServiceClient.GetScenesInfoListAsync(sceneIds, queryRetry.GetSecurityToken()), GetScenesInfoListCompleted);
-			webServiceClient.GetScenesInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<SceneBasic[ ]>(securityToken, () => adapter.GetScenesInfoListAsync(sceneIds, queryRetry.GetSecurityToken()), GetScenesInfoListCompleted);
+			adapter.GetScenesInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetScenesInfoListAsync";
 			queryRetry.Try();
 		}
@@ -939,8 +939,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public Library.Web.SceneExtendedWithId[ ] GetSceneExtendedInfoList(long[ ] sceneIds, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
-			return webServiceClient.GetSceneExtendedInfoList(sceneIds, securityToken);
+			var adapter = CreateAdapter();
+			return adapter.GetSceneExtendedInfoList(sceneIds, securityToken);
 		}
 
 		/// <summary>
@@ -951,11 +951,11 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetSceneExtendedInfoList(long[], string)"/>
 		public void GetSceneExtendedInfoListAsync(long[ ] sceneIds, string securityToken)
 		{
-			var webServiceClient = CreateAdapter();
+			var adapter = CreateAdapter();
 			QueryRetry<Library.Web.SceneExtendedWithId[ ]> queryRetry = null;
 			// Same as GetScenesInfoListAsync: the array is shared with the caller across retries.
-			queryRetry = new QueryRetry<Library.Web.SceneExtendedWithId[ ]>(securityToken, () => webServiceClient.GetSceneExtendedInfoListAsync(sceneIds, queryRetry.GetSecurityToken()), GetSceneExtendedInfoListCompleted);
-			webServiceClient.GetSceneExtendedInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			queryRetry = new QueryRetry<Library.Web.SceneExtendedWithId[ ]>(securityToken, () => adapter.GetSceneExtendedInfoListAsync(sceneIds, queryRetry.GetSecurityToken()), GetSceneExtendedInfoListCompleted);
+			adapter.GetSceneExtendedInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetSceneExtendedInfoListAsync";
 			queryRetry.Try();
 		}
@@ -976,11 +976,8 @@ namespace Renmevik.Model.WebSession
 		/// <exception cref="CommunicationException">If there are communication problem with the server.</exception>
 		public SegmentBasic[] GetSegmentsInfoList(long[] segmentIds, string securityToken)
 		{
-			// Unlike the other synchronous methods, the result is held in a local before it is
-			// returned; the behaviour is the same.
-			var webServiceClient = this.CreateAdapter();
-			var result = webServiceClient.GetSegmentsInfoList(segmentIds, securityToken);
-			return result;
+			var adapter = this.CreateAdapter();
+			return adapter.GetSegmentsInfoList(segmentIds, securityToken);
 		}
 
 		/// <summary>
@@ -991,14 +988,14 @@ namespace Renmevik.Model.WebSession
 		/// <seealso cref="GetSegmentsInfoList"/>
 		public void GetSegmentsInfoListAsync(long[] segmentIds, string securityToken)
 		{
-			var webServiceClient = this.CreateAdapter();
+			var adapter = this.CreateAdapter();
 			QueryRetry<SegmentBasic[]> queryRetry = null;
 			// The event is read through this, which is the same delegate field as in the other
 			// methods. Handlers must still be subscribed before the call.
-			queryRetry = new QueryRetry<SegmentBasic[]>(securityToken, () => webServiceClient.GetSegmentsInfoListAsync(segmentIds, queryRetry.GetSecurityToken()), this.GetSegmentsInfoListCompleted);
+			queryRetry = new QueryRetry<SegmentBasic[]>(securityToken, () => adapter.GetSegmentsInfoListAsync(segmentIds, queryRetry.GetSecurityToken()), this.GetSegmentsInfoListCompleted);
 			// Attached before Try on this query's own adapter, so this query's reply reaches only
 			// this QueryRetry.
-			webServiceClient.GetSegmentsInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
+			adapter.GetSegmentsInfoListCompleted += (sender, e) => queryRetry.CompletedAsyncAction(sender, e);
 			queryRetry.Name = "GetSegmentsInfoListAsync";
 			queryRetry.Try();
 		}

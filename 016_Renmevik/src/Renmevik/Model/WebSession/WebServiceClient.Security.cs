@@ -31,9 +31,7 @@ namespace Renmevik.Model.WebSession
         {
             // The client holds no adapter or connection state; each call below creates a fresh
             // adapter, so one instance can run many requests at once.
-            WebServiceClient service = new WebServiceClient();
-
-            return service;
+            return new WebServiceClient();
         }
 
         // Specifies what version of the services interface this client expects.

@@ -54,8 +54,7 @@ namespace Renmevik.Model.WebSession
 
 		private static MobileDeviceServiceClient CreateWCFClient()
 		{
-			string cStrServer = ServerBaseUrl;
-			System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(cStrServer + "/" + g_serviceName);
+			System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(ServerBaseUrl + "/" + g_serviceName);
 
 			// This sets the process-wide protocol to TLS 1.2. It affects every connection made
 			// through ServicePointManager, not only this client.
@@ -67,9 +66,9 @@ namespace Renmevik.Model.WebSession
 			binding.Security.Transport.ClientCredentialType = System.ServiceModel.HttpClientCredentialType.None;
 			// Int32.MaxValue removes the size limits on buffers and received messages, so large
 			// lists are not rejected by the binding.
-			int cSizeLong = 0x7fffffff;
-			binding.MaxBufferPoolSize = cSizeLong;
-			binding.MaxReceivedMessageSize = cSizeLong;
+			int maxMessageSize = int.MaxValue;
+			binding.MaxBufferPoolSize = maxMessageSize;
+			binding.MaxReceivedMessageSize = maxMessageSize;
 			// Five minutes is the binding's own limit for each call. The adapter's TIMEOUT timer
 			// usually reports a failure earlier.
 			binding.SendTimeout = new System.TimeSpan(0, 5, 0);
@@ -228,9 +227,9 @@ namespace Renmevik.Model.WebSession
 									// be decoded before it is parsed. Any decode or parse failure
 									// is caught and delivered through the event as an error rather
 									// than thrown.
-									string result2 = m_cryptorBehavior.Decode(e.Result, false);
+									string decodedResult = m_cryptorBehavior.Decode(e.Result, false);
 
-									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(result2);
+									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(decodedResult);
 									// An empty Guid means the server issued no token, so the
 									// stored token is left unchanged. Only a real token replaces
 									// it.
@@ -278,8 +277,8 @@ namespace Renmevik.Model.WebSession
 							{
 								try
 								{
-									String result2 = m_cryptorBehavior.Decode(e.Result, false);
-									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(result2);
+									String decodedResult = m_cryptorBehavior.Decode(e.Result, false);
+									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(decodedResult);
 
 									if (result.SecurityToken != Guid.Empty)
 									{
@@ -323,8 +322,8 @@ namespace Renmevik.Model.WebSession
 							{
 								try
 								{
-									String result2 = m_cryptorBehavior.Decode(e.Result, false);
-									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(result2);
+									String decodedResult = m_cryptorBehavior.Decode(e.Result, false);
+									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(decodedResult);
 
 									if (result.SecurityToken != Guid.Empty)
 									{
@@ -369,8 +368,8 @@ namespace Renmevik.Model.WebSession
 							{
 								try
 								{
-									String result2 = m_cryptorBehavior.Decode(e.Result, false);
-									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(result2);
+									String decodedResult = m_cryptorBehavior.Decode(e.Result, false);
+									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(decodedResult);
 
 								if (result.SecurityToken != Guid.Empty)
 								{
@@ -412,8 +411,8 @@ namespace Renmevik.Model.WebSession
 							{
 								try
 								{
-									String result2 = m_cryptorBehavior.Decode(e.Result, false);
-									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(result2);
+									String decodedResult = m_cryptorBehavior.Decode(e.Result, false);
+									Renmevik.DCPSecurity.Base.CreateSecurityTokenResult result = Renmevik.DCPSecurity.Base.CreateSecurityTokenResult.CreateFromSerializedString(decodedResult);
 
 									if (result.SecurityToken != Guid.Empty)
 									{

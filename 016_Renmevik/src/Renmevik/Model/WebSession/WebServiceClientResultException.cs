@@ -107,19 +107,18 @@ namespace Renmevik.Model.WebSession
             }
 
             // Rebuild the MobileWebServiceFault exception with a readable reason
-            var bwsException = exception as FaultException<MobileDeviceService.MobileWebServiceFault>;
-            if (bwsException == null)
+            var faultException = exception as FaultException<MobileDeviceService.MobileWebServiceFault>;
+            if (faultException == null)
                 return exception;
-            var bwsException2 = bwsException.Detail;
-            if (bwsException2 == null)
+            var fault = faultException.Detail;
+            if (fault == null)
                 return exception;
             // The new fault reason embeds the detail code and message, e.g. "MobileWebServiceFault
             // Error Code = 4106 Message = ...", so Message becomes readable. The original stack
             // trace is not carried over.
-            string reasonText = string.Format("MobileWebServiceFault Error Code = {0} Message = {1}", bwsException2.ErrorCode, bwsException2.Message);
+            string reasonText = string.Format("MobileWebServiceFault Error Code = {0} Message = {1}", fault.ErrorCode, fault.Message);
             var reason = new FaultReason(reasonText);
-            var simpleException = new FaultException<MobileDeviceService.MobileWebServiceFault>(bwsException2, reason);
-            return simpleException;
+            return new FaultException<MobileDeviceService.MobileWebServiceFault>(fault, reason);
         }
     }
 }

@@ -118,8 +118,7 @@ namespace Renmevik.Model.WebSession
                 {
                     // Error events are only built when someone listens. Without subscribers, a
                     // failure is dropped silently.
-                    Exception ex = e.GetWCFClientResultException();
-                    WebServicePropertiesRetrieveError(ex);
+                    WebServicePropertiesRetrieveError(e.GetWCFClientResultException());
                 }
             }
         }

@@ -137,17 +137,16 @@ namespace Renmevik.Model.WebSession
         /// Takes a URL in input and replaces the ref query parameter if exists with the new content reference
         /// </summary>
         /// <param name="url"></param>
-        /// <param name="oldCcontentRef"></param>
+        /// <param name="oldContentRef"></param>
         /// <param name="newContentRef"></param>
         /// <returns></returns>
-        public string ReplaceContentRefUrlQueryParam(string url, Renmevik.Library.Base.DCPReference oldCcontentRef, Renmevik.Library.Base.DCPReference newContentRef)
+        public string ReplaceContentRefUrlQueryParam(string url, Renmevik.Library.Base.DCPReference oldContentRef, Renmevik.Library.Base.DCPReference newContentRef)
         {
             // Replacement is delegated to WebLinkBuilder for the current server. The summary
             // states that a url with no ref parameter is expected to come back without that
             // replacement.
             var linkBuilder = new WebLinkBuilder(m_sessionContext.SessionManager.Server);
-            string retURL = linkBuilder.ReplaceContentRefQueryUrl(url, oldCcontentRef, newContentRef);
-            return retURL;
+            return linkBuilder.ReplaceContentRefQueryUrl(url, oldContentRef, newContentRef);
         }
 
         public string BuildEmbedPreviewUrl(string embedCodeIdentifier, int width, int height)
