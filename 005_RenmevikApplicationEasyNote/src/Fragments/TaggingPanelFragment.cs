@@ -224,27 +224,25 @@ namespace Renmevik.Application.EasyNote.Fragments
         /// </summary>
         void UpdateIsRecording()
         {
+            bool recording = m_vm != null && m_vm.IsRecording;
+            if (m_taggingPanelView != null)
             {
-                bool recording = m_vm != null && m_vm.IsRecording;
-                if (m_taggingPanelView != null)
+                m_taggingPanelView.EnablePanel(recording);
+                if (recording)
                 {
-                    m_taggingPanelView.EnablePanel(recording);
-                    if (recording)
-                    {
-                        // normal mode -> buttons apply behavior, long press opens a lexicon entry editor
-                        m_taggingPanelView.ButtonClicked = (button, longClick) => 
-                        { 
-                            if (longClick) 
-                                EditButton(button); 
-                            else
-                                ApplyBehavior(button); 
-                        };
-                    }
-                    else
-                    {
-                        // disabled timer -> every button opens a lexicon entry editor
-                        m_taggingPanelView.ButtonClicked = (button, longClick) => EditButton(button);
-                    }
+                    // normal mode -> buttons apply behavior, long press opens a lexicon entry editor
+                    m_taggingPanelView.ButtonClicked = (button, longClick) => 
+                    { 
+                        if (longClick) 
+                            EditButton(button); 
+                        else
+                            ApplyBehavior(button); 
+                    };
+                }
+                else
+                {
+                    // disabled timer -> every button opens a lexicon entry editor
+                    m_taggingPanelView.ButtonClicked = (button, longClick) => EditButton(button);
                 }
             }
         }
