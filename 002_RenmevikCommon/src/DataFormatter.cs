@@ -208,8 +208,6 @@ namespace Renmevik.Common
             // Add the ceil constant
             int nDecimals = 0;
 
-            // Only the "_0" branch can ever match, because "_00" and "_000" also end with "_0". As
-            // a result these formats produce one decimal.
             if (timeFormat.EndsWith("_0"))
             {
                 nDecimals = 1;

@@ -148,7 +148,9 @@ namespace Renmevik.Model.Data
                     newBuffer.Add(kv.Key + offset, kv.Value);
                 }
                 m_buffer = newBuffer;
-                m_freezeAfterInBufferTime += offset;
+                // long.MaxValue means no freeze time, and stays so.
+                if (m_freezeAfterInBufferTime != long.MaxValue)
+                    m_freezeAfterInBufferTime += offset;
                 m_isDirty = true;
             }
         }

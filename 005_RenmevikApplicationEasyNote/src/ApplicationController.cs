@@ -502,9 +502,9 @@ namespace Renmevik.Application.EasyNote
                         // The template is loaded in full before writing. The file name is taken
                         // from the loaded panel, not from the list item.
                         IPresenterItemTaggingTemplate panel = await LoadTaggingTemplateAsync(template.ContentReference);
-                        // The panel name is used as the file name as it is. A second export of the
-                        // same name overwrites the earlier file.
-                        string filePath = System.IO.Path.Combine(rootPath, panel.Name + ".xml");
+                        // The panel name, with the characters a file name can't hold replaced, is the
+                        // file name. A second export of the same name overwrites the earlier file.
+                        string filePath = System.IO.Path.Combine(rootPath, string.Join("_", panel.Name.Split(System.IO.Path.GetInvalidFileNameChars())) + ".xml");
                         using (var file = System.Xml.XmlWriter.Create(filePath, new XmlWriterSettings() { Encoding = Encoding.UTF8 }))
                         {
                             file.WriteStartDocument();
@@ -605,9 +605,9 @@ namespace Renmevik.Application.EasyNote
                 // The match is reloaded by its content reference so that the CSV holds the full
                 // event data and not only the list entry.
                 IPresenterItemMatch match = await LoadMatchAsync(document.ContentReference);
-                // The match name is used directly as the file name, and an existing file of that
-                // name is overwritten.
-                string filePath = System.IO.Path.Combine(rootPath, match.Name + ".csv");
+                // The match name, with the characters a file name can't hold replaced, is the file
+                // name, and an existing file of that name is overwritten.
+                string filePath = System.IO.Path.Combine(rootPath, string.Join("_", match.Name.Split(System.IO.Path.GetInvalidFileNameChars())) + ".csv");
                 // Append is false, so each export starts a new file. The encoding is UTF-8,
                 // written through StreamWriter.
                 using (var file = new System.IO.StreamWriter(filePath, false, Encoding.UTF8))
@@ -704,7 +704,7 @@ namespace Renmevik.Application.EasyNote
             string docFilePath = null;
             string mimeType = null;
 
-            docFilePath = System.IO.Path.Combine(notesFolderPath, document.Name + ".csv");
+            docFilePath = System.IO.Path.Combine(notesFolderPath, string.Join("_", document.Name.Split(System.IO.Path.GetInvalidFileNameChars())) + ".csv");
             // new UTF8Encoding(true) writes a byte order mark, which lets spreadsheet programs
             // detect UTF-8 when they open the CSV.
             using (TextWriter tw = new StreamWriter(docFilePath, false, new UTF8Encoding(true)))

@@ -96,7 +96,8 @@ namespace Renmevik.Library.Publishing
 		protected virtual IBackgroundTransferJob CreateJobFor(Uri source)
 		{
 			// Since the destination uri is computed, there is no possibility of scheme error
-			string fileName = Path.GetFileName(source.LocalPath);
+			// A relative Uri has no local path, so the name is read from the resolved source.
+			string fileName = Path.GetFileName(ToAbsolutePath(source).LocalPath);
 			// Only the file name of the source is kept, so two sources with the same name in
 			// different folders map to the same local file.
 			fileName = m_localMediaManager.GetSafeFileName(fileName);

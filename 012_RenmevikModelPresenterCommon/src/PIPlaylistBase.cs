@@ -909,9 +909,8 @@ namespace Renmevik.Model.PresenterCommon
                 return;
             }
 
-            // The pending copy is set only after RetrieveMissingSegmentKeywords returns, so a
-            // result raised during that call finds null here and is dropped, leaving the batch
-            // unadded.
+            // The batch is parked before the fetch starts, so null here means no grow is waiting
+            // for this result.
             if (m_pendingPresenterItems == null)
             {
                 try

@@ -32,13 +32,13 @@ namespace Renmevik.Model.Session
                         return Library.LoggingLevel.SoftErrors;
 
                     case Component.ReporterLib.LoggingLevel.Verbose:
-                        return Library.LoggingLevel.AllErrors;
+                        return Library.LoggingLevel.AllErrorsAndWarnings;
 
                     case Component.ReporterLib.LoggingLevel.None:
                         return Library.LoggingLevel.Nothing;
 
                     case Component.ReporterLib.LoggingLevel.Important:
-                        return Library.LoggingLevel.AllErrorsAndWarnings;
+                        return Library.LoggingLevel.AllErrors;
 
                     case Component.ReporterLib.LoggingLevel.Warning:
                         return Library.LoggingLevel.SoftErrorsAndWarnings;

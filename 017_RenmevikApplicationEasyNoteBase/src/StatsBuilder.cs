@@ -399,7 +399,7 @@ namespace Renmevik.Application.EasyNote.Base
           // count.
           graphList.Sort( (t1, t2)=>
           {
-            if (t1.IsBold)
+            if (t1.IsBold && !t2.IsBold)
               return -1;
 
             if (!t1.IsBold && t2.IsBold)

@@ -102,12 +102,12 @@ namespace EasyNote.Tests
 		public void NotebookSharedFromTheOrganizerIsMailedAsCsv ()
 		{
 			AppDevice.Start ();
-			StoreNotebook ("Semi final");
+			StoreNotebook ("Semi final 5/12");
 			AppDevice.Do ("row organizer_leftMenu 1");
 			Act ("organizer_notebooksGrid", 1, "menuitem_share");
 
 			AppDevice.Until (() => AppDevice.SentIntents.Count > 0);
-			Assert.Matches ("STREAM=content://[^ ]*/Semi%20final.csv", AppDevice.On (() => AppDevice.SentIntents.Last ().ToString ()));
+			Assert.Matches ("STREAM=content://[^ ]*/Semi%20final%205_12.csv", AppDevice.On (() => AppDevice.SentIntents.Last ().ToString ()));
 		}
 	}
 }

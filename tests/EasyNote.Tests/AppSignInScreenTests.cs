@@ -102,6 +102,19 @@ namespace EasyNote.Tests
 			AppDevice.Do ("back");
 			AppDevice.Until (() => left.IsCompleted);
 			Assert.True (left.IsCanceled);
+
+			// The page the user went on to is kept when the user leaves and comes back; the menu's
+			// Cancel gives the login up.
+			var cancelled = Login ("");
+			AppDevice.Until (() => AppDevice.Top is Renmevik.MonoDroidControl.Activities.SandboxWebAuthenticatorActivity);
+			string page = WebServiceClient.ServerBaseUrl.TrimEnd ('/') + "/relay/signin";
+			AppDevice.On (() => { ((Android.Webkit.WebView)Instrumentation.FindView ("authwebview")).LoadUrl (page); return 0; });
+			AppDevice.Do ("start SettingsActivity");
+			AppDevice.Do ("back");
+			Assert.Equal (page, AppDevice.On (() => ((Android.Webkit.WebView)Instrumentation.FindView ("authwebview")).Url));
+			AppDevice.Do ("menu Cancel");
+			AppDevice.Until (() => cancelled.IsCompleted);
+			Assert.True (cancelled.IsCanceled);
 		}
 	}
 }

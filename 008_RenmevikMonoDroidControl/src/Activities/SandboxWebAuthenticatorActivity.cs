@@ -85,7 +85,9 @@ namespace Renmevik.MonoDroidControl.Activities
 			{
 				return; 
 			}
-			if (m_forceCredentials)
+			// A web view that already shows a page (after a pause, or restored after the activity
+			// was recreated) keeps it, its history and its cookies.
+			if (m_forceCredentials && webView.Url == null)
 			{
 				// Clears cache and cookies so no earlier web session signs the user in silently
 				// and credentials have to be entered again.
@@ -100,7 +102,10 @@ namespace Renmevik.MonoDroidControl.Activities
 			webView.Settings.AllowContentAccess = true; 
 			webView.Settings.BlockNetworkLoads = false; 
 			webView.Settings.BlockNetworkImage = false; 
-			webView.LoadUrl (m_authorityUrl); 
+			if (webView.Url == null)
+			{
+				webView.LoadUrl (m_authorityUrl); 
+			}
 		} 
 
 		protected override void OnStart ()
@@ -114,8 +119,8 @@ namespace Renmevik.MonoDroidControl.Activities
 		{
 			base.OnResume();
 
-			// Read and loaded again on each resume, so coming back to the activity restarts from
-			// the authority URL.
+			// Read again on each resume; the authority URL is loaded only into a web view with no
+			// page yet.
 			m_authorityUrl = Intent.GetStringExtra (AuthorityUrlKey);
 			m_callbackUrl = Intent.GetStringExtra (CallbackUrlKey);
 			m_forceCredentials = Intent.GetBooleanExtra (ForceCredentialsKey, false);
@@ -206,9 +211,7 @@ namespace Renmevik.MonoDroidControl.Activities
 			var cancelItem = menu.Add (0, CANCEL_MENU_ID, 0, "Cancel");
 			cancelItem.SetShowAsAction (ShowAsAction.Always);
 
-			// Returning false keeps the menu from being shown, even though the Cancel item has
-			// been added.
-			return false; 
+			return true; 
 		}
 		public override void OnBackPressed ()
 		{

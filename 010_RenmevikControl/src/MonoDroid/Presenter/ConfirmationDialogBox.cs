@@ -149,12 +149,15 @@ namespace Renmevik.Control.MonoDroid.Presenter
                         }
                         m_confirmDialogBox = builder.Create();
                     }
-                    // When no activity is attached, the previously created dialog is shown again;
-                    // a null dialog throws here and is swallowed, leaving the caller waiting.
+                    // When no activity is attached, the previously created dialog is shown again.
                     m_confirmDialogBox.Show();
                 }
                 catch (Exception)
                 {
+                    // No dialog could be shown (none left, or its activity is gone): the caller
+                    // gets the default answer instead of waiting for a click that cannot come.
+                    m_confirmDialogBox = null;
+                    m_confirmationWaitHandle.Set();
                 }
             });
         }

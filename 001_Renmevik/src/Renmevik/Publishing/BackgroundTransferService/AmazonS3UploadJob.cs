@@ -433,6 +433,9 @@ namespace Renmevik.Publishing.BackgroundTransferService
                 LogHelper.LogInfo(m_logger, String.Format("AmazonS3UploadJob: Starting upload of {0} at time {1}",
                     m_uploadRequest.FilePath, m_startTime));
 
+                // Running is set before the upload starts, so an upload that ends at once does
+                // not have its final state overwritten.
+                State = BackgroundWorkerState.Running;
                 var task = m_transferUtility.UploadAsync(m_uploadRequest, m_cancellationTokenSource.Token);
 
                 // Runs on a thread-pool thread when the upload ends, so the State changes and
@@ -467,9 +470,6 @@ namespace Renmevik.Publishing.BackgroundTransferService
                     // are detached after success, cancellation or failure.
                     CleanUpResource();
                 });
-
-                //until this point we are already running (on a separate thread)
-                State = BackgroundWorkerState.Running;
             }
             catch (Exception e)
             {
