@@ -219,8 +219,9 @@ namespace Renmevik.Library.Publishing
             if (path == null || path.IsAbsoluteUri)
                 return path;
 
-            // MediaRootDir must be an absolute path here, or the Uri constructor throws.
-            return new Uri(new Uri(MediaRootDir), path);
+            // MediaRootDir must be an absolute path here, or the Uri constructor throws. It is a
+            // folder, so it ends with a separator when resolved; else its last name would be dropped.
+            return new Uri(new Uri(MediaRootDir.EndsWith("/") ? MediaRootDir : MediaRootDir + "/"), path);
         }
 	}
 }
