@@ -504,7 +504,7 @@ namespace Renmevik.Application.EasyNote
                         IPresenterItemTaggingTemplate panel = await LoadTaggingTemplateAsync(template.ContentReference);
                         // The panel name, with the characters a file name can't hold replaced, is the
                         // file name. A second export of the same name overwrites the earlier file.
-                        string filePath = System.IO.Path.Combine(rootPath, string.Join("_", panel.Name.Split(System.IO.Path.GetInvalidFileNameChars())) + ".xml");
+                        string filePath = System.IO.Path.Combine(rootPath, ToFileName(panel.Name) + ".xml");
                         using (var file = System.Xml.XmlWriter.Create(filePath, new XmlWriterSettings() { Encoding = Encoding.UTF8 }))
                         {
                             file.WriteStartDocument();
@@ -607,7 +607,7 @@ namespace Renmevik.Application.EasyNote
                 IPresenterItemMatch match = await LoadMatchAsync(document.ContentReference);
                 // The match name, with the characters a file name can't hold replaced, is the file
                 // name, and an existing file of that name is overwritten.
-                string filePath = System.IO.Path.Combine(rootPath, string.Join("_", match.Name.Split(System.IO.Path.GetInvalidFileNameChars())) + ".csv");
+                string filePath = System.IO.Path.Combine(rootPath, ToFileName(match.Name) + ".csv");
                 // Append is false, so each export starts a new file. The encoding is UTF-8,
                 // written through StreamWriter.
                 using (var file = new System.IO.StreamWriter(filePath, false, Encoding.UTF8))
@@ -686,6 +686,14 @@ namespace Renmevik.Application.EasyNote
         }
 
         /// <summary>
+        /// The name with each character a file name can't hold replaced by "_".
+        /// </summary>
+        private static string ToFileName(string name)
+        {
+            return string.Join("_", name.Split(System.IO.Path.GetInvalidFileNameChars()));
+        }
+
+        /// <summary>
         /// Writes the CSV to a RenmevikNotes folder in the app's external files directory and offers
         /// it through the share sheet with a file URI.
         /// </summary>
@@ -704,7 +712,7 @@ namespace Renmevik.Application.EasyNote
             string docFilePath = null;
             string mimeType = null;
 
-            docFilePath = System.IO.Path.Combine(notesFolderPath, string.Join("_", document.Name.Split(System.IO.Path.GetInvalidFileNameChars())) + ".csv");
+            docFilePath = System.IO.Path.Combine(notesFolderPath, ToFileName(document.Name) + ".csv");
             // new UTF8Encoding(true) writes a byte order mark, which lets spreadsheet programs
             // detect UTF-8 when they open the CSV.
             using (TextWriter tw = new StreamWriter(docFilePath, false, new UTF8Encoding(true)))

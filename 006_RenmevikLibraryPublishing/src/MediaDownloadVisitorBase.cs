@@ -95,9 +95,12 @@ namespace Renmevik.Library.Publishing
 		/// <returns>The created job, or null if the source scheme is not supported.</returns>
 		protected virtual IBackgroundTransferJob CreateJobFor(Uri source)
 		{
+			// A relative source is resolved against MediaRootDir first, because a relative Uri
+			// has neither a local path nor a Scheme.
+			source = ToAbsolutePath(source);
+
 			// Since the destination uri is computed, there is no possibility of scheme error
-			// A relative Uri has no local path, so the name is read from the resolved source.
-			string fileName = Path.GetFileName(ToAbsolutePath(source).LocalPath);
+			string fileName = Path.GetFileName(source.LocalPath);
 			// Only the file name of the source is kept, so two sources with the same name in
 			// different folders map to the same local file.
 			fileName = m_localMediaManager.GetSafeFileName(fileName);
@@ -106,10 +109,6 @@ namespace Renmevik.Library.Publishing
 			 // MediaManager does not automatically converts destinations uri to absolute path, so we do it here
 			if (!Path.IsPathRooted(encodedLocalPath))
 				encodedLocalPath = m_localMediaManager.GetFullPath(encodedLocalPath);
-
-			// A relative source is resolved against MediaRootDir before the scheme test, because a
-			// relative Uri has no Scheme.
-			source = ToAbsolutePath(source);
 
 			// Check if schemes are supported by factory
 			if (!m_downloadManager.SupportsScheme(source.Scheme))
