@@ -73,7 +73,7 @@ namespace Renmevik.Library.Publishing
 			// A relative source is resolved against MediaRootDir as the download visitor did, and
 			// its OriginalString matches the Source stored when the job was created.
 			if (!source.IsAbsoluteUri && MediaRootDir != null)
-				source = new Uri(new Uri(MediaRootDir), source);
+				source = new Uri(new Uri(MediaRootDir.EndsWith("/") ? MediaRootDir : MediaRootDir + "/"), source);
 			if(!Remap(source.OriginalString, out remappedPath))
 				return false;
 

@@ -101,14 +101,18 @@ namespace Renmevik.Library.Publishing
 
 			// Since the destination uri is computed, there is no possibility of scheme error
 			string fileName = Path.GetFileName(source.LocalPath);
-			// Only the file name of the source is kept, so two sources with the same name in
-			// different folders map to the same local file.
+			// Only the file name of the source is kept. A name that another source's job in this
+			// session already targets gets a number ("clip_2.mp4"), so one download doesn't
+			// overwrite the other.
 			fileName = m_localMediaManager.GetSafeFileName(fileName);
 			string encodedLocalPath = Path.Combine(DestinationFolder, fileName);
 
 			 // MediaManager does not automatically converts destinations uri to absolute path, so we do it here
 			if (!Path.IsPathRooted(encodedLocalPath))
 				encodedLocalPath = m_localMediaManager.GetFullPath(encodedLocalPath);
+			string firstLocalPath = encodedLocalPath;
+			for (int i = 2; IsTargetTaken(encodedLocalPath, source.OriginalString); ++i)
+				encodedLocalPath = Path.Combine(Path.GetDirectoryName(firstLocalPath), Path.GetFileNameWithoutExtension(firstLocalPath) + "_" + i + Path.GetExtension(firstLocalPath));
 
 			// Check if schemes are supported by factory
 			if (!m_downloadManager.SupportsScheme(source.Scheme))
@@ -178,6 +182,20 @@ namespace Renmevik.Library.Publishing
 			{
 				// Exact, case-sensitive string comparison.
 				if (job.Source == source)
+					return true;
+			}
+
+			return false;
+		}
+
+		/// <summary>
+		/// Check if a job of another source already downloads to the given target.
+		/// </summary>
+		private bool IsTargetTaken(string target, string source)
+		{
+			foreach (IBackgroundTransferJob job in m_downloadManager.GetJobsInSession(m_sessionId))
+			{
+				if (job.Target == target && job.Source != source)
 					return true;
 			}
 

@@ -102,6 +102,9 @@ namespace Renmevik.Application.EasyNote.Views
                     // before SetHighlight, EnableButton or a touch.
                     this.SetBackgroundColor(ColorConverter.ToColor(StyleProvider.GetStandardColor(m_taggingButton.ColorTag), this.ButtonAlpha));
                     m_label = this.GetButtonLabel();
+                    // The cached layouts hold the old label, so they are rebuilt on the next draw.
+                    m_layoutLabel = null;
+                    m_layoutLabelShadow = null;
                     // The label names the hand-drawn button for finding it on the screen.
                     this.Tag = m_taggingButton.LabelForDisplay;
                 }
