@@ -101,22 +101,23 @@ namespace Renmevik.Library.Publishing
 
 			// Since the destination uri is computed, there is no possibility of scheme error
 			string fileName = Path.GetFileName(source.LocalPath);
-			// Only the file name of the source is kept. A name that another source's job in this
-			// session already targets gets a number ("clip_2.mp4"), so one download doesn't
-			// overwrite the other.
+			// Only the file name of the source is kept.
 			fileName = m_localMediaManager.GetSafeFileName(fileName);
 			string encodedLocalPath = Path.Combine(DestinationFolder, fileName);
 
 			 // MediaManager does not automatically converts destinations uri to absolute path, so we do it here
 			if (!Path.IsPathRooted(encodedLocalPath))
 				encodedLocalPath = m_localMediaManager.GetFullPath(encodedLocalPath);
-			string firstLocalPath = encodedLocalPath;
-			for (int i = 2; IsTargetTaken(encodedLocalPath, source.OriginalString); ++i)
-				encodedLocalPath = Path.Combine(Path.GetDirectoryName(firstLocalPath), Path.GetFileNameWithoutExtension(firstLocalPath) + "_" + i + Path.GetExtension(firstLocalPath));
 
 			// Check if schemes are supported by factory
 			if (!m_downloadManager.SupportsScheme(source.Scheme))
 				return null;
+
+			// A name that another source's job in this session already targets gets a number
+			// ("clip_2.mp4"), so one download doesn't overwrite the other.
+			string firstLocalPath = encodedLocalPath;
+			for (int i = 2; IsTargetTaken(encodedLocalPath, source.OriginalString); ++i)
+				encodedLocalPath = Path.Combine(Path.GetDirectoryName(firstLocalPath), Path.GetFileNameWithoutExtension(firstLocalPath) + "_" + i + Path.GetExtension(firstLocalPath));
 
 			// Create job
 			IBackgroundTransferJob job = m_downloadManager.CreateJobInSession(m_sessionId);
